@@ -1130,7 +1130,7 @@ namespace Ber
         /// </summary>
         /// <param name="Bankszamlaszam"></param>
         /// <returns></returns>
-        public static string BankszamlaszamFormazas(string Bankszamlaszam, bool NullavalFeltolt = false)
+        public static string BankszamlaszamFormazas(this string Bankszamlaszam, bool NullavalFeltolt = false)
         {
             string result = "";
 
@@ -1361,7 +1361,7 @@ namespace Ber
             return 220000;
         }
 
-        public static decimal toDecimal(string ertek)
+        public static decimal toDecimal(this string ertek)
         {
             decimal retvalue = 0;
             Decimal.TryParse(ertek.Replace(".", ","), NumberStyles.Any, new CultureInfo("hu-HU", false), out retvalue);
@@ -1376,7 +1376,7 @@ namespace Ber
             return retvalue;
         }
 
-        public static bool tryToDecimal(string ertek)
+        public static bool tryToDecimal(this string ertek)
         {
             decimal retvalue = 0;
             return Decimal.TryParse(ertek.Replace(".", ","), NumberStyles.Any, new CultureInfo("hu-HU", false), out retvalue);
@@ -1633,7 +1633,7 @@ namespace Ber
         /// </summary>
         /// <param name="szDatum"></param>
         /// <returns></returns>
-        public static DateTime? DatumStringbol(string szDatum)
+        public static DateTime? DatumStringbol(this string szDatum)
         {
             if (szDatum.Length == 8)
             {

@@ -1,0 +1,207 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace ClassExtensions
+{
+    public static class MyExtensions
+    {
+        // magyar számforma: szóköz az ezres tagoló, vessző a tizedesjel
+        private static readonly NumberFormatInfo MagyarSzamForma = new NumberFormatInfo { NumberDecimalSeparator = ",", NumberGroupSeparator = " " };
+
+        #region Számok
+
+        // hossz: ennyi karakterre jobbra igazítva (0: nincs igazítás), tizedes: tizedesjegyek száma
+        public static string toStringHu(this decimal ertek, int hossz = 0, int tizedes = 0, bool ezresTagolas = true)
+        {
+            decimal kerekitett = Math.Round(ertek, tizedes, MidpointRounding.AwayFromZero);
+            return kerekitett.ToString((ezresTagolas ? "N" : "F") + tizedes, MagyarSzamForma).PadLeft(hossz);
+        }
+
+        public static string toStringHu(this decimal? ertek, int hossz = 0, int tizedes = 0, bool ezresTagolas = true)
+        {
+            return ertek.HasValue ? ertek.Value.toStringHu(hossz, tizedes, ezresTagolas) : "".PadLeft(hossz);
+        }
+
+        public static string toStringHu(this int ertek)
+        {
+            return ((decimal)ertek).toStringHu();
+        }
+
+        public static string toStringOsszeg(this decimal ertek)
+        {
+            return ertek.toStringHu();
+        }
+
+        public static string toStringOsszeg(this decimal? ertek)
+        {
+            return ertek.toStringHu();
+        }
+
+        public static string toStringOsszeg(this int ertek)
+        {
+            return ertek.toStringHu();
+        }
+
+        // mint a toStringOsszeg, de nulla és üres érték helyett üres szöveg
+        public static string toStringOsszegUres(this decimal ertek, int tizedes = 0, bool ezresTagolas = true)
+        {
+            return ertek == 0 ? "" : ertek.toStringHu(0, tizedes, ezresTagolas);
+        }
+
+        public static string toStringOsszegUres(this decimal? ertek, int tizedes = 0, bool ezresTagolas = true)
+        {
+            return ertek.HasValue ? ertek.Value.toStringOsszegUres(tizedes, ezresTagolas) : "";
+        }
+
+        // nyomtatványmezőbe: tagolás nélkül
+        public static string toStringNyomtatvany(this decimal ertek)
+        {
+            return ertek.ToString("0.##", MagyarSzamForma);
+        }
+
+        public static string toStringNyomtatvany(this decimal? ertek)
+        {
+            return ertek.HasValue ? ertek.Value.toStringNyomtatvany() : "";
+        }
+
+        // egész forintra kerekít
+        public static decimal Kerekit(this decimal ertek)
+        {
+            return Math.Round(ertek, 0, MidpointRounding.AwayFromZero);
+        }
+
+        public static decimal Kerekit(this decimal? ertek)
+        {
+            return (ertek ?? 0).Kerekit();
+        }
+
+        public static decimal? KerekitNull(this decimal? ertek)
+        {
+            return ertek.HasValue ? ertek.Value.Kerekit() : (decimal?)null;
+        }
+
+        public static decimal Kerekit2(this decimal ertek)
+        {
+            return Math.Round(ertek, 2, MidpointRounding.AwayFromZero);
+        }
+
+        public static decimal HaNegativLegyenNulla(this decimal ertek)
+        {
+            return ertek < 0 ? 0 : ertek;
+        }
+
+        public static decimal? HaNegativLegyenNulla(this decimal? ertek)
+        {
+            return ertek < 0 ? 0 : ertek;
+        }
+
+        #endregion
+
+        #region Dátumok
+
+        // "2022.01.31" (kellPont: "2022.01.31."); üres dátum és DateTime.MinValue: ""
+        public static string toStringSpecHu(this DateTime datum, bool kellPont = false)
+        {
+            if (datum == DateTime.MinValue) return "";
+            return datum.ToString("yyyy.MM.dd", CultureInfo.InvariantCulture) + (kellPont ? "." : "");
+        }
+
+        public static string toStringSpecHu(this DateTime? datum, bool kellPont = false)
+        {
+            return datum.HasValue ? datum.Value.toStringSpecHu(kellPont) : "";
+        }
+
+        // a tol..ig időszakba esik-e (a határokat is beleértve)
+        public static bool In(this DateTime datum, DateTime tol, DateTime ig)
+        {
+            return tol <= datum && datum <= ig;
+        }
+
+        public static bool In(this DateTime? datum, DateTime tol, DateTime ig)
+        {
+            return datum.HasValue && datum.Value.In(tol, ig);
+        }
+
+        #endregion
+
+        #region Szövegek
+
+        public static string Left(this string szoveg, int hossz)
+        {
+            if (szoveg == null || hossz < 0) return "";
+
+            if (hossz >= szoveg.Length) return szoveg;
+
+            return szoveg.Substring(0, hossz);
+        }
+
+        // pontosan hossz karakter: szóközzel kiegészítve vagy levágva
+        public static string FixHossz(this string szoveg, int hossz)
+        {
+            return (szoveg ?? "").PadRight(hossz).Substring(0, hossz);
+        }
+
+        public static bool NullOrEmpty(this string szoveg)
+        {
+            return string.IsNullOrEmpty(szoveg);
+        }
+
+        public static bool NotNullOrEmpty(this string szoveg)
+        {
+            return !string.IsNullOrEmpty(szoveg);
+        }
+
+        // Path.GetDirectoryName, de null helyett ""
+        public static string GetDirectoryNameEx(this string utvonal)
+        {
+            if (string.IsNullOrEmpty(utvonal)) return "";
+            return Path.GetDirectoryName(utvonal) ?? "";
+        }
+
+        #endregion
+
+        #region Egyéb
+
+        // havi értékek (0. elem = január) kulcs szerint; nincs ilyen kulcs vagy hónap: null
+        public static decimal? GetValueOrNull(this Dictionary<string, decimal[]> szotar, string kulcs, int honap)
+        {
+            decimal[] ertekek;
+            if (!szotar.TryGetValue(kulcs, out ertekek) || ertekek == null || honap < 1 || honap > ertekek.Length) return null;
+            return ertekek[honap - 1];
+        }
+
+        public static decimal GetValueOrZero(this Dictionary<string, decimal[]> szotar, string kulcs, int honap)
+        {
+            return szotar.GetValueOrNull(kulcs, honap) ?? 0;
+        }
+
+        // az azonos nevű és típusú egyszerű (szám, szöveg, dátum, logikai, felsorolás) tulajdonságok átmásolása
+        public static void CopyDifferentType(this object cel, object forras)
+        {
+            foreach (PropertyInfo forrasMezo in forras.GetType().GetProperties())
+            {
+                PropertyInfo celMezo = cel.GetType().GetProperty(forrasMezo.Name);
+                if (celMezo == null || !celMezo.CanWrite || !forrasMezo.CanRead || celMezo.PropertyType != forrasMezo.PropertyType) continue;
+                if (forrasMezo.GetIndexParameters().Length > 0) continue;
+                Type tipus = Nullable.GetUnderlyingType(forrasMezo.PropertyType) ?? forrasMezo.PropertyType;
+                if (!(tipus.IsPrimitive || tipus.IsEnum || tipus == typeof(string) || tipus == typeof(decimal) || tipus == typeof(DateTime)
+                    || tipus == typeof(TimeSpan) || tipus == typeof(Guid) || tipus == typeof(byte[]))) continue;
+                celMezo.SetValue(cel, forrasMezo.GetValue(forras, null), null);
+            }
+        }
+
+        // új sor a megadott cellaértékekkel, a sor Tag-jében a tag
+        public static int AddTagged(this DataGridViewRowCollection sorok, object tag, params object[] ertekek)
+        {
+            int index = sorok.Add(ertekek);
+            sorok[index].Tag = tag;
+            return index;
+        }
+
+        #endregion
+    }
+}

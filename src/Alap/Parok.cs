@@ -1,0 +1,69 @@
+using System;
+
+namespace Ber
+{
+    // Érték-párok/hármasok: struct, hogy a Distinct() érték szerint hasonlítson.
+    public struct fq<T1, T2, T3>
+    {
+        public T1 Ertek { get; }
+        public T2 Kod { get; }
+        public T3 Meddig { get; }
+
+        public fq(T1 ertek, T2 kod, T3 meddig)
+        {
+            Ertek = ertek;
+            Kod = kod;
+            Meddig = meddig;
+        }
+    }
+
+    public struct fr<T1, T2>
+    {
+        public T1 Ertek { get; }
+        public T2 Meddig { get; }
+
+        public fr(T1 ertek, T2 meddig)
+        {
+            Ertek = ertek;
+            Meddig = meddig;
+        }
+    }
+
+    public struct fs<T1, T2, T3>
+    {
+        public T1 Kod { get; }
+        public T2 Meddig { get; }
+        public T3 ErtekS { get; }
+
+        public fs(T1 kod, T2 meddig, T3 ertekS)
+        {
+            Kod = kod;
+            Meddig = meddig;
+            ErtekS = ertekS;
+        }
+    }
+
+    // Kombó elem (ValueMember = "Azon", DisplayMember = "Szoveg").
+    public class q<T1, T2>
+    {
+        public T1 Azon { get; }
+        public T2 Szoveg { get; }
+
+        public q(T1 azon, T2 szoveg)
+        {
+            Azon = azon;
+            Szoveg = szoveg;
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.Field)]
+    public class StringValueAttribute : Attribute
+    {
+        public string Value { get; private set; }
+
+        public StringValueAttribute(string value)
+        {
+            Value = value;
+        }
+    }
+}
