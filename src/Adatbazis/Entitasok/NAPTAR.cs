@@ -1,0 +1,13 @@
+using System;
+using System.Data.Objects.DataClasses;
+
+namespace Ber
+{
+    [EdmEntityTypeAttribute(NamespaceName="DBForintBerModel", Name="NAPTAR")]
+    public partial class NAPTAR : EntityObject
+    {
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)] public int ID { get; set; }
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public int HONAP { get; set; }
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public string VAzon { get; set; }
+    }
+}

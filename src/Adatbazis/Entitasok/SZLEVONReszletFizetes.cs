@@ -1,0 +1,20 @@
+using System;
+using System.Data.Objects.DataClasses;
+
+namespace Ber
+{
+    [EdmEntityTypeAttribute(NamespaceName="DBForintBerModel", Name="SZLEVONReszletFizetes")]
+    public partial class SZLEVONReszletFizetes : EntityObject
+    {
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)] public int ID { get; set; }
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public int JOGLevonasReszletID { get; set; }
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public int SZLEVONID { get; set; }
+
+        [EdmRelationshipNavigationPropertyAttribute("DBForintBerModel", "FK_SZLEVONReszletFizetes_JOGLevonasReszlet", "JOGLevonasReszlet")]
+        public JOGLevonasReszlet JOGLevonasReszlet
+        {
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<JOGLevonasReszlet>("DBForintBerModel.FK_SZLEVONReszletFizetes_JOGLevonasReszlet", "JOGLevonasReszlet").Value; }
+            set { ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<JOGLevonasReszlet>("DBForintBerModel.FK_SZLEVONReszletFizetes_JOGLevonasReszlet", "JOGLevonasReszlet").Value = value; }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Data.Objects.DataClasses;
+
+namespace Ber
+{
+    [EdmEntityTypeAttribute(NamespaceName="DBForintBerModel", Name="Vegzettseg")]
+    public partial class Vegzettseg : EntityObject
+    {
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)] public int ID { get; set; }
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public int SZEMELYAZ { get; set; }
+    }
+}
