@@ -16,6 +16,8 @@ namespace Ber
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // első indításkor létrehozza az adatbázist a példacéggel
+            Adatbazis.DB.AdatbazisMegnyitasa();
             foForm = new FoForm();
             Application.Run(foForm);
         }

@@ -8,5 +8,6 @@ namespace Ber
     {
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)] public int Ev { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public decimal UtolsoLekezeltUzenetSzama { get; set; }
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public int Verzio { get; set; }
     }
 }
