@@ -18,6 +18,9 @@ namespace Ber
             Application.SetCompatibleTextRenderingDefault(false);
             // első indításkor létrehozza az adatbázist a példacéggel
             Adatbazis.DB.AdatbazisMegnyitasa();
+            // egyszeri adatbázis-átalakítások, majd az aktuális cégé
+            SpecialisUzenetek.CegfuggetlenUzenetek();
+            SpecialisUzenetek.Uzenetek();
             foForm = new FoForm();
             Application.Run(foForm);
         }

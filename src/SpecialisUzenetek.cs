@@ -1,4 +1,4 @@
-using Adatbazis;
+using static Ber.Adatbazis;
 using System;
 using System.Collections.Generic;
 using System.Linq;

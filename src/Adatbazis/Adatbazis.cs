@@ -167,6 +167,22 @@ namespace Ber
             return JogviszonyLekerdezes(csakAktivak, Globalis.AktualisHonapInt, Globalis.AktualisHonapInt, osszesCeg ? null : Globalis.AktualisVAzon);
         }
 
+        /// <summary>
+        /// A számfejtési típus jogviszonyai; a 0. hónap az aktuális hónap.
+        /// </summary>
+        public IQueryable<JOGVISZONY> Jogviszonyok(Szamfejtes.Tipus? tipus, bool csakAktivak = false, short honapTol = 0, short honapIg = 0, string vazon = null, bool osszesCeg = false)
+        {
+            List<string> jellegek = TipusJellegei(tipus);
+            return JogviszonyLekerdezes(csakAktivak, honapTol == 0 ? Globalis.AktualisHonapInt : honapTol, honapIg == 0 ? Globalis.AktualisHonapInt : honapIg,
+                vazon ?? (osszesCeg ? null : Globalis.AktualisVAzon)).Where(j => jellegek == null || jellegek.Contains(j.FoglalkozasJellege));
+        }
+
+        // Szamfejtes.JellegekTipusbol (Berszamfejtes.cs) párja, amíg az a számfejtő motorral együtt be nem kerül
+        private static List<string> TipusJellegei(Szamfejtes.Tipus? tipus)
+        {
+            return tipus == null ? null : new[] { Szamfejtes.VallakozoJellegek, Szamfejtes.AlkalmazottJellegek, Szamfejtes.EgyebJellegek, Szamfejtes.EgyszerusitettJellegek }[(int)tipus];
+        }
+
         private IQueryable<JOGVISZONY> JogviszonyLekerdezes(bool csakAktivak, int honapTol, int honapIg, string vazon)
         {
             DateTime kezdet = new DateTime(Globalis.SzamfejtesiEvInt, honapTol, 1);
@@ -186,6 +202,15 @@ namespace Ber
                 sz.IDOSZAK >= honapTol && sz.IDOSZAK <= honapIg && (hokozivel || !sz.HOKOZI));
             if (nevSzerint) szamfejtesek = szamfejtesek.OrderBy(sz => sz.NevVezeteknev).ThenBy(sz => sz.NevUtonev);
             return szamfejtesek;
+        }
+
+        /// <summary>
+        /// Az aktuális cég adott típusú érvényes számfejtései a hónapokban.
+        /// </summary>
+        public IQueryable<SZAMFEJT> Szamfejtesek(Szamfejtes.Tipus? tipus, short honapTol, short honapIg, bool hokozivel = false)
+        {
+            List<string> jellegek = TipusJellegei(tipus);
+            return AktualisSzamfejtesek(honapTol, honapIg, hokozivel).Where(sz => jellegek == null || jellegek.Contains(sz.FOGJEL));
         }
 
         public IQueryable<SZAMFEJT> AktualisSzamfejtesekJogviszony(int jogazon, int honapTol, int honapIg, bool hokozivel = false)
@@ -241,6 +266,23 @@ namespace Ber
         /// <summary>
         /// A sorok másolatát felveszi az adatbázisba úgy, hogy a megadott mező új értéket kap (pl. a példacég naptára egy új cégnek).
         /// </summary>
+        /// <summary>
+        /// A cég és minden hozzá kapcsolódó sor (a kapcsolatok mentén lefelé) törlésre jelölése; a mentés a hívó dolga.
+        /// </summary>
+        public void CegTorleseAlap(VALLAL vallalat)
+        {
+            Torles(vallalat, new HashSet<EntityObject>());
+        }
+
+        private void Torles(EntityObject entitas, HashSet<EntityObject> torolt)
+        {
+            if (!torolt.Add(entitas)) return;
+            foreach (var p in entitas.GetType().GetProperties().Where(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericTypeDefinition() == typeof(EntityCollection<>)))
+                foreach (EntityObject kapcsolt in ((System.Collections.IEnumerable)p.GetValue(entitas, null)).Cast<EntityObject>().ToList())
+                    Torles(kapcsolt, torolt);
+            DbForintBer.DeleteObject(entitas);
+        }
+
         public void SorokKlonozasa<T>(IQueryable<T> sorok, object ujErtek, string mezoNev) where T : EntityObject, new()
         {
             var mezok = typeof(T).GetProperties().Where(p => p.IsDefined(typeof(EdmScalarPropertyAttribute), false)).ToList();

@@ -26,5 +26,14 @@ namespace Ber.Properties
             get { return ((string)(this["ANYKHelye"])); }
             set { this["ANYKHelye"] = value; }
         }
+
+        // a kötelezően kitöltendő mezők háttérszíne
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("255, 255, 192")]
+        public global::System.Drawing.Color KotelezoHatterSzin
+        {
+            get { return ((global::System.Drawing.Color)(this["KotelezoHatterSzin"])); }
+            set { this["KotelezoHatterSzin"] = value; }
+        }
     }
 }

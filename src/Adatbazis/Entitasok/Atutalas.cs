@@ -13,7 +13,7 @@ namespace Ber
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public string Bizsonylatszam { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public string Kozlemeny { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public string NVAzon { get; set; }
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public decimal Osszeg { get; set; }
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public decimal? Osszeg { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public string Szamlaszam { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public string Tipus { get; set; }
     }

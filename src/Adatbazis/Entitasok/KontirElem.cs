@@ -9,7 +9,7 @@ namespace Ber
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)] public string Azonosito { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public bool? Adatbevitel { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public string AdonemKod { get; set; }
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public bool Dinamikus { get; set; }
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public bool? Dinamikus { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public bool? Fejlecsor { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public int Lathatosag { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public string Megnevezes { get; set; }

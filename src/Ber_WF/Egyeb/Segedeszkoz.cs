@@ -925,7 +925,7 @@ namespace Ber
         /// <param name="sz"></param>
         /// <param name="tipus">Mostani=0, Szuletesi=1, Anyja=2</param>
         /// <returns></returns>
-        public static string TeljesNev(SZEMELY sz, NevTipus tipus = NevTipus.Mostani)
+        public static string TeljesNev(this SZEMELY sz, NevTipus tipus = NevTipus.Mostani)
         {
             string res = "";
             if (sz == null) return res;
@@ -995,7 +995,7 @@ namespace Ber
         /// </summary>
         /// <param name="v"></param>
         /// <returns></returns>
-        public static string TeljesCim(VALLAL v)
+        public static string TeljesCim(this VALLAL v)
         {
             if (v == null) return "";
 
@@ -1046,7 +1046,7 @@ namespace Ber
         /// </summary>
         /// <param name="sz"></param>
         /// <returns></returns>
-        public static string TeljesCim(SZEMELY sz)
+        public static string TeljesCim(this SZEMELY sz)
         {
             if (sz == null) return "";
 
