@@ -1,0 +1,108 @@
+using System;
+using System.Linq;
+
+namespace Ber
+{
+    /// <summary>
+    /// A jogviszony időponthoz és hónaphoz kötött adatai: bértörténet, betegszabadság, magzat, eltartottak, családi kedvezmény megosztása.
+    /// </summary>
+    public partial class JOGVISZONY
+    {
+        /// <summary>
+        /// Az időpontban érvényes havibér: a bértörténet (EHAVIBER: az EBER a DATUM napjáig érvényes) időpontot lefedő sora, különben a mostani.
+        /// </summary>
+        public decimal? HaviberIdopontban(DateTime? datum)
+        {
+            return BerIdopontban(datum) ?? HAVIBER;
+        }
+
+        public decimal? OraberIdopontban(DateTime? datum)
+        {
+            return BerIdopontban(datum) ?? ORABER;
+        }
+
+        private decimal? BerIdopontban(DateTime? datum)
+        {
+            return EHAVIBER.Where(e => datum != null && e.DATUM >= datum).OrderBy(e => e.DATUM).Select(e => (decimal?)e.EBER).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// Az évre járó betegszabadság a jogviszony évbe eső részével arányosan; a fél napot elérő töredék egész nap (Mt. 126. §).
+        /// </summary>
+        public decimal OsszesAranyositottBetegszabadsag()
+        {
+            decimal evi = FoglalkozasJellege == Allando.FoglalkoztatasJellege.SzakmunkasTanulo3 ? Allando.MaxBetegszbadsagEvbenSzakmunkasTanulo : Allando.MaxBetegszbadsagEvben;
+            DateTime kezdet = BELEPES > Segedeszkoz.HonapEleje(1) ? BELEPES.Value : Segedeszkoz.HonapEleje(1);
+            DateTime veg = KILEPES < Segedeszkoz.HonapVege(12) ? KILEPES.Value : Segedeszkoz.HonapVege(12);
+            if (veg < kezdet) return 0;
+            return Math.Round(evi * ((veg - kezdet).Days + 1) / Allando.NapokEvben, MidpointRounding.AwayFromZero);
+        }
+
+        /// <summary>
+        /// A hónapban figyelembe vehető magzatok száma (a várandósság Magzat1 és Magzat2 időszakai).
+        /// </summary>
+        public int MagzatSzam(int honap)
+        {
+            DateTime eleje = Segedeszkoz.HonapEleje(honap), vege = Segedeszkoz.HonapVege(honap);
+            int szam = 0;
+            if (Magzat1Kezdet <= vege && !(Magzat1Veg < eleje)) szam += Magzat1Szam ?? 0;
+            if (Magzat2Kezdet <= vege && !(Magzat2Veg < eleje)) szam += Magzat2Szam ?? 0;
+            return szam;
+        }
+
+        /// <summary>
+        /// A hónapban a családi kedvezménynél figyelembe vett eltartottak száma.
+        /// </summary>
+        public int EltartottakSzamaH(int honap)
+        {
+            return JOGEltartott.Count(e => e.Honap == honap && e.Tipus != Allando.EltartottTipus.NemSzamit0);
+        }
+
+        /// <summary>
+        /// A hónap kedvezményezett eltartottjai; a felváltva gondozott gyermek fél.
+        /// </summary>
+        public decimal KedvezEltartottakSzamaH(int honap)
+        {
+            return JOGEltartott.Where(e => e.Honap == honap).Sum(e => e.Tipus == Allando.EltartottTipus.Kedvezmenyezett1 ? 1m : e.Tipus == Allando.EltartottTipus.Felvaltva3 ? 0.5m : 0m);
+        }
+
+        public bool CsaladiKedvJarulekokbolH(int honap)
+        {
+            return KedvezmenyHonapban(honap)?.CsaladiKedvJarulekokbol ?? false;
+        }
+
+        public string EltartottKedvMegosztasModH(int honap)
+        {
+            return KedvezmenyHonapban(honap)?.KedvMegosztasMod ?? Allando.EltartottMegosztasMod.Nincs1;
+        }
+
+        public decimal? EltartottKedvMegosztasErtekeH(int honap)
+        {
+            return KedvezmenyHonapban(honap)?.KedvMegosztasErteke;
+        }
+
+        private JOGEltartottKedvezmeny KedvezmenyHonapban(int honap)
+        {
+            return JOGEltartottKedvezmeny.FirstOrDefault(k => k.Honap == honap);
+        }
+
+        /// <summary>
+        /// Az őstermelő a hónap negyedévében már a magasabb járulékalapot választotta (OstermeloMagasJarNegyedev: ettől a negyedévtől).
+        /// </summary>
+        public bool OstermeloMAgasabbAlapotValasztott(int honap)
+        {
+            return OSTMAGAS == true && (OstermeloMagasJarNegyedev ?? 1) <= (honap + 2) / 3;
+        }
+    }
+
+    public partial class ELTARTOTT
+    {
+        /// <summary>
+        /// Az eltartott típusa (Allando.EltartottTipus) a jogviszony hónapjában; ha nincs ott, kedvezménybe nem számít.
+        /// </summary>
+        public string ELTKODHonap(int honap, int jogazon)
+        {
+            return JOGEltartott.Where(e => e.Honap == honap && e.JOGAZON == jogazon).Select(e => e.Tipus).FirstOrDefault() ?? Allando.EltartottTipus.NemSzamit0;
+        }
+    }
+}
