@@ -5,6 +5,7 @@ using System.Data.Objects;
 using System.Data.Objects.DataClasses;
 using System.IO;
 using System.Linq;
+using ClassExtensions;
 
 namespace Ber
 {
@@ -285,17 +286,10 @@ namespace Ber
 
         public void SorokKlonozasa<T>(IQueryable<T> sorok, object ujErtek, string mezoNev) where T : EntityObject, new()
         {
-            var mezok = typeof(T).GetProperties().Where(p => p.IsDefined(typeof(EdmScalarPropertyAttribute), false)).ToList();
             foreach (T sor in sorok.ToList())
             {
-                T uj = new T();
-                foreach (var mezo in mezok)
-                {
-                    EdmScalarPropertyAttribute attr = (EdmScalarPropertyAttribute)mezo.GetCustomAttributes(typeof(EdmScalarPropertyAttribute), false)[0];
-                    // az egész számú azonosítót az adatbázis osztja ki
-                    if (attr.EntityKeyProperty && (mezo.PropertyType == typeof(int) || mezo.PropertyType == typeof(long))) continue;
-                    mezo.SetValue(uj, mezo.Name == mezoNev ? ujErtek : mezo.GetValue(sor, null), null);
-                }
+                T uj = (T)sor.Clone();
+                typeof(T).GetProperty(mezoNev).SetValue(uj, ujErtek, null);
                 DbForintBer.AddObject(typeof(T).Name, uj);
             }
         }

@@ -194,6 +194,19 @@ namespace ClassExtensions
             }
         }
 
+        // az entitás másolata a kapcsolatai nélkül: minden tárolt mező, az adatbázis osztotta egész azonosító kivételével
+        public static object Clone(this System.Data.Objects.DataClasses.EntityObject entitas)
+        {
+            object uj = Activator.CreateInstance(entitas.GetType());
+            foreach (PropertyInfo mezo in entitas.GetType().GetProperties())
+            {
+                var attr = (System.Data.Objects.DataClasses.EdmScalarPropertyAttribute)Attribute.GetCustomAttribute(mezo, typeof(System.Data.Objects.DataClasses.EdmScalarPropertyAttribute));
+                if (attr == null || (attr.EntityKeyProperty && (mezo.PropertyType == typeof(int) || mezo.PropertyType == typeof(long)))) continue;
+                mezo.SetValue(uj, mezo.GetValue(entitas, null), null);
+            }
+            return uj;
+        }
+
         // új sor a megadott cellaértékekkel, a sor Tag-jében a tag
         public static int AddTagged(this DataGridViewRowCollection sorok, object tag, params object[] ertekek)
         {
