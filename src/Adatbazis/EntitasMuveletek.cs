@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace Ber
@@ -103,6 +104,27 @@ namespace Ber
         public string ELTKODHonap(int honap, int jogazon)
         {
             return JOGEltartott.Where(e => e.Honap == honap && e.JOGAZON == jogazon).Select(e => e.Tipus).FirstOrDefault() ?? Allando.EltartottTipus.NemSzamit0;
+        }
+    }
+
+    public partial class JOGLevonasReszlet
+    {
+        /// <summary>
+        /// A részletre a hónap érvényes számfejtésében levont összeg.
+        /// </summary>
+        public decimal KifizetettOsszeg(int honap)
+        {
+            return FizetesekHonapban(honap).Sum(f => f.Osszeg);
+        }
+
+        public decimal Jutalek(int honap)
+        {
+            return FizetesekHonapban(honap).Sum(f => f.Jutalek);
+        }
+
+        private IEnumerable<SZLEVONReszletFizetes> FizetesekHonapban(int honap)
+        {
+            return SZLEVONReszletFizetes.Where(f => f.SZLEVON.SZAMFEJT.IDOSZAK == honap && f.SZLEVON.SZAMFEJT.AKTUALIS);
         }
     }
 }

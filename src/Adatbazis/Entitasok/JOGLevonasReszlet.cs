@@ -19,5 +19,11 @@ namespace Ber
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public decimal OsszesHatralek { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public decimal OsszesLevonandoOsszeg { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public decimal Sorszam { get; set; }
+
+        [EdmRelationshipNavigationPropertyAttribute("DBForintBerModel", "FK_SZLEVONReszletFizetes_JOGLevonasReszlet", "SZLEVONReszletFizetes")]
+        public EntityCollection<SZLEVONReszletFizetes> SZLEVONReszletFizetes
+        {
+            get { return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<SZLEVONReszletFizetes>("DBForintBerModel.FK_SZLEVONReszletFizetes_JOGLevonasReszlet", "SZLEVONReszletFizetes"); }
+        }
     }
 }
