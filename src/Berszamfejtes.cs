@@ -20,7 +20,7 @@ namespace Ber
                 else EegbjTermAlap = Allando.MinimalBer();
             }
             if (this.SzakmunkasTanulo() && szDB.SzakmTanJarulekFizMod == Allando.SzakmunkasTanJarulekFiz.NemBiztositott3) EegbjTermAlap = 0;
-            if (this.TBJ56ASzerint()) EegbjTermAlap = 0;
+            if (TBJ56ASzerint()) EegbjTermAlap = 0;
             if (this.KulfoldiSZOCHOMentes()) EegbjTermAlap = 0;
             if (szDB.NincsSzochoEsEgyeniJarulek == true && this is SzamfejtesAlkalmazott) EegbjTermAlap = 0;
 
@@ -210,7 +210,7 @@ namespace Ber
                 }
             }
             if (this.SzakmunkasTanulo() && szDB.SzakmTanJarulekFizMod == Allando.SzakmunkasTanJarulekFiz.NemBiztositott3) NydjAlap = 0;
-            if (this.TBJ56ASzerint()) NydjAlap = 0;
+            if (TBJ56ASzerint()) NydjAlap = 0;
             if (this.KulfoldiSZOCHOMentes()) NydjAlap = 0;
             if (szDB.NincsSzochoEsEgyeniJarulek == true && this is SzamfejtesAlkalmazott) NydjAlap = 0;
 
@@ -331,7 +331,7 @@ namespace Ber
             if (szDB.EgyhaziSzemely) EegbjTermAlap = 0;
             if (this.Nyugdijas(true)) EegbjTermAlap = 0;
             if (this.SzakmunkasTanulo() && szDB.SzakmTanJarulekFizMod == Allando.SzakmunkasTanJarulekFiz.NemBiztositott3) EegbjTermAlap = 0;
-            if (this.TBJ56ASzerint()) EegbjTermAlap = 0;
+            if (TBJ56ASzerint()) EegbjTermAlap = 0;
             if (this.KulfoldiSZOCHOMentes()) EegbjTermAlap = 0;
             if (szDB.NincsSzochoEsEgyeniJarulek == true && this is SzamfejtesAlkalmazott) EegbjTermAlap = 0;
 

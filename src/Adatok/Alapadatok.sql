@@ -1,6 +1,6 @@
 -- Az új adatbázis alapadatai: soronként egy utasítás.
 INSERT INTO [VERZIO] ([Ev],[Verzio],[UtolsoLekezeltUzenetSzama]) VALUES (2022, 8, 0);
-INSERT INTO [VALLAL] ([VAzon],[VNEV],[MODDATE]) VALUES (N'0000', N'Példa Kft.', '2022-01-01 00:00:00.000');
+INSERT INTO [VALLAL] ([VAzon],[VNEV],[VTIPUS],[AdofizetesModja],[KELLKTG],[TBKIFHELY],[NAPTARKUL],[TBj56ATipus],[BETSZABSZ],[MODDATE]) VALUES (N'0000', N'Példa Kft.', N'1', 1, N'1', N'N', 1, N'', 70, '2022-01-01 00:00:00.000');
 -- A példacég 2022. évi naptára
 INSERT INTO [NAPTAR] ([HONAP],[VAzon],[NAPOK]) VALUES (1, N'0000', N'SPMMMMMSPMMMMMSPMMMMMSPMMMMMSPM');
 INSERT INTO [NAPTAR] ([HONAP],[VAzon],[NAPOK]) VALUES (2, N'0000', N'MMMMSPMMMMMSPMMMMMSPMMMMMSPM000');

@@ -1,14 +1,10 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Microsoft.Reporting.WinForms;
 using System.Xml.Serialization;
 using Ber.Properties;
 using ClassExtensions;
 using System.Diagnostics;
-using Sustu;
-using System.ServiceModel;
-using System.ServiceModel.Description;
 using log4net;
 
 namespace Ber
@@ -21,11 +17,11 @@ namespace Ber
         /// <param name="NemAdoAlapDij">A személyi jövedelemadó körébe tartozó rész = Összeg-Alap</param>
         protected void EgyebJuttatasokDija(out decimal AdoAlapDij, out decimal AdoAlapDijEgyeniJarKot, out decimal AdoAlapDijEgyeniJarKotNemRendszeres, out decimal NemAdoAlapDij, out decimal KifizetendibenMegjeleno, out decimal Anyak4GyerErv)
         {
-            AdoAlapDij = szDB.SZEJUT.Where(e => e.SzamitasiMod == Allando.EgyebjutSzamitasiMod.Osszevon1).Sum(e => e.KeziAdoAlap ?? e.AdoAlap) ?? 0;
-            AdoAlapDijEgyeniJarKot = szDB.SZEJUT.Where(e => e.SzamitasiMod == Allando.EgyebjutSzamitasiMod.Osszevon1 && e.EgyeniJarulekKoteles).Sum(e => e.KeziAdoAlap ?? e.AdoAlap) ?? 0;
-            AdoAlapDijEgyeniJarKotNemRendszeres = szDB.SZEJUT.Where(e => e.SzamitasiMod == Allando.EgyebjutSzamitasiMod.Osszevon1 && e.EgyeniJarulekKoteles && !e.Rendszeres).Sum(e => e.KeziAdoAlap ?? e.AdoAlap) ?? 0;
-            NemAdoAlapDij = szDB.SZEJUT.Where(e => e.SzamitasiMod == Allando.EgyebjutSzamitasiMod.Osszevon1).Sum(e => (e.KeziOsszeg ?? e.OSSZEG) - (e.KeziAdoAlap ?? e.AdoAlap)) ?? 0;
-            Anyak4GyerErv = szDB.SZEJUT.Where(e => e.SzamitasiMod == Allando.EgyebjutSzamitasiMod.Osszevon1 && !e.Anyak4GyermekNEMErvenyesitheto).Sum(e => (e.KeziAdoAlap ?? e.AdoAlap)) ?? 0;
+            AdoAlapDij = szDB.SZEJUT.Where(e => e.SzamitasiMod == Allando.EgyebjutSzamitasiMod.Osszevon1).Sum(e => e.KeziAdoAlap ?? e.AdoAlap);
+            AdoAlapDijEgyeniJarKot = szDB.SZEJUT.Where(e => e.SzamitasiMod == Allando.EgyebjutSzamitasiMod.Osszevon1 && e.EgyeniJarulekKoteles).Sum(e => e.KeziAdoAlap ?? e.AdoAlap);
+            AdoAlapDijEgyeniJarKotNemRendszeres = szDB.SZEJUT.Where(e => e.SzamitasiMod == Allando.EgyebjutSzamitasiMod.Osszevon1 && e.EgyeniJarulekKoteles && !e.Rendszeres).Sum(e => e.KeziAdoAlap ?? e.AdoAlap);
+            NemAdoAlapDij = szDB.SZEJUT.Where(e => e.SzamitasiMod == Allando.EgyebjutSzamitasiMod.Osszevon1).Sum(e => (e.KeziOsszeg ?? e.OSSZEG) - (e.KeziAdoAlap ?? e.AdoAlap));
+            Anyak4GyerErv = szDB.SZEJUT.Where(e => e.SzamitasiMod == Allando.EgyebjutSzamitasiMod.Osszevon1 && !e.Anyak4GyermekNEMErvenyesitheto).Sum(e => (e.KeziAdoAlap ?? e.AdoAlap));
             KifizetendibenMegjeleno =
                 szDB.SZEJUT
                 .Where(e => e.SzamitasiMod == Allando.EgyebjutSzamitasiMod.Osszevon1 || e.SzamitasiMod == Allando.EgyebjutSzamitasiMod.NemOsszevon2 || e.SzamitasiMod == Allando.EgyebjutSzamitasiMod.NemPenzbeli3 || e.SzamitasiMod == Allando.EgyebjutSzamitasiMod.FelszolgalasiDij4 || e.SzamitasiMod == Allando.EgyebjutSzamitasiMod.Ekho5 || e.SzamitasiMod == Allando.EgyebjutSzamitasiMod.Adomentes6)
@@ -54,11 +50,11 @@ namespace Ber
         {
             decimal EGtEEA;
             EGtEEA = Adatbazis.DB.AktualisSzamfejtesekSzemely(szDB.JOGVISZONY.SZEMELYAZ, 1, szDB.IDOSZAK)
-                .Sum(k => k.EKHOsJovedelem) ?? 0;
+                .Sum(k => k.EKHOsJovedelem);
             EGtEEA -= szDB.EKHOsJovedelem;
             EGtEEA += Adatbazis.DB.AktualisSzamfejtesekSzemely(szDB.JOGVISZONY.SZEMELYAZ, 1, szDB.IDOSZAK)
                 .SelectMany(s => s.SZEJUT)
-                .Sum(k => k.EKHOsJovedelem) ?? 0;
+                .Sum(k => k.EKHOsJovedelem);
             if (AktualisSZEJUT != null)
                 EGtEEA -= AktualisSZEJUT.EKHOsJovedelem;
             return EGtEEA;
@@ -181,11 +177,11 @@ namespace Ber
                 decimal EredetiBerenkivuliOsszeg;
                 if (szejut.HaviBerenkivuli == false)
                 {
-                    EredetiBerenkivuliOsszeg = szejut.GongyolitettBerenKivuliOsszeg ?? (szejut.GongyolitettBerenKivuliOsszeg = (elozoEsEhaviEgyebJuttatasok.Where(e => e.EGYEBAZ == szejut.EGYEBAZ && (e.ID < szejut.ID || e.SZAMFEJT.IDOSZAK < honap)).Sum(e => (e.KeziOsszeg ?? e.OSSZEG) - (e.KeziAdoAlap ?? e.AdoAlap)) ?? 0)) ?? 0;
+                    EredetiBerenkivuliOsszeg = szejut.GongyolitettBerenKivuliOsszeg ?? (szejut.GongyolitettBerenKivuliOsszeg = (elozoEsEhaviEgyebJuttatasok.Where(e => e.EGYEBAZ == szejut.EGYEBAZ && (e.ID < szejut.ID || e.SZAMFEJT.IDOSZAK < honap)).Sum(e => (e.KeziOsszeg ?? e.OSSZEG) - (e.KeziAdoAlap ?? e.AdoAlap)))) ?? 0;
                 }
                 else
                 {
-                    EredetiBerenkivuliOsszeg = szDB.SZEJUT.Where(e => (e.KeziOsszeg ?? e.OSSZEG) - (e.KeziAdoAlap ?? e.AdoAlap) > 0).Sum(e => (e.KeziOsszeg ?? e.OSSZEG) - (e.KeziAdoAlap ?? e.AdoAlap)) ?? 0;
+                    EredetiBerenkivuliOsszeg = szDB.SZEJUT.Where(e => (e.KeziOsszeg ?? e.OSSZEG) - (e.KeziAdoAlap ?? e.AdoAlap) > 0).Sum(e => (e.KeziOsszeg ?? e.OSSZEG) - (e.KeziAdoAlap ?? e.AdoAlap));
                 }
                 if (szejut.TermeszetbeniTipus == Allando.TermeszetbeniTipus.EgyesMeghatarozott3 || szejut.TermeszetbeniTipus == Allando.TermeszetbeniTipus.Egyeb4)
                 {
@@ -224,7 +220,7 @@ namespace Ber
                     decimal NaptariNapArany = Segedeszkoz.NaptariNapAranyEv(szDB.Belepes, szDB.Kilepes);
                     BssKedvezmeny = ClassExtensions.MyExtensions.Kerekit(BssKedvezmeny * NaptariNapArany);
                 }
-                decimal EgyebJutBerenKivuliHavioEsAjandEre = elozoEsEhaviEgyebJuttatasok.Where(e => e.SzamitasiMod == Allando.EgyebjutSzamitasiMod.NemPenzbeli3 && e.TermeszetbeniTipus == Allando.TermeszetbeniTipus.SZEPKartya2 && (e.ID < szejut.ID || e.SZAMFEJT.IDOSZAK < honap)).ToList().Sum(sze => (sze.KeziOsszeg ?? sze.OSSZEG) - (sze.KeziAdoAlap ?? sze.AdoAlap)) ?? 0;
+                decimal EgyebJutBerenKivuliHavioEsAjandEre = elozoEsEhaviEgyebJuttatasok.Where(e => e.SzamitasiMod == Allando.EgyebjutSzamitasiMod.NemPenzbeli3 && e.TermeszetbeniTipus == Allando.TermeszetbeniTipus.SZEPKartya2 && (e.ID < szejut.ID || e.SZAMFEJT.IDOSZAK < honap)).ToList().Sum(sze => (sze.KeziOsszeg ?? sze.OSSZEG) - (sze.KeziAdoAlap ?? sze.AdoAlap));
                 //korlátok ⇒
                 if (BssKedvezmeny - EgyebJutBerenKivuliHavioEsAjandEre < EJBerenKVOsszeg)
                 {

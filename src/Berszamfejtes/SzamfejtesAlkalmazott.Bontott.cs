@@ -422,16 +422,6 @@ namespace Ber
             return 0;
         }
 
-        enum TDijTipus
-        {
-            Haviber_NEMEgyediNaptar1,
-            Oraber_NEMEgyediNaptar2,
-            Haviber_EgyediNaptar3,
-            Oraber_EgyediNaptar4,
-            Haviber_NMunkKeret5,
-            Oraber_NMunkKeret6,
-        }
-
         private TDijTipus MilyenTDijTipusu()
         {
             if (szDB.JOGVISZONY.Oraberes || szDB.BerezesiForma == Allando.BerezesiForma.Teljesitmeny3)

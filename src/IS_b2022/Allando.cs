@@ -139,7 +139,7 @@ namespace Ber
             return 10.45M;
         }
 
-        public static decimal MinimalBer(int honap)
+        public static decimal MinimalBer(int honap = 0)
         {
             return 200000M;
         }
@@ -149,7 +149,7 @@ namespace Ber
             return 9200M;
         }
 
-        public static decimal GarantltBerminimum(int honap)
+        public static decimal GarantltBerminimum(int honap = 0)
         {
             return 260000M;
         }

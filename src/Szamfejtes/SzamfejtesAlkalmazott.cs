@@ -12,12 +12,9 @@ using log4net.Config;
 
 namespace Ber
 {
-    using Adatbazis;
-    using Olvaso;
-    using QuickMethods;
+    using static Ber.Adatbazis;
     using System.Data.Objects;
     using System.Dynamic;
-    using Ber22.Model;
 
     public partial class SzamfejtesAlkalmazott : Szamfejtes
     {

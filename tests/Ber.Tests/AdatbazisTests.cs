@@ -5,6 +5,9 @@ using Ber;
 using Ber.Properties;
 using Xunit;
 
+// a tesztek egy közös (statikus) adatbázist használnak
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Ber.Tests
 {
     public class AdatbazisTests

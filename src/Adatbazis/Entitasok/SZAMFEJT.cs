@@ -315,11 +315,11 @@ namespace Ber
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public DateTime? UtolsoMunkanap { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public int VallalatAdofizetesModja { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public string VallalatTipus { get; set; }
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public decimal VallalkozoiSZJAArbevetel { get; set; }
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public decimal VallalkozoiSZJAAthozottVeszteseg { get; set; }
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public decimal VallalkozoiSZJAEloleg { get; set; }
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public decimal VallalkozoiSZJAErtekcsokkenes { get; set; }
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public decimal VallalkozoiSZJAKoltseg { get; set; }
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public decimal? VallalkozoiSZJAArbevetel { get; set; }
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public decimal? VallalkozoiSZJAAthozottVeszteseg { get; set; }
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public decimal? VallalkozoiSZJAEloleg { get; set; }
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public decimal? VallalkozoiSZJAErtekcsokkenes { get; set; }
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public decimal? VallalkozoiSZJAKoltseg { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public decimal VallalkozoLevontEgyeniJarulekok { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public bool VanAnyak4gyermekKedv { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public bool VanFiatalKedvezmeny { get; set; }

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Data;
 using System.Windows.Forms;
 using ClassExtensions;
-using Adatbazis;
+using static Ber.Adatbazis;
 
 namespace Ber
 {

@@ -1,11 +1,9 @@
 using System;
-using System.Data.Entity;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using ClassExtensions;
 using log4net;
-using Objects;
 
 namespace Ber
 {

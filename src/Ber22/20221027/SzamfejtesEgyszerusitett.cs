@@ -1,21 +1,8 @@
-using Adatbazis;
-using Allando;
-using ClassAfaUtility;
-using caBonto;
-using ClassBetegseg;
-using ClassEgyebJuttatas;
+using static Ber.Adatbazis;
+using static Ber.Allando;
 using ClassExtensions;
-using ClassGyerekJogcimek;
-using ClassJogviszonyvaltozasok;
-using ClassKulonOsszegheszlelo;
-using ClassNuevaHitel;
-using ClassSzocho;
-using EgeszsegBiztositasClass;
-using SegedStrukturak;
 using System;
 using System.Windows.Forms;
-using static ama.ClassFunkcio;
-using static ama.KozosClass;
 
 namespace Ber
 {

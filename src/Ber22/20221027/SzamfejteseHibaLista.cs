@@ -1,11 +1,5 @@
-using Adatbazis;
-using ClassBetegseg;
-using ClassEgyebJuttatas;
-using ClassSzocho;
-using EgeszsegBiztositasClass;
+using static Ber.Adatbazis;
 using System.Windows.Forms;
-using static ama.ClassMsgBox;
-using static ama.StringExtension;
 
 namespace Ber
 {

@@ -7,9 +7,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Data.Objects;
 using System.Data.Objects.DataClasses;
-using Allando;
-using Ber.Cegkod;
-using Ber.Interface;
+using static Ber.Allando;
 using Ber.Properties;
 using ClassExtensions;
 

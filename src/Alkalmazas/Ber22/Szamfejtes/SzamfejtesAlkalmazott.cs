@@ -1,11 +1,11 @@
-using Ber.Adatbazis;
-using Ber.ClassExtensions;
+using static Ber.Adatbazis;
+using ClassExtensions;
 
 namespace Ber
 {
     public partial class SzamfejtesAlkalmazott : Szamfejtes
     {
-        public SzamfejtesAlkalmazott(SZAMFEJT Szamfejtes, short Honap, bool BerEloleg) : base(Szamfejtes, Honap)
+        public SzamfejtesAlkalmazott(SZAMFEJT Szamfejtes, short Honap, bool BerEloleg = false) : base(Szamfejtes, Honap)
         {
             szDB.HOKOZI = BerEloleg;
             _Naptarak = new SzamfejtesNaptar[] { NaptipusNaptar, FizetettTavolletNaptar, NemFizetettTavolletNaptar };

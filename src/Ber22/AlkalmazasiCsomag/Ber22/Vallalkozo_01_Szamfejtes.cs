@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Data.Objects;
-using ListBoxDataSourceNS;
+using ClassExtensions;
 
 namespace Ber
 {
@@ -312,7 +312,7 @@ namespace Ber
                                                         select
                                                             (decimal?)(sz.AtalanyAdoTargyhaviAdoalap +
                                                             sz.AtalanyadozoTargyhaviAdomentesAlap)).Sum() ?? (decimal)0;
-            var AtalanyadozoEvesArbevetel = szDB.AltalanyAdoHalmozottArbevetel * ((100 - szDB.AltalanyAdoKoltseghanyad) / 100) - AtalanyadozoTargyhaviAdomentesOsszeg;
+            var AtalanyadozoEvesArbevetel = szDB.AltalanyAdoHalmozottArbevetel * ((100 - szDB.AltalanyAdoKoltseghanyad) / 100) - AtalanyadozoTargyhaviAdomentesOsszeg ?? 0;
 
             var AtalanyadozoTargyhaviAdomentesEvesOsszeg = Adatbazis.DB.DbForintBer.SZAMFEJT.Where(
                 s => s.AKTUALIS == true &&
@@ -1293,9 +1293,9 @@ namespace Ber
 
             szDB.SZJAAlap = SZJAAlap(szDB.OsszevontAdoAlap - szDB.SzemelyiKedvErteke - szDB.HazasKedvezmenyErteke - szDB.EltartottKedvezmenyErteke).Kerekit();
             szDB.SZJAMerteke = SZJA(szDB.SZJAAlap).Kerekit();
-            szDB.VallalkozoiSZJAEloleg = VallalkozoiSZJAEloleg(szDB.VallalkozoiSZJAArbevetel, szDB.VallalkozoiSZJAKoltseg,
-                                                              szDB.VallalkozoiSZJAAthozottVeszteseg,
-                                                              szDB.VallalkozoiSZJAErtekcsokkenes).Kerekit();
+            szDB.VallalkozoiSZJAEloleg = VallalkozoiSZJAEloleg(szDB.VallalkozoiSZJAArbevetel ?? 0, szDB.VallalkozoiSZJAKoltseg ?? 0,
+                                                              szDB.VallalkozoiSZJAAthozottVeszteseg ?? 0,
+                                                              szDB.VallalkozoiSZJAErtekcsokkenes ?? 0).Kerekit();
 
             #region Set SZJA Related Numbers to 0 if the Payment Method is set to 'Nem'
 

@@ -66,7 +66,7 @@ namespace Ber
                         int num1 = tol.HasValue ? (int)tol.GetValueOrDefault() : 0;
                         tol = (short?)sztavol1.IG;
                         int num2 = tol.HasValue ? (int)tol.GetValueOrDefault() : 0;
-                        short tavokaz = sztavol1.TAVOKAZ;
+                        int tavokaz = sztavol1.TAVOKAZ;
                         Decimal num3 = (Decimal)this.MunkaEsUnnepnapokSzamaTavollethez(num1, num2, tavokaz);
                         sztavol2.NapokSzama = num3;
                         sztavol1.OrakSzama = new Decimal?(sztavol1.NapokSzama * this.NapiMunkaido(this.szDB.SzamfejtesVeg));
@@ -121,7 +121,7 @@ namespace Ber
             foreach (SZTAVOL entity in Enumerable.ToList<SZTAVOL>((IEnumerable<SZTAVOL>)Enumerable.ToList<SZTAVOL>(Enumerable.Where<SZTAVOL>((IEnumerable<SZTAVOL>)this.szDB.SZTAVOL, (Func<SZTAVOL, bool>)(sz => sz.TAVOKAZ == 18)))))
                 Adatbazis.DB.DbForintBer.SZTAVOL.DeleteObject(entity);
             Adatbazis.DB.SaveDB(true, true, false);
-            this.NaptarFrissit(Szamfejtes.SzamfejtesNaptar.FizetettTavollet, -1);
+            this.NaptarFrissit(SzamfejtesNaptar.FizetettTavollet, -1);
             bool flag = false;
             short num1 = 0;
             short day1;
@@ -163,7 +163,7 @@ namespace Ber
                 sztavol.MODNEV = Globalis.Felhasznalo.Nev;
                 this.TavolletNapOraDijSzamitas(sztavol);
             }
-            this.NaptarFrissit(Szamfejtes.SzamfejtesNaptar.FizetettTavollet, -1);
+            this.NaptarFrissit(SzamfejtesNaptar.FizetettTavollet, -1);
             Adatbazis.DB.SaveDB(true, true, false);
         }
 

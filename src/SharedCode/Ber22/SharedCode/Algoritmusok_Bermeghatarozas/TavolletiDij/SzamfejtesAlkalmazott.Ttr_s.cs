@@ -106,7 +106,7 @@ namespace Ber
         /// Az azonosítóval megadott fajtájú fizetett távollétek napjainak száma,
         /// TolIgbolSzamol: a tól-ig napokból számol
         /// </summary>
-        public decimal FizetettTavolletNapokSzama(int? Azonosito, bool TolIgbolSzamol = false, bool UnnepnapNemKell = false)
+        public decimal FizetettTavolletNapokSzama(int? Azonosito = null, bool TolIgbolSzamol = false, bool UnnepnapNemKell = false)
         {
             decimal Nap = 0;
             foreach (SZTAVOL tavollet in szDB.SZTAVOL.Where(t => t.FIZETETT == true && t.TOL != 0))
