@@ -96,6 +96,29 @@ namespace Ber
         }
     }
 
+    public partial class SZAMFEJT
+    {
+        /// <summary>
+        /// 25 év alattiak kedvezménye (Szja tv. 29/F.): ha engedélyezett, a jogviszonyban megadott időszakban, különben a 25. születésnap hónapjáig.
+        /// </summary>
+        public bool VanFiatalKedvezmeny
+        {
+            get
+            {
+                DateTime veg = FiatalKedvezmenyVege ?? Segedeszkoz.HonapVege(SzuletesiIdo.AddYears(25).Month, SzuletesiIdo.AddYears(25).Year);
+                return FiatalKedvezmenyEnged && SzuletesiIdo > DateTime.MinValue && (FiatalKedvezmenyKezdete ?? DateTime.MinValue) <= SzamfejtesVeg && veg >= SzamfejtesKezdet;
+            }
+        }
+
+        /// <summary>
+        /// Négy vagy több gyermeket nevelő anyák kedvezménye (Szja tv. 29/E.) a jogviszonyban megadott időszakban.
+        /// </summary>
+        public bool VanAnyak4gyermekKedv
+        {
+            get { return JarAnya4GyermekKedvezmeny == true && (Anya4GyermekKedvKezdete ?? DateTime.MinValue) <= SzamfejtesVeg && (Anya4GyermekKedvVege ?? DateTime.MaxValue) >= SzamfejtesKezdet; }
+        }
+    }
+
     public partial class ELTARTOTT
     {
         /// <summary>

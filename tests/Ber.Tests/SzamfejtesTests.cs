@@ -19,7 +19,7 @@ namespace Ber.Tests
             JOGVISZONY jogviszony = new JOGVISZONY
             {
                 FoglalkozasJellege = Allando.FoglalkoztatasJellege.Alkalmazott2, FOGMOD = Allando.FoglalkoztatasModja.FoFoglalkozas1, BELEPES = new DateTime(2021, 1, 1),
-                HAVIBER = haviber, HETIMIDO = 40, MUNKATR = Allando.MunkaidoTipus.TeljesT, ELLEVONMOD = Allando.SZJAFizetesModja.IgenI, BERFORM = Allando.BerezesiForma.Ido1,
+                HAVIBER = haviber, HETIMIDO = 40, MUNKATR = Allando.MunkaidoTipus.TeljesT, ELLEVONMOD = Allando.SZJAFizetesModja.IgenI, BERFORM = Allando.BerezesiForma.Ido1, TavolletiDijSzamitasiMod = Allando.TavolletiDijSzamMod.TModszerT,
                 MODDATE = DateTime.Now
             };
             Adatbazis.DB.vallalat.SZEMELY.Add(szemely);
@@ -28,12 +28,15 @@ namespace Ber.Tests
             return jogviszony;
         }
 
-        // új számfejtés a hónapra, ahogy a számfejtő képernyők indítják, kiszámolva és mentve
-        private static SZAMFEJT Szamfejtes(JOGVISZONY jogviszony, short honap)
+        // új számfejtés a hónapra, ahogy a számfejtő képernyők indítják, a távollétekkel kiszámolva és mentve
+        private static SZAMFEJT Szamfejtes(JOGVISZONY jogviszony, short honap, params SZTAVOL[] tavolletek)
         {
             SZAMFEJT uj = new SZAMFEJT { JOGAZON = jogviszony.JOGAZON, GyorsVAzon = Globalis.AktualisVAzon };
             Adatbazis.DB.DbForintBer.AddToSZAMFEJT(uj);
             SzamfejtesAlkalmazott szamfejtes = new SzamfejtesAlkalmazott(uj, honap);
+            foreach (SZTAVOL tavollet in tavolletek) uj.SZTAVOL.Add(tavollet);
+            szamfejtes.NaptarFrissit(SzamfejtesNaptar.FizetettTavollet);
+            szamfejtes.NaptarFrissit(SzamfejtesNaptar.NemFizetettTavollet);
             Assert.True(szamfejtes.Szamol());
             Adatbazis.DB.SaveDB();
             return uj;
@@ -48,6 +51,57 @@ namespace Ber.Tests
             Assert.Equal(60000, sz.SZJAMerteke);          // 15 %
             Assert.Equal(266000, sz.KifizetedoOsszeg);
             Assert.Equal(52000, sz.SzocHoOsszeg);         // 13 %
+        }
+    
+        [Fact]
+        public void SzabadsagEsBetegszabadsag()
+        {
+            // 2022. március: 22 munkanap; T-módszer: a távolléti díj egy napra 400 000 / 22 = 18 181,82 Ft
+            SZAMFEJT sz = Szamfejtes(UjAlkalmazott(400000, new DateTime(1980, 5, 5)), 3,
+                new SZTAVOL { TAVOKAZ = Allando.SzabadsagAzon, TOL = 7, IG = 11, FIZETETT = true },
+                new SZTAVOL { TAVOKAZ = Allando.BetegszabadsagAzon, TOL = 21, IG = 23, FIZETETT = true });
+            Assert.Equal(254545, sz.AlapBer);                 // a ledolgozott 14 nap
+            Assert.Equal(90909, sz.FizTavolletBere);          // 5 nap szabadság
+            Assert.Equal(38182, sz.BetegSzabEllatasDija);     // 3 nap betegszabadság, 70 %
+            Assert.Equal(70973, sz.TbJarulekOsszeg);          // 18,5 % a 383 636 Ft alapból
+            Assert.Equal(255118, sz.KifizetedoOsszeg);        // 383 636 - 70 973 - 57 545
+        }
+
+        [Fact]
+        public void FiatalokKedvezmenyeEsKetGyermekCsaladiKedvezmenye()
+        {
+            // 25 év alatti: az SZJA alól mentes a 2022-es átlagkeresetig (433 700 Ft)
+            SZAMFEJT fiatal = Szamfejtes(UjAlkalmazott(300000, new DateTime(2000, 1, 10)), 3);
+            Assert.Equal(300000, fiatal.FiatalKedvezmenySZJAKedvOsszeg);
+            Assert.Equal(0, fiatal.SZJAMerteke);
+            Assert.Equal(244500, fiatal.KifizetedoOsszeg);    // csak a 18,5 % tb-járulék
+
+            // két gyermek: gyermekenként havi 133 330 Ft adóalap-kedvezmény
+            JOGVISZONY szulo = UjAlkalmazott(400000, new DateTime(1980, 5, 5));
+            szulo.EltartottakSzama = 2;
+            szulo.KedvezEltartottakSzama = 2;
+            szulo.EltartottKedvMegosztasMod = Allando.EltartottMegosztasMod.Nincs1;
+            SZAMFEJT sz = Szamfejtes(szulo, 3);
+            Assert.Equal(266660, sz.EltartottKedvezmenyErteke);
+            Assert.Equal(20001, sz.SZJAMerteke);              // 15 % a 400 000 - 266 660 = 133 340 Ft alapból
+            Assert.Equal(305999, sz.KifizetedoOsszeg);
+        }
+
+        [Fact]
+        public void HaviOsszesitoASzamfejtesekbol()
+        {
+            SZAMFEJT elso = Szamfejtes(UjAlkalmazott(400000, new DateTime(1980, 5, 5)), 3);
+            JOGVISZONY masik = new JOGVISZONY { FoglalkozasJellege = Allando.FoglalkoztatasJellege.Alkalmazott2, FOGMOD = Allando.FoglalkoztatasModja.FoFoglalkozas1,
+                BELEPES = new DateTime(2021, 1, 1), HAVIBER = 312345, HETIMIDO = 40, MUNKATR = Allando.MunkaidoTipus.TeljesT, ELLEVONMOD = Allando.SZJAFizetesModja.IgenI,
+                BERFORM = Allando.BerezesiForma.Ido1, TavolletiDijSzamitasiMod = Allando.TavolletiDijSzamMod.TModszerT, MODDATE = DateTime.Now };
+            elso.JOGVISZONY.SZEMELY.JOGVISZONY.Add(masik);
+            Adatbazis.DB.SaveDB();
+            SZAMFEJT masodik = Szamfejtes(masik, 3);
+
+            OsszesitoSzamitas osszesito = new OsszesitoSzamitas();
+            osszesito.Szamol();
+            Assert.Equal(52000 + 40605, osszesito.AdatLekerdez("g_szocho", 3));   // 13 %: 52 000 + 40 604,85
+            Assert.Equal(93000, osszesito.AdatLekerdez("k_szocho", 3));
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Ber
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public string AdonemKod { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public bool? Dinamikus { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public bool? Fejlecsor { get; set; }
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public int Lathatosag { get; set; }
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public OsszesitoSzamitas.Latszik Lathatosag { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public string Megnevezes { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public string MegnevezesAlloRiport { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public string MegnevezesFekvoRiport { get; set; }

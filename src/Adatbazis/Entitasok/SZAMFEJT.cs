@@ -321,8 +321,6 @@ namespace Ber
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public decimal? VallalkozoiSZJAErtekcsokkenes { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public decimal? VallalkozoiSZJAKoltseg { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public decimal VallalkozoLevontEgyeniJarulekok { get; set; }
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public bool VanAnyak4gyermekKedv { get; set; }
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public bool VanFiatalKedvezmeny { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public bool VedettKoruKedv { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public DateTime? VedettKoruKedvDatumtol { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public decimal? VedettKoruKedvOsszeg { get; set; }
