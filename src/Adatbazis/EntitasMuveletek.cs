@@ -9,6 +9,12 @@ namespace Ber
     /// </summary>
     public partial class JOGVISZONY
     {
+        /// <summary>Órabéres: órabére van, havibére nincs.</summary>
+        public bool Oraberes
+        {
+            get { return (HAVIBER ?? 0) == 0 && (ORABER ?? 0) != 0; }
+        }
+
         /// <summary>
         /// Az időpontban érvényes havibér: a bértörténet (EHAVIBER: az EBER a DATUM napjáig érvényes) időpontot lefedő sora, különben a mostani.
         /// </summary>

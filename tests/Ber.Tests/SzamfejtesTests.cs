@@ -103,5 +103,68 @@ namespace Ber.Tests
             Assert.Equal(52000 + 40605, osszesito.AdatLekerdez("g_szocho", 3));   // 13 %: 52 000 + 40 604,85
             Assert.Equal(93000, osszesito.AdatLekerdez("k_szocho", 3));
         }
+    
+        [Fact]
+        public void EgyszerusitettFoglalkoztatas()
+        {
+            // alkalmi munka 3 napra, 1 500 Ft órabérrel, napi 8 órában; közteher 2022. június 30-ig kezdett munkánál 1 000 Ft/nap
+            JOGVISZONY alkalmi = UjAlkalmazott(0, new DateTime(1980, 5, 5));
+            alkalmi.FoglalkozasJellege = Allando.FoglalkoztatasJellege.EgyszerusitettFoglalkoztats6;
+            alkalmi.FOGMOD = Allando.FoglalkoztatasModja.Alkalmi6;
+            alkalmi.ORABER = 1500;
+            alkalmi.BELEPES = new DateTime(2022, 3, 10);
+            alkalmi.KILEPES = new DateTime(2022, 3, 12);
+            SZAMFEJT uj = new SZAMFEJT { JOGAZON = alkalmi.JOGAZON, GyorsVAzon = Globalis.AktualisVAzon };
+            Adatbazis.DB.DbForintBer.AddToSZAMFEJT(uj);
+            Assert.True(new SzamfejtesEgyszerusitett(uj, 3).Szamol());
+            Assert.Equal(36000, uj.AlapBer);                  // 3 nap * 8 óra * 1 500 Ft
+            Assert.Equal(3000, uj.EgyszerusitettKozteher);
+            Assert.Equal(36000, uj.KifizetedoOsszeg);
+        }
+
+        [Fact]
+        public void MegbizasiDij()
+        {
+            // megbízási díj 100 000 Ft, 10 % költséghányaddal: az adóalap és a járulékalap 90 000 Ft
+            JOGVISZONY megbizas = UjAlkalmazott(0, new DateTime(1980, 5, 5));
+            megbizas.FoglalkozasJellege = Allando.FoglalkoztatasJellege.Egyeb5;
+            megbizas.ONALLSZAZ = 10;
+            megbizas.JOGEJUT.Add(new JOGEJUT { EGYEBAZ = 10, OSSZEG = 100000 });
+            Adatbazis.DB.SaveDB();
+            SZAMFEJT egyeb = new SZAMFEJT { JOGAZON = megbizas.JOGAZON, GyorsVAzon = Globalis.AktualisVAzon };
+            Adatbazis.DB.DbForintBer.AddToSZAMFEJT(egyeb);
+            Assert.True(new SzamfejtesEgyeb(egyeb, 3).Szamol());
+            Assert.Equal(13500, egyeb.SZJAMerteke);           // 15 %
+            Assert.Equal(16650, egyeb.TbJarulekOsszeg);       // 18,5 %, a biztosítási küszöb (60 000 Ft) fölött
+            Assert.Equal(11700, egyeb.SzocHoOsszeg);          // 13 %
+            Assert.Equal(69850, egyeb.KifizetedoOsszeg);
+        }
+
+        [Fact]
+        public void EgyeniVallalkozoKivetje()
+        {
+            // főfoglalkozású egyéni vállalkozó 300 000 Ft vállalkozói kivéttel
+            JOGVISZONY vallalkozo = UjAlkalmazott(300000, new DateTime(1980, 5, 5));
+            Adatbazis.DB.vallalat.VTIPUS = Allando.VallalkozasTipusa.Egyeni2;
+            vallalkozo.FoglalkozasJellege = Allando.FoglalkoztatasJellege.Ostermelo_Vallakozo1;
+            vallalkozo.EVSZJAMOD = Allando.EgyeniSZJAFizetesModja.VallalSZJA1;
+            vallalkozo.MinimumJarulekAlap = Allando.MinJarulekAlap.MinimalberM;
+            SZAMFEJT vall = new SZAMFEJT { JOGAZON = vallalkozo.JOGAZON, GyorsVAzon = Globalis.AktualisVAzon };
+            Adatbazis.DB.DbForintBer.AddToSZAMFEJT(vall);
+            Assert.True(new SzamfejtesVallakozo(vall, 3).Szamol());
+            Assert.Equal(45000, vall.SZJAMerteke);
+            Assert.Equal(55500, vall.TbJarulekOsszeg);
+            Assert.Equal(39000, vall.SzocHoOsszeg);           // 13 %, az alap legalább a minimálbér 112,5 %-a (225 000 Ft)
+            Assert.Equal(199500, vall.KifizetedoOsszeg);
+
+            // kis kivétnél a járulékok minimális alapja: tb-járulék a minimálbér (200 000 Ft), szocho a 112,5 %-a után
+            vallalkozo.HAVIBER = 100000;
+            SZAMFEJT kis = new SZAMFEJT { JOGAZON = vallalkozo.JOGAZON, GyorsVAzon = Globalis.AktualisVAzon };
+            Adatbazis.DB.DbForintBer.AddToSZAMFEJT(kis);
+            Assert.True(new SzamfejtesVallakozo(kis, 4).Szamol());
+            Assert.Equal(37000, kis.TbJarulekOsszeg);
+            Assert.Equal(29250, kis.SzocHoOsszeg);
+            Assert.Equal(48000, kis.KifizetedoOsszeg);        // 100 000 - 15 000 SZJA - 37 000 tb-járulék
+        }
     }
 }
