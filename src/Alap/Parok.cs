@@ -56,6 +56,21 @@ namespace Ber
         }
     }
 
+    // Riport sora (TBKifLetszamRiport): a nevek a riport adathalmazának mezői.
+    public class bc<T1, T2, T3>
+    {
+        public T1 JogviszonyKod { get; }
+        public T2 AlkalmazottFo { get; }
+        public T3 VallakozoFo { get; }
+
+        public bc(T1 jogviszonyKod, T2 alkalmazottFo, T3 vallakozoFo)
+        {
+            JogviszonyKod = jogviszonyKod;
+            AlkalmazottFo = alkalmazottFo;
+            VallakozoFo = vallakozoFo;
+        }
+    }
+
     [AttributeUsage(AttributeTargets.Field)]
     public class StringValueAttribute : Attribute
     {

@@ -16,6 +16,13 @@ namespace Ber
         private void InitializeComponent()
         {
             this.menuStrip = new System.Windows.Forms.MenuStrip();
+            this.torzsadatokMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.berpotlekokMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.valasztoStrip = new System.Windows.Forms.ToolStrip();
+            this.cegLabel = new System.Windows.Forms.ToolStripLabel();
+            this.cegValaszto = new System.Windows.Forms.ToolStripComboBox();
+            this.honapLabel = new System.Windows.Forms.ToolStripLabel();
+            this.honapValaszto = new System.Windows.Forms.ToolStripComboBox();
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.infoSavLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.progressBar = new System.Windows.Forms.ToolStripProgressBar();
@@ -24,9 +31,55 @@ namespace Ber
             // 
             // menuStrip
             // 
+            this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.torzsadatokMenuItem});
             this.menuStrip.Location = new System.Drawing.Point(0, 0);
             this.menuStrip.Name = "menuStrip";
             this.menuStrip.Size = new System.Drawing.Size(1024, 24);
+            // 
+            // torzsadatokMenuItem
+            // 
+            this.torzsadatokMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.berpotlekokMenuItem});
+            this.torzsadatokMenuItem.Name = "torzsadatokMenuItem";
+            this.torzsadatokMenuItem.Text = "Törzsadatok";
+            // 
+            // berpotlekokMenuItem
+            // 
+            this.berpotlekokMenuItem.Name = "berpotlekokMenuItem";
+            this.berpotlekokMenuItem.Text = "Bérpótlékok";
+            this.berpotlekokMenuItem.Click += new System.EventHandler(this.BerpotlekokMenuItem_Click);
+            // 
+            // valasztoStrip
+            // 
+            this.valasztoStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.cegLabel,
+            this.cegValaszto,
+            this.honapLabel,
+            this.honapValaszto});
+            this.valasztoStrip.Name = "valasztoStrip";
+            // 
+            // cegLabel
+            // 
+            this.cegLabel.Name = "cegLabel";
+            this.cegLabel.Text = "Cég:";
+            // 
+            // cegValaszto
+            // 
+            this.cegValaszto.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cegValaszto.Name = "cegValaszto";
+            this.cegValaszto.Size = new System.Drawing.Size(300, 23);
+            // 
+            // honapLabel
+            // 
+            this.honapLabel.Name = "honapLabel";
+            this.honapLabel.Text = "Hónap:";
+            // 
+            // honapValaszto
+            // 
+            this.honapValaszto.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.honapValaszto.Name = "honapValaszto";
+            this.honapValaszto.Size = new System.Drawing.Size(120, 23);
             // 
             // statusStrip
             // 
@@ -53,6 +106,7 @@ namespace Ber
             // 
             this.ClientSize = new System.Drawing.Size(1024, 728);
             this.Controls.Add(this.statusStrip);
+            this.Controls.Add(this.valasztoStrip);
             this.Controls.Add(this.menuStrip);
             this.MainMenuStrip = this.menuStrip;
             this.Name = "FoForm";
@@ -67,5 +121,12 @@ namespace Ber
         public System.Windows.Forms.StatusStrip statusStrip;
         private System.Windows.Forms.ToolStripStatusLabel infoSavLabel;
         public System.Windows.Forms.ToolStripProgressBar progressBar;
+        private System.Windows.Forms.ToolStripMenuItem torzsadatokMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem berpotlekokMenuItem;
+        private System.Windows.Forms.ToolStrip valasztoStrip;
+        private System.Windows.Forms.ToolStripLabel cegLabel;
+        private System.Windows.Forms.ToolStripComboBox cegValaszto;
+        private System.Windows.Forms.ToolStripLabel honapLabel;
+        private System.Windows.Forms.ToolStripComboBox honapValaszto;
     }
 }

@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Ber
@@ -8,6 +10,12 @@ namespace Ber
         {
             InitializeComponent();
             Text = "Bér 2022";
+            for (int honap = 1; honap <= Allando.HonapokEvben; honap++) honapValaszto.Items.Add(Segedeszkoz.HonapNev(honap));
+            CegekBetoltese();
+            honapValaszto.SelectedIndex = Globalis.AktualisHonapInt - 1;
+            cegValaszto.SelectedIndexChanged += CegValaszto_SelectedIndexChanged;
+            honapValaszto.SelectedIndexChanged += HonapValaszto_SelectedIndexChanged;
+            AktualisAdatokKiirasa();
         }
 
         // az állapotsor szövege
@@ -19,6 +27,43 @@ namespace Ber
                 infoSavLabel.Text = value;
                 statusStrip.Refresh();
             }
+        }
+
+        /// <summary>
+        /// A cégválasztó a VALLAL tábla cégeivel, az aktuális cég kiválasztva.
+        /// </summary>
+        private void CegekBetoltese()
+        {
+            cegAzonositok = Adatbazis.DB.DbForintBer.VALLAL.OrderBy(v => v.VAzon).Select(v => v.VAzon).ToList();
+            cegValaszto.Items.Clear();
+            foreach (string vazon in cegAzonositok) cegValaszto.Items.Add(vazon + " - " + Adatbazis.DB.DbForintBer.VALLAL.First(v => v.VAzon == vazon).VNEV);
+            cegValaszto.SelectedIndex = cegAzonositok.IndexOf(Globalis.AktualisVAzon);
+        }
+
+        private System.Collections.Generic.List<string> cegAzonositok;
+
+        private void CegValaszto_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            Globalis.AktualisVAzon = cegAzonositok[cegValaszto.SelectedIndex];
+            SpecialisUzenetek.Uzenetek();
+            AktualisAdatokKiirasa();
+        }
+
+        private void HonapValaszto_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            Globalis.AktualisHonapInt = honapValaszto.SelectedIndex + 1;
+            AktualisAdatokKiirasa();
+        }
+
+        private void AktualisAdatokKiirasa()
+        {
+            VALLAL ceg = Adatbazis.DB.vallalat;
+            InfoSav = (ceg == null ? "" : ceg.VNEV + " - ") + Globalis.szamfejtesiEv + ". " + Segedeszkoz.HonapNev(Globalis.AktualisHonapInt).ToLower();
+        }
+
+        private void BerpotlekokMenuItem_Click(object sender, EventArgs e)
+        {
+            new BerpotlekokListaForm().ShowDialog(this);
         }
     }
 }

@@ -8,6 +8,13 @@ namespace Ber
         None, OK, Cancel, Yes, No
     }
 
+    public enum MsgButtons { OK, YesNo }
+
+    public enum MsgBoxIcon { Error, Information, Warning, Exclamation, Question }
+
+    // A rendszer-üzenetablak nem animál: az érték csak átvevődik.
+    public enum MsgBoxAnimateStyle { FadeIn }
+
     /// <summary>
     /// A program üzenetablakai.
     /// </summary>
@@ -25,6 +32,20 @@ namespace Ber
             }
         }
 
+        public static MsgBoxDialogResult Show(string szoveg, string cim)
+        {
+            return Eredmeny(MessageBox.Show(szoveg, cim));
+        }
+
+        // A három utolsó szöveget a hívók mindig üresen adják át; a rendszer-üzenetablak nem használja őket.
+        public static MsgBoxDialogResult Show(string szoveg, string cim, MsgButtons gombok, MsgBoxIcon ikon,
+            MessageBoxDefaultButton alapGomb = MessageBoxDefaultButton.Button1, MsgBoxAnimateStyle animacio = MsgBoxAnimateStyle.FadeIn,
+            string szoveg1 = "", string szoveg2 = "", string szoveg3 = "")
+        {
+            return Eredmeny(MessageBox.Show(szoveg, cim, gombok == MsgButtons.YesNo ? MessageBoxButtons.YesNo : MessageBoxButtons.OK,
+                (MessageBoxIcon)Enum.Parse(typeof(MessageBoxIcon), ikon.ToString()), alapGomb));
+        }
+
         public static MsgBoxDialogResult Kerdes(string szoveg, string cim, MessageBoxDefaultButton alapGomb)
         {
             return Eredmeny(MessageBox.Show(szoveg, cim, MessageBoxButtons.YesNo, MessageBoxIcon.Question, alapGomb));
@@ -33,6 +54,11 @@ namespace Ber
         public static void Hiba(string szoveg, string cim)
         {
             MessageBox.Show(szoveg, cim, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        public static void Hiba(string szoveg, Exception hiba)
+        {
+            Hiba(szoveg + "\n" + hiba.Message + (hiba.InnerException != null ? "\n" + hiba.InnerException.Message : ""), "Hiba");
         }
 
         public static void Figyelmeztetes(string szoveg, string cim)

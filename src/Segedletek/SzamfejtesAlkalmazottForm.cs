@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Adatbazis;
 using ClassExtensions;
 using Allando;
-using OP;
+using OP = Ber;
 
 namespace Ber
 {

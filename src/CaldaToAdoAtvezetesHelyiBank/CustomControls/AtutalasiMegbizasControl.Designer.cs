@@ -69,8 +69,8 @@ namespace Ber.CustomControls
             this.YEltolas = new System.Windows.Forms.NumericUpDown();
             this.FizetoFelChBox = new System.Windows.Forms.CheckBox();
             this.MegbizasKelteChBox = new System.Windows.Forms.CheckBox();
-            this.LPTLista = new Ber.CustomControls.ListaUserControl();
-            this.LaptipusLista = new Ber.CustomControls.ListaUserControl();
+            this.LPTLista = new Ber.ListaUserControl();
+            this.LaptipusLista = new Ber.ListaUserControl();
             this.CsakEzACegChBox = new System.Windows.Forms.CheckBox();
             this.AtutalasPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.atutalasPictureBox)).BeginInit();

@@ -27,7 +27,7 @@ namespace Ber.CustomControls
             this.label1 = new System.Windows.Forms.Label();
             this.ANYKHelyLabel = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
-            this.GridView = new Ber.CustomControls.GridViewControl();
+            this.GridView = new Ber.GridViewControl();
             this.TIPUS = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.UZENET = new System.Windows.Forms.DataGridViewTextBoxColumn();
             ((System.ComponentModel.ISupportInitialize)(this.GridView)).BeginInit();

@@ -4,7 +4,6 @@ using Ber;
 using System.Data;
 using System.Data.Objects;
 using System.Windows.Forms;
-using AlapLibrary;
 
 namespace Ber
 { 
