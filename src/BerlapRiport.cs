@@ -227,38 +227,38 @@ public string LFelosztArany { get; set; }
             decimal Szabadsag = 0, SzabadsagMegvalt = 0, SzabadsagKiadott = 0;
             foreach (SZTAVOL t in sz.JOGVISZONY.SZAMFEJT.Where(r => r.AKTUALIS && r.IDOSZAK <= sz.IDOSZAK).SelectMany(szt => szt.SZTAVOL).Where(t => t.TAVOKAZ == 17 || t.TAVOKAZ == 49))
                 Szabadsag += t.KeziNapokSzama ?? t.NapokSzama;
-            foreach (SZNEMREND nr in sz.JOGVISZONY.SZAMFEJT.Where(r => r.AKTUALIS && r.IDOSZAK <= sz.IDOSZAK).SelectMany(szt => szt.SZNEMREND).Where(nr => nr.NEMRJELL == Allando.NemRendszJelleg.SzabadsagMegv))
+            foreach (SZNEMREND nr in sz.JOGVISZONY.SZAMFEJT.Where(r => r.AKTUALIS && r.IDOSZAK <= sz.IDOSZAK).SelectMany(szt => szt.SZNEMREND).Where(nr => nr.NEMRJELL == Allando.NemRendszJelleg.SzabadsagMegv5))
                 SzabadsagMegvalt += nr.NAPOK ?? 0;
-            foreach (SZNEMREND nr in sz.JOGVISZONY.SZAMFEJT.Where(r => r.AKTUALIS && r.IDOSZAK <= sz.IDOSZAK).SelectMany(szt => szt.SZNEMREND).Where(nr => nr.NEMRJELL == Allando.NemRendszJelleg.TulvettSzabadsag))
+            foreach (SZNEMREND nr in sz.JOGVISZONY.SZAMFEJT.Where(r => r.AKTUALIS && r.IDOSZAK <= sz.IDOSZAK).SelectMany(szt => szt.SZNEMREND).Where(nr => nr.NEMRJELL == Allando.NemRendszJelleg.TulvettSzabadsag7))
                 SzabadsagKiadott += nr.NAPOK ?? 0;
 
             //Egyeb eseten osztalekadó alap és levon
             decimal kifizetendoOsztElolegAdo = 0;
-            if (sz.FOGJEL == Allando.FoglalkoztatasJellege.Egyeb)
+            if (sz.FOGJEL == Allando.FoglalkoztatasJellege.Egyeb5)
                 kifizetendoOsztElolegAdo = sz.EgyebOsztalekElolegAdoja;
             decimal kifizetendoOsztElolegAlap = 0;
-            if (sz.FOGJEL == Allando.FoglalkoztatasJellege.Egyeb)
+            if (sz.FOGJEL == Allando.FoglalkoztatasJellege.Egyeb5)
                 kifizetendoOsztElolegAlap = sz.EgyebOsztalekElolegAlapja;
 
             //nyomtatni
             decimal o, KerekitesiKulonbozetNyomtatni = 0;
             decimal kifizetendoNyomtatni = sz.KifizetedoOsszeg ?? 0;
-            if (sz.BERFIZMOD == Allando.BerfizetesModja.Keszpenz)
+            if (sz.BERFIZMOD == Allando.BerfizetesModja.Keszpenz1)
             {
                 kifizetendoNyomtatni = Segedeszkoz.Kerekites5Ft(sz.KifizetedoOsszeg ?? 0, out o);
                 KerekitesiKulonbozetNyomtatni = o;
             }
             decimal TBEllatasokOsszege = sz.SZTBEL.Sum(tb => tb.ELLATAS);
             string Berezes = "";
-            if (sz.BerezesiForma == Allando.BerezesiForma.IdoesTelj)
+            if (sz.BerezesiForma == Allando.BerezesiForma.IdoesTelj2)
                 Berezes = f("Teljesítménybér") + ": " + sz.TeljesitmenyBer.toStringHu(0) + " " + f("Ft") + " (" + sz.TeljesitmenySzazalek.toStringHu(0) + " %)";
-            else if (sz.BerezesiForma == Allando.BerezesiForma.Teljesitmeny)
+            else if (sz.BerezesiForma == Allando.BerezesiForma.Teljesitmeny3)
                 Berezes = f("Teljesítménybér") + ": " + sz.TeljesitmenyBer.toStringHu(0) + " " + f("Ft");
             string MKeretSzoveg = MunkaidoKeretSzoveg(sz);
             string AlapberSzoveg = "";
             if (!sz.HOKOZI)
             {
-                if (sz.BerezesiForma == Allando.BerezesiForma.Teljesitmeny)
+                if (sz.BerezesiForma == Allando.BerezesiForma.Teljesitmeny3)
                 {
                     if (sz.JOGVISZONY.Oraberes)
                         AlapberSzoveg = f("Alapbér") + ": " + sz.JOGVISZONY.OraberIdopontban(sz.SzamfejtesVeg).toStringHu(0) + " " + f("Ft/óra");
@@ -431,7 +431,7 @@ public string LFelosztArany { get; set; }
                 {
                     string KifJogcim = f(f1.EGYEBJUT.EGYEBNEV, Allando.TorzsTipus.EgyebJuttatas), Megnevezes = sz.EgyebJogviszonyMegnevezese;
                     decimal BruttoOsszeg = f1.KeziOsszeg ?? f1.OSSZEG, Jovedelem = f1.KeziAdoAlap ?? f1.AdoAlap, SzerzoiDij = 0, FelhasznaloiDij = 0;
-                    if ((sz.EgyebSzerzodesTipusa ?? 0).ToString() == Allando.SzerzodesTipusaEgyebSzamf.Felhasznalasi)
+                    if ((sz.EgyebSzerzodesTipusa ?? 0).ToString() == Allando.SzerzodesTipusaEgyebSzamf.Felhasznalasi2)
                     {
                         SzerzoiDij = BruttoOsszeg * sz.FelhasznalioSzerzodesDijarany / 100;
                         FelhasznaloiDij = BruttoOsszeg - SzerzoiDij;
@@ -452,7 +452,7 @@ public string LFelosztArany { get; set; }
             ReportDataSource d0011 = new ReportDataSource() { Name = "Egyszerusitett" };
             {
                 List<Object> Egyszerusitett = new List<object>();
-                if (sz.FOGJEL == Allando.FoglalkoztatasJellege.EgyszerusitettFoglalkoztats)
+                if (sz.FOGJEL == Allando.FoglalkoztatasJellege.EgyszerusitettFoglalkoztats6)
                 {
                     Allando.FoglalkoztatasModja fm1 = new Allando.FoglalkoztatasModja();
                     string Tipus = f(fm1.KeresSzoveg(sz.FOGMOD));
@@ -522,7 +522,7 @@ public string LFelosztArany { get; set; }
 
             if (LatszikSzocho)
             {
-                if (sz.FOGJEL == Allando.FoglalkoztatasJellege.SzakmunkasTanulo && sz.SzakmTanJarulekFizMod != Allando.SzakmunkasTanJarulekFiz.NemBiztositott)
+                if (sz.FOGJEL == Allando.FoglalkoztatasJellege.SzakmunkasTanulo3 && sz.SzakmTanJarulekFizMod != Allando.SzakmunkasTanJarulekFiz.NemBiztositott3)
                     Munkaltatoi.Add(new { Nev = f("Szociális hozzájárulási adó:"), Megjegyzes = (17.5M).toStringHu(0, 1) + "%", Alap = sz.SzocHoAdoAlap, Osszeg = sz.SzocHoAdoAlap * Allando.SzocialHozzajarulasiAdoSzazalekH(1) / 100 });
                 else if (sz.BenzinkutKedvErvenyesit == true)
                     Munkaltatoi.Add(new { Nev = f("Szociális hozzájárulási adó:"), Megjegyzes = Allando.SzocialHozzajarulasiAdoSzazalekH(sz.IDOSZAK).toStringHu(0, 1) + "%", Alap = sz.SzocHoAdoAlap, Osszeg = 0.000001M });
@@ -681,13 +681,13 @@ public string LFelosztArany { get; set; }
         {
             if (BerfizmodReszletesMegjelenites)
             {
-                if (sz.BERFIZMOD != Allando.BerfizetesModja.Atutalas)
+                if (sz.BERFIZMOD != Allando.BerfizetesModja.Atutalas2)
                     return f("készpénz");
                 else return f("átutalás") + " " + Segedeszkoz.BankszamlaszamFormazas(sz.JOGVISZONY.SZEMELY.BANKSZ, false);
             }
             else
             {
-                if (sz.BERFIZMOD != Allando.BerfizetesModja.Atutalas)
+                if (sz.BERFIZMOD != Allando.BerfizetesModja.Atutalas2)
                     return "";
                 else return Segedeszkoz.BankszamlaszamFormazas(sz.JOGVISZONY.SZEMELY.BANKSZ, false);
             }

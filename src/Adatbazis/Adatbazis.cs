@@ -153,7 +153,7 @@ namespace Ber
 
         #region Lekérdezések
 
-        public IEnumerable<SZEMELY> Szemelyek()
+        public IQueryable<SZEMELY> Szemelyek()
         {
             return DbForintBer.SZEMELY.Where(sz => sz.VAzon == Globalis.AktualisVAzon);
         }
@@ -212,6 +212,15 @@ namespace Ber
         {
             List<string> jellegek = TipusJellegei(tipus);
             return AktualisSzamfejtesek(honapTol, honapIg, hokozivel).Where(sz => jellegek == null || jellegek.Contains(sz.FOGJEL));
+        }
+
+        /// <summary>
+        /// Az aktuális cég adott típusú érvényes számfejtései a hónapokban.
+        /// </summary>
+        public IQueryable<SZAMFEJT> AktualisSzamfejtesek(Szamfejtes.Tipus? tipus, int honapTol, int honapIg, bool hokozivel = false, bool nevSzerint = false)
+        {
+            List<string> jellegek = TipusJellegei(tipus);
+            return AktualisSzamfejtesek(honapTol, honapIg, hokozivel, nevSzerint).Where(sz => jellegek == null || jellegek.Contains(sz.FOGJEL));
         }
 
         public IQueryable<SZAMFEJT> AktualisSzamfejtesekJogviszony(int jogazon, int honapTol, int honapIg, bool hokozivel = false)

@@ -155,6 +155,13 @@ namespace ClassExtensions
             return !string.IsNullOrEmpty(szoveg);
         }
 
+        // a szöveg egész számként; ha nem szám, 0
+        public static int toInt(this string szoveg)
+        {
+            int ertek;
+            return int.TryParse(szoveg, out ertek) ? ertek : 0;
+        }
+
         // Path.GetDirectoryName, de null helyett ""
         public static string GetDirectoryNameEx(this string utvonal)
         {

@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using WBerDB;
+using ClassExtensions;
 
 namespace Ber
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using ClassExtensions;
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
 

@@ -1101,7 +1101,7 @@ namespace Ber
         /// </summary>
         /// <param name="TAJ"></param>
         /// <returns></returns>
-        public static string TAJFormazas(string TAJ)
+        public static string TAJFormazas(this string TAJ)
         {
             if (TAJ.Length < 9) return TAJ;
             return TAJ.Substring(0, 3) + " " + TAJ.Substring(3, 3) + " " + TAJ.Substring(6, 3);
@@ -1724,7 +1724,7 @@ namespace Ber
         /// </summary>
         /// <param name="adoszam"></param>
         /// <returns></returns>
-        public static string AdoszamFormazasa(string adoszam)
+        public static string AdoszamFormazasa(this string adoszam)
         {
             if (adoszam == null) return "";
             if (adoszam.Length <= 9) return "";

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Reporting.WinForms;
 
-using Adatbazis;
-using Szamfejtes;
+using static Ber.Adatbazis;
+using static Ber.Szamfejtes;
 using ClassExtensions;
-using static Segedeszkoz;
+using static Ber.Segedeszkoz;
 
 namespace Ber
 {

@@ -116,7 +116,7 @@ namespace Ber
                     Hozzaad("Munkaerő - piaci járulék", szamfejtes.MunkaeroPiaciJarulekOsszeg);
                     Hozzaad("Tb-járulék", szamfejtes.TbJarulekOsszeg - szamfejtes.CegetTerheloTbJarulekOsszeg);
                     Hozzaad("Céget terhelő tb-járulék", szamfejtes.CegetTerheloTbJarulekOsszeg);
-                    Hozzaad("Levont SZJA", szamfejtes.SZJAMerteke + szamfejtes.NemOsszevonandoSZJA_ + szamfejtes.VallalkozoiSZJAEloleg - szamfejtes.EgyebOsztalekElolegAdoja);
+                    Hozzaad("Levont SZJA", szamfejtes.SZJAMerteke + szamfejtes.NemOsszevonandoSZJA_ + (szamfejtes.VallalkozoiSZJAEloleg ?? 0) - szamfejtes.EgyebOsztalekElolegAdoja);
                     Hozzaad("Levont szocho", szamfejtes.SzochjMaganszemelyOsszeg);
 
                     decimal EKHOMunkaadoOsszeg = szamfejtes.SZEJUT.Sum(s => s.EKHOMunkaadoOsszeg);

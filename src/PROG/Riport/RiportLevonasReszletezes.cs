@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 
-using Ber.ClassExtensions;
+using ClassExtensions;
 using Microsoft.Reporting.WinForms;
 
 namespace Ber

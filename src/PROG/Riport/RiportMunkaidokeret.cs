@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Ber.ClassExtensions;
+using ClassExtensions;
 using Microsoft.Reporting.WinForms;
 
 namespace Ber

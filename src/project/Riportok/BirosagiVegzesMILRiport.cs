@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using Adatbazis;
+using static Ber.Adatbazis;
 using Microsoft.Reporting.WinForms;
 using ClassExtensions;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Web;
 using ClassExtensions;
 
 namespace Ber
@@ -92,10 +91,10 @@ namespace Ber
                 MezoErtekek["1-D"] = MezoErtekek["1-D"].HaNegativLegyenNulla();
             }
             MezoErtekek["1-E"] = szamfejtesek.Where(sz => !sz.OsztonDijas && sz.FOGJEL != (string)Allando.FoglalkoztatasJellege.SzakmunkasTanulo3 && (sz.FOGJEL != (string)Allando.FoglalkoztatasJellege.Ostermelo_Vallakozo1 || vallalat.VTIPUS != (string)Allando.VallalkozasTipusa.Tarsas1))
-                .Where(sz => sz.Anya4GyermekSZJAKedvOsszeg > 0).Sum(sz => sz.Anya4GyermekSZJAKedvOsszeg - sz.NemRendszereJovedelemDijaAnyak4GyerErv - sz.EgyebJuttatasokDijaAnyak4GyerErv ?? 0);
+                .Where(sz => sz.Anya4GyermekSZJAKedvOsszeg > 0).Sum(sz => sz.Anya4GyermekSZJAKedvOsszeg - sz.NemRendszereJovedelemDijaAnyak4GyerErv - sz.EgyebJuttatasokDijaAnyak4GyerErv);
             MezoErtekek["1-F"] = szamfejtesek
                 .Where(sz => sz.FOGJEL != (string)Allando.FoglalkoztatasJellege.Ostermelo_Vallakozo1 || vallalat.VTIPUS != (string)Allando.VallalkozasTipusa.Tarsas1)
-                .Where(sz => sz.FiatalKedvezmenySZJAKedvOsszeg > 0).Sum(sz => sz.FiatalKedvezmenySZJAKedvOsszeg - sz.NemRendszereJovedelemDijaAnyak4GyerErv - sz.EgyebJuttatasokDijaAnyak4GyerErv ?? 0);
+                .Where(sz => sz.FiatalKedvezmenySZJAKedvOsszeg > 0).Sum(sz => sz.FiatalKedvezmenySZJAKedvOsszeg - sz.NemRendszereJovedelemDijaAnyak4GyerErv - sz.EgyebJuttatasokDijaAnyak4GyerErv);
 
             Mezok["2"] = Mezok["2-B"] = Mezok["2-C"] = Mezok["2-D"] = Mezok["2-E"] = Mezok["2-F"] = "";
             Mezok["3"] = Mezok["3-B"] = Mezok["3-C"] = Mezok["3-D"] = Mezok["3-E"] = Mezok["3-F"] = "";
@@ -156,31 +155,31 @@ namespace Ber
             for (int honap = 1; honap <= 12; honap++)
             {
                 IEnumerable<SZAMFEJT> szamfejtesHonap = szamfejtesek.Where(sz => sz.IDOSZAK == honap && sz.RegiTbjSzerint);
-                MezoErtekek["IV_" + honap + "-A"] += szamfejtesHonap.Where(s => s.FOGJEL != (string)Allando.FoglalkoztatasJellege.Ostermelo_Vallakozo1).Sum(sz => sz.NyugdijJarulekAlap ?? 0);
-                MezoErtekek["IV_" + honap + "-B"] += szamfejtesHonap.Where(s => s.FOGJEL != (string)Allando.FoglalkoztatasJellege.Ostermelo_Vallakozo1).Sum(sz => sz.NyugdijjJarulekOsszeg + sz.TermEgeszsegBiztJarulekOsszeg + sz.PenzbeliEgeszsegBiztJarulekOsszeg + sz.CsaladiKedvTermbenijarOsszeg + sz.CsaladiKedvPenzbenijarOsszeg + sz.CsaladiKedvNyugdijjarOsszeg ?? 0);
-                MezoErtekek["IV_" + honap + "-C"] = szamfejtesHonap.Sum(sz => sz.CsaladiKedvTermbenijarOsszeg + sz.CsaladiKedvPenzbenijarOsszeg + sz.CsaladiKedvNyugdijjarOsszeg ?? 0);
+                MezoErtekek["IV_" + honap + "-A"] += szamfejtesHonap.Where(s => s.FOGJEL != (string)Allando.FoglalkoztatasJellege.Ostermelo_Vallakozo1).Sum(sz => sz.NyugdijJarulekAlap);
+                MezoErtekek["IV_" + honap + "-B"] += szamfejtesHonap.Where(s => s.FOGJEL != (string)Allando.FoglalkoztatasJellege.Ostermelo_Vallakozo1).Sum(sz => sz.NyugdijjJarulekOsszeg + sz.TermEgeszsegBiztJarulekOsszeg + sz.PenzbeliEgeszsegBiztJarulekOsszeg + sz.CsaladiKedvTermbenijarOsszeg + sz.CsaladiKedvPenzbenijarOsszeg + sz.CsaladiKedvNyugdijjarOsszeg);
+                MezoErtekek["IV_" + honap + "-C"] = szamfejtesHonap.Sum(sz => sz.CsaladiKedvTermbenijarOsszeg + sz.CsaladiKedvPenzbenijarOsszeg + sz.CsaladiKedvNyugdijjarOsszeg);
 
                 IEnumerable<SZAMFEJT> szamfejtesHonapUj = szamfejtesek.Where(sz => sz.IDOSZAK == honap && !sz.RegiTbjSzerint);
 
                 IEnumerable<SZAMFEJT> ostermeloknek = szamfejtesHonapUj.Where(s => s.FOGJEL == (string)Allando.FoglalkoztatasJellege.Ostermelo_Vallakozo1 && s.FOGMOD != (string)Allando.FoglalkoztatasModja.Nyugdijas3);
 
-                JarulekAlap = ostermeloknek.Sum(sz => sz.OsszevontAdoAlap + sz.Anya4GyermekSZJAKedvOsszeg + sz.FiatalKedvezmenySZJAKedvOsszeg + (sz.EgyebJuttatasokDijaAdoAlapEgyeniJarulekKoteles - sz.EgyebJuttatasokDijaAdoAlap) ?? 0);
-                NyugdijJarulekAlap = ostermeloknek.Sum(sz => sz.NyugdijJarulekAlap ?? 0);
+                JarulekAlap = ostermeloknek.Sum(sz => sz.OsszevontAdoAlap + sz.Anya4GyermekSZJAKedvOsszeg + sz.FiatalKedvezmenySZJAKedvOsszeg + (sz.EgyebJuttatasokDijaAdoAlapEgyeniJarulekKoteles - sz.EgyebJuttatasokDijaAdoAlap));
+                NyugdijJarulekAlap = ostermeloknek.Sum(sz => sz.NyugdijJarulekAlap);
 
                 MezoErtekek["IV_" + honap + "-A"] += JarulekAlap;
                 MezoErtekek["IV_" + honap + "-B"] += (JarulekAlap - NyugdijJarulekAlap) * 0.185M + NyugdijJarulekAlap * 0.1M;
 
                 IEnumerable<SZAMFEJT> tbJarulekrakotelezetteknek = szamfejtesHonapUj.Where(sz => sz.FOGJEL != (string)Allando.FoglalkoztatasJellege.Ostermelo_Vallakozo1);
 
-                TbJarulekAlap = tbJarulekrakotelezetteknek.Sum(sz => sz.TbJarulekAlap - sz.CegetTerheloTbJarulekAlap ?? 0);
-                TbJarulekAlapFelszDij = tbJarulekrakotelezetteknek.Sum(sz => sz.TbJarulekAlapFelszDij ?? 0);
-                NyugdijJarulekAlap = tbJarulekrakotelezetteknek.Sum(sz => sz.NyugdijJarulekAlap ?? 0);
+                TbJarulekAlap = tbJarulekrakotelezetteknek.Sum(sz => sz.TbJarulekAlap - sz.CegetTerheloTbJarulekAlap);
+                TbJarulekAlapFelszDij = tbJarulekrakotelezetteknek.Sum(sz => sz.TbJarulekAlapFelszDij);
+                NyugdijJarulekAlap = tbJarulekrakotelezetteknek.Sum(sz => sz.NyugdijJarulekAlap);
                 JarulekAlap = TbJarulekAlap + NyugdijJarulekAlap;
 
                 MezoErtekek["IV_" + honap + "-A"] += JarulekAlap;
                 MezoErtekek["IV_" + honap + "-B"] += (TbJarulekAlap - TbJarulekAlapFelszDij) * 0.185M + NyugdijJarulekAlap * 0.1M;
 
-                MezoErtekek["IV_" + honap + "-C"] += szamfejtesHonapUj.Sum(sz => sz.CsaladiKedvTbJarulekOsszeg + sz.CsaladiKedvNyugdijjarOsszeg ?? 0);
+                MezoErtekek["IV_" + honap + "-C"] += szamfejtesHonapUj.Sum(sz => sz.CsaladiKedvTbJarulekOsszeg + sz.CsaladiKedvNyugdijjarOsszeg);
 
                 if (MezoErtekek["IV_" + honap + "-C"].Kerekit() == MezoErtekek["IV_" + honap + "-B"].Kerekit() + 1) MezoErtekek["IV_" + honap + "-B"] = MezoErtekek["IV_" + honap + "-C"];
 
@@ -225,11 +224,11 @@ namespace Ber
 
             MezoErtekek["286-B"] += MezoErtekek["22-D"];
             MezoErtekek["287-B"] += MezoErtekek["176-C"];
-            MezoErtekek["289-A"] += szamfejtesek.Sum(s => s.SzochjMaganszemelyAlap) ?? 0;
-            MezoErtekek["289-B"] += szamfejtesek.Sum(s => s.SzochjMaganszemelyOsszeg) ?? 0;
+            MezoErtekek["289-A"] += szamfejtesek.Sum(s => s.SzochjMaganszemelyAlap);
+            MezoErtekek["289-B"] += szamfejtesek.Sum(s => s.SzochjMaganszemelyOsszeg);
 
             Mezok["FELJEGYZESEK"] = "";
-            var EJ = from sz in szamfejtesek from ej in sz.SZEJUT where ej.SzamitasiMod == (string)Allando.EgyebjutSzamitasiMod.NemPenzbeli3 && (ej.KeziOsszeg ?? ej.OSSZEG) != 0 group ej by new { ej.EGYEBJUT.EGYEBNEV } into cg select new { Jogcim = cg.Key.EGYEBNEV, Osszeg = cg.Sum(g => g.KeziOsszeg ?? g.OSSZEG) ?? 0 };
+            var EJ = from sz in szamfejtesek from ej in sz.SZEJUT where ej.SzamitasiMod == (string)Allando.EgyebjutSzamitasiMod.NemPenzbeli3 && (ej.KeziOsszeg ?? ej.OSSZEG) != 0 group ej by new { ej.EGYEBJUT.EGYEBNEV } into cg select new { Jogcim = cg.Key.EGYEBNEV, Osszeg = cg.Sum(g => g.KeziOsszeg ?? g.OSSZEG) };
             if (EJ.Count() > 0)
             {
                 Mezok["FELJEGYZESEK"] += "Béren kívüli juttatások összege jogcímenként:\n";
@@ -239,9 +238,9 @@ namespace Ber
                 Mezok["FELJEGYZESEK"] += (ej.Jogcim + "                              ").Left(30) + ": " + ej.Osszeg.toStringHu(12) + "\n";
             }
 
-            Mezok["FELJEGYZESEK"] += "nyugdíjjárulék alap: " + ((szamfejtesek.Sum(sz => sz.NyugdijJarulekAlap) ?? 0) + (elsoJogviszony.HozottJarulekAdatokIgazolasra ? elsoJogviszony.HozottElozoNyugdijJarulekAlap ?? 0 : 0)).toStringHu(0) + "   ";
-            Mezok["FELJEGYZESEK"] += "egészségbiztosítási járulék alap: " + ((szamfejtesek.Sum(sz => sz.TermEgeszsegBiztJarulekAlap) ?? 0) + (elsoJogviszony.HozottJarulekAdatokIgazolasra ? elsoJogviszony.HozottElozoEgbiztJarulekAlap ?? 0 : 0)).toStringHu(0) + "\n";
-            Mezok["FELJEGYZESEK"] += "tb-járulék alap: " + ((szamfejtesek.Sum(sz => sz.TbJarulekAlap - sz.CegetTerheloTbJarulekAlap) ?? 0) + (elsoJogviszony.HozottJarulekAdatokIgazolasra ? elsoJogviszony.HozottTbJarulekAlap ?? 0 : 0)).toStringHu(0) + "\n";
+            Mezok["FELJEGYZESEK"] += "nyugdíjjárulék alap: " + ((szamfejtesek.Sum(sz => sz.NyugdijJarulekAlap)) + (elsoJogviszony.HozottJarulekAdatokIgazolasra ? elsoJogviszony.HozottElozoNyugdijJarulekAlap ?? 0 : 0)).toStringHu(0) + "   ";
+            Mezok["FELJEGYZESEK"] += "egészségbiztosítási járulék alap: " + ((szamfejtesek.Sum(sz => sz.TermEgeszsegBiztJarulekAlap)) + (elsoJogviszony.HozottJarulekAdatokIgazolasra ? elsoJogviszony.HozottElozoEgbiztJarulekAlap ?? 0 : 0)).toStringHu(0) + "\n";
+            Mezok["FELJEGYZESEK"] += "tb-járulék alap: " + ((szamfejtesek.Sum(sz => sz.TbJarulekAlap - sz.CegetTerheloTbJarulekAlap)) + (elsoJogviszony.HozottJarulekAdatokIgazolasra ? elsoJogviszony.HozottTbJarulekAlap ?? 0 : 0)).toStringHu(0) + "\n";
 
             if (MezoErtekek["612-B"] != 0)
             {
@@ -519,7 +518,7 @@ namespace Ber
         }
         private void TBEllatasokHozzaadasa(List<SZAMFEJT> szamfejtesek)
         {
-            decimal tEllatas = szamfejtesek.SelectMany(sz => sz.SZTBEL).Sum(tb => tb.ELLATAS) ?? 0;
+            decimal tEllatas = szamfejtesek.SelectMany(sz => sz.SZTBEL).Sum(tb => tb.ELLATAS);
             MezoErtekek["1-D"] += tEllatas;
         }
         private string KoltsegelszNyilatkozatKod(string AdatbazisKod)

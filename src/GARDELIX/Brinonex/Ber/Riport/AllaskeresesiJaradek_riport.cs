@@ -5,6 +5,7 @@ namespace Ber
     using System.Linq;
     using System.Data;
     using System.Data.Common;
+    using ClassExtensions;
 
 
     public class AllaskeresesiJaradekRiport : RTFRiportAlap

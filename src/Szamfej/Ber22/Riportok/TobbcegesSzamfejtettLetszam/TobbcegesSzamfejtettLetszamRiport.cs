@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Reporting.WinForms;
-using Allando;
+using static Ber.Allando;
 using ClassExtensions;
 
 namespace Ber

@@ -5,7 +5,7 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Diagnostics;
 using Ber.Properties;
-using Ber.ClassExtensions;
+using ClassExtensions;
 
 namespace Ber
 {
@@ -91,7 +91,7 @@ namespace Ber
             EXCEL = 4
         };
 
-        public NyomtatasBeallitasForm(bool vanExcelExport, bool csomagNyomtatas)
+        public NyomtatasBeallitasForm(bool vanExcelExport, bool csomagNyomtatas = false)
         {
             InitializeComponent();
 
@@ -339,7 +339,7 @@ namespace Ber
             }
         }
 
-        public void RiportNyomtatasElkeszit(ref RiportNyomtatas riport, string NemCsomagFileNev, short peldanySzam)
+        public void RiportNyomtatasElkeszit(ref RiportNyomtatas riport, string NemCsomagFileNev, short peldanySzam = 1)
         {
             try
             {
@@ -445,7 +445,7 @@ namespace Ber
             }
         }
 
-        public void RiportNyomtatasElkeszit(ref CustomControls.RTFViewer riport, string NemCsomagFileNev, short peldanySzam)
+        public void RiportNyomtatasElkeszit(ref CustomControls.RTFViewer riport, string NemCsomagFileNev, short peldanySzam = 1)
         {
             try
             {

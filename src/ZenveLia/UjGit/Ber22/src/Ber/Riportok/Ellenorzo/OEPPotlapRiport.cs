@@ -1,6 +1,5 @@
 using ClassExtensions;
 using Microsoft.Reporting.WinForms;
-using Segedeszkozok;
 using System;
 using System.Collections.Generic;
 using System.Linq;

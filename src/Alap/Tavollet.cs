@@ -1,0 +1,10 @@
+namespace Ber
+{
+    /// <summary>
+    /// Távollét-fajták a TAVOK azonosítóival.
+    /// </summary>
+    public class Tavollet
+    {
+        public enum Tipus { EvesRendes = Allando.SzabadsagAzon }
+    }
+}
