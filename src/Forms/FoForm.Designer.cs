@@ -18,6 +18,7 @@ namespace Ber
             this.menuStrip = new System.Windows.Forms.MenuStrip();
             this.torzsadatokMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.berpotlekokMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.riportokMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.valasztoStrip = new System.Windows.Forms.ToolStrip();
             this.cegLabel = new System.Windows.Forms.ToolStripLabel();
             this.cegValaszto = new System.Windows.Forms.ToolStripComboBox();
@@ -32,7 +33,8 @@ namespace Ber
             // menuStrip
             // 
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.torzsadatokMenuItem});
+            this.torzsadatokMenuItem,
+            this.riportokMenuItem});
             this.menuStrip.Location = new System.Drawing.Point(0, 0);
             this.menuStrip.Name = "menuStrip";
             this.menuStrip.Size = new System.Drawing.Size(1024, 24);
@@ -49,6 +51,12 @@ namespace Ber
             this.berpotlekokMenuItem.Name = "berpotlekokMenuItem";
             this.berpotlekokMenuItem.Text = "Bérpótlékok";
             this.berpotlekokMenuItem.Click += new System.EventHandler(this.BerpotlekokMenuItem_Click);
+            // 
+            // riportokMenuItem
+            // 
+            this.riportokMenuItem.Name = "riportokMenuItem";
+            this.riportokMenuItem.Text = "Riportok";
+            this.riportokMenuItem.Click += new System.EventHandler(this.RiportokMenuItem_Click);
             // 
             // valasztoStrip
             // 
@@ -123,6 +131,7 @@ namespace Ber
         public System.Windows.Forms.ToolStripProgressBar progressBar;
         private System.Windows.Forms.ToolStripMenuItem torzsadatokMenuItem;
         private System.Windows.Forms.ToolStripMenuItem berpotlekokMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem riportokMenuItem;
         private System.Windows.Forms.ToolStrip valasztoStrip;
         private System.Windows.Forms.ToolStripLabel cegLabel;
         private System.Windows.Forms.ToolStripComboBox cegValaszto;

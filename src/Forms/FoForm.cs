@@ -61,6 +61,11 @@ namespace Ber
             InfoSav = (ceg == null ? "" : ceg.VNEV + " - ") + Globalis.szamfejtesiEv + ". " + Segedeszkoz.HonapNev(Globalis.AktualisHonapInt).ToLower();
         }
 
+        private void RiportokMenuItem_Click(object sender, EventArgs e)
+        {
+            new RiportokForm().Show(this);
+        }
+
         private void BerpotlekokMenuItem_Click(object sender, EventArgs e)
         {
             new BerpotlekokListaForm().ShowDialog(this);

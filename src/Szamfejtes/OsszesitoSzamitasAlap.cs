@@ -165,6 +165,33 @@ namespace Ber
             return kodok.Distinct().OrderBy(k => k).ToList();
         }
 
+        /// <summary>
+        /// Az összesítő kimutatás sorai a hónapokra, a riport sorrendjében: a mindig látszó kontírelemek, és a feltétellel
+        /// látszók, ha van értékük vagy a csoportjuk látszik; fejlécsor kiemelve.
+        /// </summary>
+        public List<OsszesitoKimutatasRiport.OsszesitoSor> KimutatasSorok(int honapTol, int honapIg)
+        {
+            List<OsszesitoKimutatasRiport.OsszesitoSor> sorok = new List<OsszesitoKimutatasRiport.OsszesitoSor>();
+            foreach (OsszesitoAdat adat in ossz.Elements.Values.Where(a => a.kontirElem != null).OrderBy(a => a.Sorrend))
+            {
+                Latszik latszik = adat.kontirElem.Lathatosag;
+                if (latszik == Latszik.Nem || latszik == Latszik.Rejtett) continue;
+                if (latszik == Latszik.Feltetellel && !adat.VanNemNullErtek(honapTol, honapIg) && !adat.FeltetellelLatszik_mostLatszik) continue;
+
+                object sor = new OsszesitoKimutatasRiport.OsszesitoSor
+                {
+                    Megnevezes = honapTol == honapIg ? adat.MegnevezesAlloRiport : adat.MegnevezesFekvoRiport,
+                    Kiemelt = adat.kontirElem.Fejlecsor == true,
+                    Osszes = adat.OsszegLekerdez(honapTol, honapIg),
+                    Konyveles = adat.Konyveles
+                };
+                for (int honap = honapTol; honap <= honapIg; honap++)
+                    sor.GetType().GetProperty("Ho" + honap.ToString("D2")).SetValue(sor, adat.ErtekLekerdezRiport(honap), null);
+                sorok.Add((OsszesitoKimutatasRiport.OsszesitoSor)sor);
+            }
+            return sorok;
+        }
+
         private static string Kulcs(KontirElemAdat kontirElem)
         {
             return kontirElem.KontirAzon + (kontirElem.DinamukisAzon ?? "");
