@@ -41,7 +41,7 @@ namespace Ber
         public RiportokForm()
         {
             Text = "Riportok";
-            Size = new System.Drawing.Size(820, 460);
+            Size = new System.Drawing.Size(940, 460);
             StartPosition = FormStartPosition.CenterParent;
             FlowLayoutPanel parameterek = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, Padding = new Padding(8) };
             parameterek.Controls.Add(Sor("Hónaptól-ig:", honapTol, honapIg));
@@ -180,12 +180,12 @@ namespace Ber
                 if (riport.Rdlc != null)
                 {
                     RiportNyomtatas nyomtatando = new RiportNyomtatas(riport.Rdlc(this));
-                    nyomtatas.RiportNyomtatasElkeszit(ref nyomtatando, nyomtatas.FileNev);
+                    nyomtatas.RiportNyomtatasElkeszit(ref nyomtatando, System.IO.Path.ChangeExtension(nyomtatas.FileNev, null));
                     return;
                 }
                 RTFViewer nezo = new RTFViewer { Riport = riport.Rtf(this) };
                 nezo.Betolt(true, false);
-                nyomtatas.RiportNyomtatasElkeszit(ref nezo, nyomtatas.FileNev);
+                nyomtatas.RiportNyomtatasElkeszit(ref nezo, System.IO.Path.ChangeExtension(nyomtatas.FileNev, null));
             }
         }
     }
