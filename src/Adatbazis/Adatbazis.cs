@@ -284,6 +284,14 @@ namespace Ber
             Torles(vallalat, new HashSet<EntityObject>());
         }
 
+        /// <summary>
+        /// A számfejtés és kapcsolt sorai (juttatások, levonások, távollétek…) törlésre jelölése; a mentés a hívó dolga.
+        /// </summary>
+        public void SzamfejtesTorlese(SZAMFEJT szamfejtes)
+        {
+            Torles(szamfejtes, new HashSet<EntityObject>());
+        }
+
         private void Torles(EntityObject entitas, HashSet<EntityObject> torolt)
         {
             if (!torolt.Add(entitas)) return;

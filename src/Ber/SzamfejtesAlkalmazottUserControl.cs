@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Resources;
 using System.Linq;
 using System.Xml.Linq;
+using ClassExtensions;
 
 using Microsoft.Reporting.WinForms;
 

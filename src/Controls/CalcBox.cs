@@ -99,7 +99,8 @@ namespace Ber
 
         /// <summary>
         /// A (számított) érték szövegként, tagolás és mértékegység nélkül ("1234", "12,5"); üres mezőnél "".
-        /// Beállításkor magyar vagy pontos tizedes szám, tagolással, mértékegységgel is.
+        /// Beállításkor magyar vagy pontos tizedes szám, tagolással, mértékegységgel is; az üres (vagy hibás) szöveg
+        /// a nem üresíthető mezőben 0, mint a begépeléskor.
         /// </summary>
         public string Value
         {
@@ -108,6 +109,7 @@ namespace Ber
             {
                 decimal? uj;
                 ertek = Ertelmez(value, out uj) ? uj : null;
+                if (!ertek.HasValue && !LehetUres) ertek = 0;
                 Kiir();
             }
         }

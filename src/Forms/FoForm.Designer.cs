@@ -17,7 +17,9 @@ namespace Ber
         {
             this.menuStrip = new System.Windows.Forms.MenuStrip();
             this.torzsadatokMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.szemelyekMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.berpotlekokMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.szamfejtesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.riportokMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.valasztoStrip = new System.Windows.Forms.ToolStrip();
             this.cegLabel = new System.Windows.Forms.ToolStripLabel();
@@ -34,6 +36,7 @@ namespace Ber
             // 
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.torzsadatokMenuItem,
+            this.szamfejtesMenuItem,
             this.riportokMenuItem});
             this.menuStrip.Location = new System.Drawing.Point(0, 0);
             this.menuStrip.Name = "menuStrip";
@@ -42,15 +45,28 @@ namespace Ber
             // torzsadatokMenuItem
             // 
             this.torzsadatokMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.szemelyekMenuItem,
             this.berpotlekokMenuItem});
             this.torzsadatokMenuItem.Name = "torzsadatokMenuItem";
             this.torzsadatokMenuItem.Text = "Törzsadatok";
+            // 
+            // szemelyekMenuItem
+            // 
+            this.szemelyekMenuItem.Name = "szemelyekMenuItem";
+            this.szemelyekMenuItem.Text = "Személyek";
+            this.szemelyekMenuItem.Click += new System.EventHandler(this.SzemelyekMenuItem_Click);
             // 
             // berpotlekokMenuItem
             // 
             this.berpotlekokMenuItem.Name = "berpotlekokMenuItem";
             this.berpotlekokMenuItem.Text = "Bérpótlékok";
             this.berpotlekokMenuItem.Click += new System.EventHandler(this.BerpotlekokMenuItem_Click);
+            // 
+            // szamfejtesMenuItem
+            // 
+            this.szamfejtesMenuItem.Name = "szamfejtesMenuItem";
+            this.szamfejtesMenuItem.Text = "Számfejtés";
+            this.szamfejtesMenuItem.Click += new System.EventHandler(this.SzamfejtesMenuItem_Click);
             // 
             // riportokMenuItem
             // 
@@ -130,7 +146,9 @@ namespace Ber
         private System.Windows.Forms.ToolStripStatusLabel infoSavLabel;
         public System.Windows.Forms.ToolStripProgressBar progressBar;
         private System.Windows.Forms.ToolStripMenuItem torzsadatokMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem szemelyekMenuItem;
         private System.Windows.Forms.ToolStripMenuItem berpotlekokMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem szamfejtesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem riportokMenuItem;
         private System.Windows.Forms.ToolStrip valasztoStrip;
         private System.Windows.Forms.ToolStripLabel cegLabel;

@@ -66,6 +66,16 @@ namespace Ber
             new RiportokForm().Show(this);
         }
 
+        private void SzamfejtesMenuItem_Click(object sender, EventArgs e)
+        {
+            new SzamfejtesekListaForm().Show(this);
+        }
+
+        private void SzemelyekMenuItem_Click(object sender, EventArgs e)
+        {
+            OsForm.PopupFormBeallitas(new SzemelyekListaForm(), OsForm.MegjelenitesiMod.Jobbrol, true, true);
+        }
+
         private void BerpotlekokMenuItem_Click(object sender, EventArgs e)
         {
             new BerpotlekokListaForm().ShowDialog(this);

@@ -352,13 +352,26 @@ namespace Ber
         /// <summary>
         /// Látszik-e (kell-e kezelni) a vezérlő: a program a Visible-t és az Enabled-et együtt állítja,
         /// és az Enabled a szülőket is figyeli (a rejtett fülre tett lapokat is), a form megjelenése előtt is.
-        /// DefNonVisibleHasznalt: a már megjelent formon az elrejtett vezérlő sem kell.
+        /// DefNonVisibleHasznalt: az elrejtett (saját Visible-je hamis) vezérlő sem kell; a nem látszó fülön,
+        /// a még meg nem jelent formon lévő vezérlő ettől még kell.
         /// </summary>
         public static bool KellEMutatni(Control kontroll, bool DefNonVisibleHasznalt = false)
         {
             if (kontroll == null || !kontroll.Enabled) return false;
-            Form form = kontroll.FindForm();
-            return !(DefNonVisibleHasznalt && form != null && form.Visible && !kontroll.Visible);
+            return !DefNonVisibleHasznalt || SajatLathatosag(kontroll);
+        }
+
+        private static readonly FieldInfo monoLathato = typeof(Control).GetField("is_visible", BindingFlags.Instance | BindingFlags.NonPublic);
+        private static readonly MethodInfo netAllapot = typeof(Control).GetMethod("GetState", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(int) }, null);
+
+        /// <summary>
+        /// A vezérlő saját Visible értéke (a Visible a szülők láthatóságát is figyeli): Mono is_visible, .NET GetState(STATE_VISIBLE).
+        /// </summary>
+        public static bool SajatLathatosag(Control kontroll)
+        {
+            if (monoLathato != null) return (bool)monoLathato.GetValue(kontroll);
+            if (netAllapot != null) return (bool)netAllapot.Invoke(kontroll, new object[] { 0x2 });
+            return kontroll.Visible;
         }
 
         /// <summary>
@@ -367,8 +380,11 @@ namespace Ber
         /// </summary>
         public static IEnumerable<Control> OsszesKontroll(Control szulo)
         {
-            foreach (Control kontroll in szulo.Controls)
+            // pillanatkép: a bejárás közben (pl. SetError hatására) a szülőbe kerülő vezérlők nem zavarják meg;
+            // a Mono ErrorProvider-ének ikonablakai nem a form vezérlői
+            foreach (Control kontroll in szulo.Controls.Cast<Control>().ToList())
             {
+                if (kontroll.GetType().DeclaringType == typeof(ErrorProvider)) continue;
                 yield return kontroll;
                 if (kontroll is Panel || kontroll is GroupBox || kontroll is TabControl || kontroll is SplitContainer)
                     foreach (Control belso in OsszesKontroll(kontroll))

@@ -1,9 +1,9 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Adatbazis;
+using static Ber.Adatbazis;
 using ClassExtensions;
-using Allando;
+using static Ber.Allando;
 using OP = Ber;
 
 namespace Ber

@@ -44,11 +44,11 @@ namespace Ber
             honap = Honap;
         }
 
-        public DateTime SzamfejtesKezdet { get { return szamfejtesKezdet; } }
-        public DateTime SzamfejtesVeg { get { return szamfejtesVeg; } }
+        public DateTime SzamfejtesKezdet { get { return szamfejtesKezdet; } set { szamfejtesKezdet = value; } }
+        public DateTime SzamfejtesVeg { get { return szamfejtesVeg; } set { szamfejtesVeg = value; } }
 
         /// <summary>A régi Tbj. (1997. évi LXXX. tv.) 2020. július 1-jéig volt hatályos, azóta a 2019. évi CXXII. tv. szerint számol.</summary>
-        protected bool RegiTbJSzerint
+        public bool RegiTbJSzerint
         {
             get { return new DateTime(Globalis.SzamfejtesiEvInt, honap, 1) < new DateTime(2020, 7, 1); }
         }
@@ -155,7 +155,7 @@ namespace Ber
         }
 
         /// <summary>A nem fizetett távollét naptári napjai a számfejtési időszakon belül.</summary>
-        protected int NapokSzamaNemFizetettTavollethez(int tol, int ig)
+        public int NapokSzamaNemFizetettTavollethez(int tol, int ig)
         {
             return Math.Max(Math.Min(ig, szamfejtesVeg.Day) - Math.Max(tol, szamfejtesKezdet.Day) + 1, 0);
         }

@@ -8,5 +8,8 @@ namespace Ber
     {
         [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)] public int ID { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public int SZEMELYAZ { get; set; }
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public string VEGINTEZMENY { get; set; }
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public string VEGMEGNEVEZES { get; set; }
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public string VEGOKIRATSZAM { get; set; }
     }
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Ber.WebService;
+using ClassExtensions;
 using System.Linq;
 
 namespace Ber

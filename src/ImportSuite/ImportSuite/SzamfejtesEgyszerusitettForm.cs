@@ -8,8 +8,8 @@ using Ber.Konstans;
 using System.Data.Objects.DataClasses;
 using System.Data.EntityClient;
 using System.Data.Objects;
-using System.Data.Metadata.Edm;
 using log4net;
+using ClassExtensions;
 
 namespace Ber
 {
@@ -140,7 +140,7 @@ namespace Ber
             List<string> hibalista = new List<string>();
             string alany = Alany(szamfejtes);
 
-            decimal sum120 = szamfejtes.szDB.JOGVISZONY.SZEMELY.JOGVISZONY.Where(j => j.FoglalkozasJellege == Allando.FoglalkoztatasJellege.EgyszerusitettFoglalkoztats6).SelectMany(j => j.SZAMFEJT).Where(j => j.AKTUALIS && !j.HOKOZI).Sum(s => s.KeziLedolgozottNapokSzama ?? s.LedolgozottNapokSzama) ?? 0;
+            decimal sum120 = szamfejtes.szDB.JOGVISZONY.SZEMELY.JOGVISZONY.Where(j => j.FoglalkozasJellege == Allando.FoglalkoztatasJellege.EgyszerusitettFoglalkoztats6).SelectMany(j => j.SZAMFEJT).Where(j => j.AKTUALIS && !j.HOKOZI).Sum(s => s.KeziLedolgozottNapokSzama ?? s.LedolgozottNapokSzama);
             if (sum120 > 120)
             {
                 string szoveg = "Az egyszerűsített foglalkoztatás napjai nem haladhatják meg az évi " + 120M.toStringHu() + " napot, az alanynak összesen " + sum120 + " nap van!";
@@ -154,7 +154,7 @@ namespace Ber
                     .Where(j => j.FoglalkozasJellege == Allando.FoglalkoztatasJellege.EgyszerusitettFoglalkoztats6 &&
                     (j.FOGMOD == Allando.FoglalkoztatasModja.Alkalmi6 || j.FOGMOD == Allando.FoglalkoztatasModja.FilmipariStatiszta9)).ToList()
                  .SelectMany(j => j.SZAMFEJT).Where(j => j.AKTUALIS && !j.HOKOZI).ToList();
-                sum120 = sz6_9.Sum(s => s.KeziLedolgozottNapokSzama ?? s.LedolgozottNapokSzama) ?? 0;
+                sum120 = sz6_9.Sum(s => s.KeziLedolgozottNapokSzama ?? s.LedolgozottNapokSzama);
                 if (sum120 > 90)
                 {
                     string szoveg = "A személy összes alkalmi munkája az évben " + sum120.toStringHu() + " nap. Ez nem lehet több, mint évi " + 90M.toStringHu() + " nap!";
@@ -162,7 +162,7 @@ namespace Ber
                     hibalista.Add(alany + " - " + szoveg);
                 }
 
-                decimal sum15 = sz6_9.Where(s => s.IDOSZAK == szamfejtes.szDB.IDOSZAK).Sum(s => s.KeziLedolgozottNapokSzama ?? s.LedolgozottNapokSzama) ?? 0;
+                decimal sum15 = sz6_9.Where(s => s.IDOSZAK == szamfejtes.szDB.IDOSZAK).Sum(s => s.KeziLedolgozottNapokSzama ?? s.LedolgozottNapokSzama);
                 if (sum15 > 15)
                 {
                     string szoveg = "A személy összes alkalmi munkája a hónapban " + sum15.toStringHu() + " nap. Ez nem lehet több havi " + 15M.toStringHu() + " napnál!";

@@ -2,13 +2,11 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data.Objects.DataClasses;
-using System.Data.Linq;
 using System.Data.Objects;
 using System.Data;
 using Ber.CustomControls;
 using ClassExtensions;
 using log4net;
-using Ber.Forms;
 using TXTextControl;
 
 namespace Ber

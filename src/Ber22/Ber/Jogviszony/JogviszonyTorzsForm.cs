@@ -1,7 +1,7 @@
 using System.Linq;
 using System.Windows.Forms;
-using Adatbazis;
-using Allando;
+using static Ber.Adatbazis;
+using static Ber.Allando;
 using ClassExtensions;
 using System.Data.Common;
 using System.Transactions;

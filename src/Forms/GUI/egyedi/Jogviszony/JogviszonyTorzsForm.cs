@@ -4,10 +4,8 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms;
-using Bn;
 using Ber.Properties;
 using ClassExtensions;
-using DataTablesAndLists;
 
 
 namespace Ber

@@ -1,0 +1,110 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Ber;
+using Ber.Properties;
+using Xunit;
+
+namespace Ber.Tests
+{
+    public class JogviszonyTorzsFormTests
+    {
+        private static T Mezo<T>(Form form, string nev) where T : Control
+        {
+            return (T)form.Controls.Find(nev, true).Single();
+        }
+
+        // megnyomja a gombot; a közben feldobott (modális) üzenetablak szövegét adja vissza (és bezárja), ha volt
+        private static string Gomb(Form form, string nev)
+        {
+            string uzenet = null;
+            Timer figyelo = new Timer { Interval = 100 };
+            figyelo.Tick += (s, e) =>
+            {
+                Form ablak = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form && f.Modal);
+                if (ablak == null) return;
+                var szoveg = ablak.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                uzenet = szoveg != null ? (string)szoveg.GetValue(ablak) : ablak.Text;
+                ablak.Close();
+            };
+            figyelo.Start();
+            Mezo<Button>(form, nev).PerformClick();
+            figyelo.Stop();
+            return uzenet;
+        }
+
+        private static JogviszonyTorzsForm Megnyit(JOGVISZONY jogviszony, SZEMELY szemely)
+        {
+            JogviszonyTorzsForm form = new JogviszonyTorzsForm(jogviszony, szemely);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        // új alkalmazotti jogviszony a képernyőn: belépés, FEOR, havibér, heti 30 óra, négy gyermekes anyák kedvezménye
+        private static string UjAlkalmazottFelvitele(SZEMELY szemely, out JogviszonyTorzsForm form, out bool bezarult)
+        {
+            form = Megnyit(null, szemely);
+            bool zarva = false;
+            form.JogviszonyTorzsBezarEvent += () => zarva = true;
+            Assert.Equal(Allando.FoglalkoztatasJellege.Alkalmazott2.Azon, Mezo<ListaUserControl>(form, "foglJellListaControl").KivalasztottAzon);
+            Mezo<MaskedTextBox>(form, "belepDatumTextBox").Text = "2022.02.01";
+            Mezo<ListaUserControl>(form, "fEORListaControl").KivalasztottAzon = "2511";
+            Mezo<CalcBox>(form, "haviberTextBox").Text = "450000";
+            Mezo<ListaUserControl>(form, "munkaidoListaControl").KivalasztottAzon = Allando.MunkaidoTipus.ReszR;
+            Mezo<CalcBox>(form, "hetiMunkaidoTextBox").Text = "30";
+            Mezo<ChooseBox>(form, "Anya4GyermekChBox").Text = "I";
+            Mezo<TextBox>(form, "Anya4GyermekKezdTextBox").Text = "2022.03.01";
+            string uzenet = Gomb(form, "okButton");
+            bezarult = zarva;
+            return uzenet;
+        }
+
+        [Fact]
+        public void UjJogviszonyMenteseEsDemoKorlat()
+        {
+            Settings.Default.AdatKonyvtar = Path.Combine(Path.GetTempPath(), "BerTeszt" + Guid.NewGuid().ToString("N"));
+            Globalis.AktualisVAzon = "";
+            Adatbazis.DB.AdatbazisMegnyitasa();
+            SZEMELY szemely = new SZEMELY { VEZNEV = "Kiss", UTONEV = "Anna", SZULIDO = new DateTime(1985, 4, 12), MODDATE = DateTime.Now };
+            Adatbazis.DB.vallalat.SZEMELY.Add(szemely);
+            Adatbazis.DB.SaveDB();
+
+            JogviszonyTorzsForm form;
+            bool bezarult;
+            Assert.Null(UjAlkalmazottFelvitele(szemely, out form, out bezarult));
+            Assert.True(bezarult);
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+
+            // újraolvasva az adatbázisból
+            Adatbazis.DB.AdatbazisContextReset(ref Adatbazis.DB.DbForintBer, true);
+            JOGVISZONY jogviszony = Adatbazis.DB.DbForintBer.JOGVISZONY.Single();
+            Assert.Equal(450000m, jogviszony.HAVIBER);
+            Assert.Equal(30m, jogviszony.HETIMIDO);
+            Assert.Equal(new DateTime(2022, 3, 1), jogviszony.Anya4GyermekKedvKezdete);
+            Assert.Equal(true, jogviszony.JarAnya4GyermekKedvezmeny);
+            Assert.Equal(new DateTime(2022, 2, 1), jogviszony.BELEPES);
+            Assert.Equal("2511", jogviszony.FEORSZAM);
+            Assert.Equal("20", jogviszony.ALKMINAZON);   // munkaviszony: a jellegből adódó biztosítási kód
+
+            // a módosító képernyő a mentett adatokkal nyílik
+            JogviszonyTorzsForm modosito = Megnyit(jogviszony, null);
+            Assert.Equal(450000m, Mezo<CalcBox>(modosito, "haviberTextBox").ValueDecimal);
+            Assert.Equal("2022.03.01", Mezo<TextBox>(modosito, "Anya4GyermekKezdTextBox").Text);
+            Assert.False(Mezo<ListaUserControl>(modosito, "foglJellListaControl").Enabled);
+            Gomb(modosito, "megseButton");
+
+            // demó: minden jellegből egy jogviszony; a második alkalmazotti nem menthető, a képernyő nyitva marad
+            SZEMELY masodik = Adatbazis.DB.DbForintBer.SZEMELY.Single();
+            Assert.Equal("Demó verzióban minden jellegű jogviszonyból csak egyet lehet felvinni!", UjAlkalmazottFelvitele(masodik, out form, out bezarult));
+            Assert.False(bezarult);
+            Assert.True(form.Visible);
+            Gomb(form, "megseButton");
+            Assert.Equal(DialogResult.Cancel, form.DialogResult);
+            Adatbazis.DB.SaveDB();
+            Adatbazis.DB.AdatbazisContextReset(ref Adatbazis.DB.DbForintBer, true);
+            Assert.Equal(1, Adatbazis.DB.DbForintBer.JOGVISZONY.Count());
+        }
+    }
+}
