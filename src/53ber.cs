@@ -4,11 +4,10 @@ using System.Linq;
 using System.Collections;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using TAO.Adatszolgaltatas;
-using Ber.XSDTipUrlap;
 using System.Xml.XPath;
 using System.Xml.Linq;
 using log4net;
+using ClassExtensions;
 
 namespace Ber
 {

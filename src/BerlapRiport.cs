@@ -248,7 +248,7 @@ public string LFelosztArany { get; set; }
                 kifizetendoNyomtatni = Segedeszkoz.Kerekites5Ft(sz.KifizetedoOsszeg ?? 0, out o);
                 KerekitesiKulonbozetNyomtatni = o;
             }
-            decimal TBEllatasokOsszege = sz.SZTBEL.Sum(tb => tb.ELLATAS);
+            decimal TBEllatasokOsszege = sz.SZTBEL.Sum(tb => tb.ELLATAS) ?? 0;
             string Berezes = "";
             if (sz.BerezesiForma == Allando.BerezesiForma.IdoesTelj2)
                 Berezes = f("Teljesítménybér") + ": " + sz.TeljesitmenyBer.toStringHu(0) + " " + f("Ft") + " (" + sz.TeljesitmenySzazalek.toStringHu(0) + " %)";
@@ -562,7 +562,7 @@ public string LFelosztArany { get; set; }
                 Munkaltatoi.Add(new { Nev = f("Tb-járulék (kifizetőt terhelő):"), Megjegyzes = (18.5M).toStringHu(0, 1) + "%", Alap = sz.INTCegetTerheloTbJarulekAlap.Value, Osszeg = sz.INTCegetTerheloTbJarulekOsszeg ?? 0 });
             Munkaltatoi.Add(new { Nev = f("KIVA béren kívüli juttatás után"), Megjegyzes = (10M).toStringHu(0, 1) + "%", Alap = 0M, Osszeg = sz.KIVAMunkaltatoBerenKivuliOsszeg });
             Munkaltatoi.Add(new { Nev = f("KIVA béren kívülinek nem min. juttatás után"), Megjegyzes = (10M).toStringHu(0, 1) + "%", Alap = 0M, Osszeg = sz.KIVAMunkaltatoNEMBerenKivuliOsszeg });
-            decimal Jovedelem = sz.SZEJUT.Sum(j => j.EKHOsJovedelem), JovedelemMunkaado = sz.SZEJUT.Sum(j => j.EKHOMunkaadoOsszeg);
+            decimal Jovedelem = sz.SZEJUT.Sum(j => j.EKHOsJovedelem) ?? 0, JovedelemMunkaado = sz.SZEJUT.Sum(j => j.EKHOMunkaadoOsszeg) ?? 0;
             Munkaltatoi.Add(new { Nev = f("EKHO"), Megjegyzes = Allando.EKHOMunkaadotTerheloKulcsSzazalek(sz.IDOSZAK).toStringHu(0, 1) + "%", Alap = sz.EKHOsJovedelem + Jovedelem, Osszeg = sz.EKHOMunkaadoOsszeg + JovedelemMunkaado });
             Munkaltatoi.Add(new { Nev = f("Egészségügyi szolgáltatási járulék"), Megjegyzes = "", Alap = 0M, Osszeg = sz.EUSzolgaltatasiJarulekOsszeg ?? 0 });
             if (Szamfejtes.KATASzerintAdozik(sz))
@@ -595,7 +595,7 @@ public string LFelosztArany { get; set; }
             }
             Egyenijarulek.Add(new { Nev = f("SZJA:"), Megjegyzes = kulcs, Alap = sz.NemOsszevonandoAdoalap, Osszeg = sz.NemOsszevonandoSZJA_, Kedvezmeny = 0M });
             if (sz.SZJALenemvonhatoOsszeg != 0) Egyenijarulek.Add(new { Nev = f("Le nem vont SZJA:"), Megjegyzes = "15,0%", Alap = sz.NemOsszevonandoAdoalap + sz.SZJAAlap, Osszeg = sz.SZJALenemvonhatoOsszeg, Kedvezmeny = 0M });
-            decimal Jovedelem = sz.SZEJUT.Sum(j => j.EKHOsJovedelem), JovedelemSZJA = sz.SZEJUT.Sum(j => j.EKHOSZJAMaganszemelyOszeg), JovedelemTb = sz.SZEJUT.Sum(j => j.EKHOTbJarulekMaganszemelyOsszeg), JovedelemEGT = sz.SZEJUT.Sum(j => j.EKHOEGTOsszeg), JovedelemNyug = sz.SZEJUT.Sum(j => j.EKHONyugdijasOssszeg);
+            decimal Jovedelem = sz.SZEJUT.Sum(j => j.EKHOsJovedelem) ?? 0, JovedelemSZJA = sz.SZEJUT.Sum(j => j.EKHOSZJAMaganszemelyOszeg) ?? 0, JovedelemTb = sz.SZEJUT.Sum(j => j.EKHOTbJarulekMaganszemelyOsszeg) ?? 0, JovedelemEGT = sz.SZEJUT.Sum(j => j.EKHOEGTOsszeg) ?? 0, JovedelemNyug = sz.SZEJUT.Sum(j => j.EKHONyugdijasOssszeg) ?? 0;
             Egyenijarulek.Add(new { Nev = f("EKHO SZJA:"), Megjegyzes = "9,5%", Alap = sz.EKHOsJovedelem + Jovedelem, Osszeg = sz.EKHOSZJAMaganszemelyOszeg + JovedelemSZJA, Kedvezmeny = 0M });
             Egyenijarulek.Add(new { Nev = f("EKHO tb-járulék:"), Megjegyzes = (5.5M).toStringHu(0, 1) + "%", Alap = sz.EKHOsJovedelem + Jovedelem, Osszeg = sz.EKHOTbJarulekMaganszemelyOsszeg + JovedelemTb, Kedvezmeny = 0M });
             Egyenijarulek.Add(new { Nev = f("EKHO EGT tagállam:"), Megjegyzes = "9,5%", Alap = sz.EKHOsJovedelem + Jovedelem, Osszeg = sz.EKHOEGTOsszeg + JovedelemEGT, Kedvezmeny = 0M });

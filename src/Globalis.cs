@@ -65,7 +65,8 @@ namespace Ber
                 }
             }
             public string SQLCEDBEleresiUt { get { return Path.Combine(AdatKonyvtar, Allando.ProgramNev + ".sdf"); } }
-            public string ANYKHelye = Settings.Default.ANYKHelye;
+            // üresen a program mellé másolt ÁNYK-helyettesítő (stubs/ANYK) mappája
+            public string ANYKHelye = Settings.Default.ANYKHelye != "" ? Settings.Default.ANYKHelye : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ANYK") + Path.DirectorySeparatorChar;
             public bool HasznalCegLogo = false;
             public string CegLogoEleresiUt { get { return AdatKonyvtar; } }
             public bool LokalisHasznalat = true;

@@ -7,10 +7,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using Ber.Properties;
-using BusinessLogic;
 using ClassExtensions;
-using Ejarasokezelese;
-using MunkaidoNyilvantartas;
 
 #endregion
 

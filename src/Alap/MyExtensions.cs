@@ -214,6 +214,22 @@ namespace ClassExtensions
             return uj;
         }
 
+        static System.Xml.Linq.XElement modellDBForintBer;
+
+        // az entitás oszlopának legnagyobb hossza a DBForintBerModel szerint (MaxLength); nincs megadva: korlátlan
+        public static int GetMaxLengthFromDBForintber(this System.Data.Objects.DataClasses.EntityObject entitas, string oszlopNev)
+        {
+            if (modellDBForintBer == null)
+                using (Stream s = typeof(MyExtensions).Assembly.GetManifestResourceStream("DBForintBerModel.csdl"))
+                    modellDBForintBer = System.Xml.Linq.XDocument.Load(s).Root;
+            foreach (var tipus in modellDBForintBer.Elements())
+                if (tipus.Name.LocalName == "EntityType" && (string)tipus.Attribute("Name") == entitas.GetType().Name)
+                    foreach (var mezo in tipus.Elements())
+                        if ((string)mezo.Attribute("Name") == oszlopNev && mezo.Attribute("MaxLength") != null)
+                            return (int)mezo.Attribute("MaxLength");
+            return int.MaxValue;
+        }
+
         // új sor a megadott cellaértékekkel, a sor Tag-jében a tag
         public static int AddTagged(this DataGridViewRowCollection sorok, object tag, params object[] ertekek)
         {

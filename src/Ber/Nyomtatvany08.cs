@@ -93,7 +93,7 @@ namespace Ber
                     {
                         if (szejut.EgyeniJarulekKoteles)
                         {
-                            if (sz.EgyebLeszeMasJovedelmeKerdes == false)
+                            if (sz.EgyebLeszeMasJovedelmeKerdes == false && sz.TbJarulekAlap == 0)
                                 szem["nem_biztositott"].Value = "X";
                         }
                         else
@@ -358,7 +358,7 @@ namespace Ber
 
                     //véletlen jelent
                     szem["csalad_jarkedv_igenybevetele_0901"].Value = "N";
-                    szem["bizt_megszuntet_kov_tappenz"].ValueD = sz.SZTBEL.First(tb => tb.KapcsolodoTavolletKod == "2").ELLATAS;
+                    szem["bizt_megszuntet_kov_tappenz"].ValueD = sz.SZTBEL.First(tb => tb.KapcsolodoTavolletKod == "2").ELLATAS ?? 0;
                     return;
                 }
 

@@ -54,9 +54,9 @@ namespace Ber
             EGtEEA -= szDB.EKHOsJovedelem;
             EGtEEA += Adatbazis.DB.AktualisSzamfejtesekSzemely(szDB.JOGVISZONY.SZEMELYAZ, 1, szDB.IDOSZAK)
                 .SelectMany(s => s.SZEJUT)
-                .Sum(k => k.EKHOsJovedelem);
+                .Sum(k => k.EKHOsJovedelem) ?? 0;
             if (AktualisSZEJUT != null)
-                EGtEEA -= AktualisSZEJUT.EKHOsJovedelem;
+                EGtEEA -= AktualisSZEJUT.EKHOsJovedelem ?? 0;
             return EGtEEA;
         }
 

@@ -6,8 +6,6 @@ namespace Ber
     using System.Windows.Forms;
     using Ber.Konstans;
     using ClassExtensions;
-    using Irasok;
-    using Irasok.DTOConverters;
     using log4net;
 
     internal class Nyomtatvany08INT : NyomtatvanyAlap
@@ -206,7 +204,7 @@ namespace Ber
             }
             else if (Tipus == BevallasTipus.helyesbitesESOnellenorzes)
             {
-                ceges["bevallas_jelleg"].Value = "o";
+                ceges["bevallas_jelleg"].Value = "O";
             }
             if (Tipus == BevallasTipus.helyesbites)
             {

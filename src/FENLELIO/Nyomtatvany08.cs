@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Data.SqlServerCe;
 using ClassExtensions;
 using System.Data;
 
@@ -252,7 +251,7 @@ namespace Ber
                     szem["csalad_jarkedv_igenybevetele_0901"].Value = "N";
                 }
 
-                szem["ellatas_fizetendo_nyugjar_osszeg"].ValueD = szem["ellatas_nyugjar_osszeg"] - szem["ellatas_cskedv_nyugjar_osszeg"].ValueD;
+                szem["ellatas_fizetendo_nyugjar_osszeg"].ValueD = szem["ellatas_nyugjar_osszeg"].ValueD - szem["ellatas_cskedv_nyugjar_osszeg"].ValueD;
 
                 if (vallalat.TBKIFHELY == Allando.TBKifizetoHely.AltalanosI)
                 {

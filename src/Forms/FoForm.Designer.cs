@@ -19,8 +19,10 @@ namespace Ber
             this.torzsadatokMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.szemelyekMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.berpotlekokMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.cegAtveteleMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.szamfejtesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.riportokMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.nyomtatvanyokMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.valasztoStrip = new System.Windows.Forms.ToolStrip();
             this.cegLabel = new System.Windows.Forms.ToolStripLabel();
             this.cegValaszto = new System.Windows.Forms.ToolStripComboBox();
@@ -37,7 +39,8 @@ namespace Ber
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.torzsadatokMenuItem,
             this.szamfejtesMenuItem,
-            this.riportokMenuItem});
+            this.riportokMenuItem,
+            this.nyomtatvanyokMenuItem});
             this.menuStrip.Location = new System.Drawing.Point(0, 0);
             this.menuStrip.Name = "menuStrip";
             this.menuStrip.Size = new System.Drawing.Size(1024, 24);
@@ -46,7 +49,8 @@ namespace Ber
             // 
             this.torzsadatokMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.szemelyekMenuItem,
-            this.berpotlekokMenuItem});
+            this.berpotlekokMenuItem,
+            this.cegAtveteleMenuItem});
             this.torzsadatokMenuItem.Name = "torzsadatokMenuItem";
             this.torzsadatokMenuItem.Text = "Törzsadatok";
             // 
@@ -62,6 +66,12 @@ namespace Ber
             this.berpotlekokMenuItem.Text = "Bérpótlékok";
             this.berpotlekokMenuItem.Click += new System.EventHandler(this.BerpotlekokMenuItem_Click);
             // 
+            // cegAtveteleMenuItem
+            // 
+            this.cegAtveteleMenuItem.Name = "cegAtveteleMenuItem";
+            this.cegAtveteleMenuItem.Text = "Cég átvétele 08-as bevallásból";
+            this.cegAtveteleMenuItem.Click += new System.EventHandler(this.CegAtveteleMenuItem_Click);
+            // 
             // szamfejtesMenuItem
             // 
             this.szamfejtesMenuItem.Name = "szamfejtesMenuItem";
@@ -73,6 +83,12 @@ namespace Ber
             this.riportokMenuItem.Name = "riportokMenuItem";
             this.riportokMenuItem.Text = "Riportok";
             this.riportokMenuItem.Click += new System.EventHandler(this.RiportokMenuItem_Click);
+            // 
+            // nyomtatvanyokMenuItem
+            // 
+            this.nyomtatvanyokMenuItem.Name = "nyomtatvanyokMenuItem";
+            this.nyomtatvanyokMenuItem.Text = "Nyomtatványok";
+            this.nyomtatvanyokMenuItem.Click += new System.EventHandler(this.NyomtatvanyokMenuItem_Click);
             // 
             // valasztoStrip
             // 
@@ -148,8 +164,10 @@ namespace Ber
         private System.Windows.Forms.ToolStripMenuItem torzsadatokMenuItem;
         private System.Windows.Forms.ToolStripMenuItem szemelyekMenuItem;
         private System.Windows.Forms.ToolStripMenuItem berpotlekokMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem cegAtveteleMenuItem;
         private System.Windows.Forms.ToolStripMenuItem szamfejtesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem riportokMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem nyomtatvanyokMenuItem;
         private System.Windows.Forms.ToolStrip valasztoStrip;
         private System.Windows.Forms.ToolStripLabel cegLabel;
         private System.Windows.Forms.ToolStripComboBox cegValaszto;

@@ -71,9 +71,21 @@ namespace Ber
             new SzamfejtesekListaForm().Show(this);
         }
 
+        private void NyomtatvanyokMenuItem_Click(object sender, EventArgs e)
+        {
+            new NyomtatvanyokForm().Show(this);
+        }
+
         private void SzemelyekMenuItem_Click(object sender, EventArgs e)
         {
             OsForm.PopupFormBeallitas(new SzemelyekListaForm(), OsForm.MegjelenitesiMod.Jobbrol, true, true);
+        }
+
+        // az átvett cég a cégválasztóba kerül
+        private void CegAtveteleMenuItem_Click(object sender, EventArgs e)
+        {
+            new NyomtatvanyImportForm().ShowDialog(this);
+            CegekBetoltese();
         }
 
         private void BerpotlekokMenuItem_Click(object sender, EventArgs e)

@@ -1096,5 +1096,13 @@ namespace Ber
             public static readonly ListBoxDataSource SZJAK91_Szemelyes_1 = new ListBoxDataSource("1", "személyes közreműködés");
             public static readonly ListBoxDataSource SZJAK91_Megbizasi_2 = new ListBoxDataSource("2", "megbízási jogviszony");
         }
+
+        /// <summary>A társadalombiztosítási ellátásokhoz (SZTBEL.KapcsolodoTavolletKod) kapcsolódó távollétek TAVOK-kódjai.</summary>
+        public class Tavollet : ListBoxDataSourceSet
+        {
+            public static readonly ListBoxDataSource GYED3 = new ListBoxDataSource("3", "Gyermekgondozási díj (GYED)");
+            public static readonly ListBoxDataSource GYES4 = new ListBoxDataSource("4", "Gyermekgondozást segítő ellátás (GYES)");
+            public static readonly ListBoxDataSource GYET13 = new ListBoxDataSource("13", "Gyermeknevelési támogatás (GYET)");
+        }
     }
 }

@@ -1,11 +1,9 @@
 using System;
 using System.Linq;
-using Adatbazis;
+using static Ber.Adatbazis;
 using Microsoft.Win32;
-using Microsoft.Win32.TaskScheduler;
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using System.Data.SqlServerCe;
 using ClassExtensions;
 
 namespace Ber

@@ -10,7 +10,7 @@ namespace Ber
     /// </summary>
     public abstract partial class Szamfejtes
     {
-        public enum Tipus { Vallalkozo, Alkalmazott, Egyeb, Egyszerusitett }
+        public enum Tipus { Vallalkozo, Alkalmazott, Egyeb, Egyszerusitett, SemmiKategoria }
 
         public static List<string> VallakozoJellegek = new List<string> { Allando.FoglalkoztatasJellege.Ostermelo_Vallakozo1 };
         public static List<string> AlkalmazottJellegek = new List<string> { Allando.FoglalkoztatasJellege.Alkalmazott2, Allando.FoglalkoztatasJellege.Bedolgozo7,

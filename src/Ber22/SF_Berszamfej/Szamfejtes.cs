@@ -301,7 +301,7 @@ namespace Ber
             decimal fizettTezsmentes = 0;
             foreach (SZTBEL tb in this.szDB.SZTBEL)
             {
-                ellatas += tb.ELLATAS;
+                ellatas += tb.ELLATAS ?? 0;
             }
 
             //Ez végig iterálja azt, hogy melyik jogviszony levonások a megadott sorrendben (Sorrend érték szerint) vannak 

@@ -190,29 +190,29 @@ namespace Ber
                 {
                     if (tb.KapcsolodoTavolletKod == "2")
                     {
-                        szDB.TBEllatas_TGYESSZJAEloleg += tb.ELLATAS * 0.15m;
+                        szDB.TBEllatas_TGYESSZJAEloleg += (tb.ELLATAS ?? 0) * 0.15m;
                     }
                     else if (tb.KapcsolodoTavolletKod == "1")
                     {
-                        szDB.TBEllatas_TappenzSZJAEloleg += tb.ELLATAS * 0.15m;
+                        szDB.TBEllatas_TappenzSZJAEloleg += (tb.ELLATAS ?? 0) * 0.15m;
                     }
                     else if (tb.KapcsolodoTavolletKod == "7")
                     {
-                        szDB.TBEllatas_TappenzSZJAEloleg += tb.ELLATAS * 0.15m;
+                        szDB.TBEllatas_TappenzSZJAEloleg += (tb.ELLATAS ?? 0) * 0.15m;
                     }
                     else if (tb.KapcsolodoTavolletKod == "8")
                     {
-                        szDB.TBEllatas_BTappenzSZJAEloleg += tb.ELLATAS * 0.15m;
+                        szDB.TBEllatas_BTappenzSZJAEloleg += (tb.ELLATAS ?? 0) * 0.15m;
                     }
                     else if (tb.KapcsolodoTavolletKod == "3")
                     {
-                        szDB.TBEllatas_GYEDSZJAEloleg += tb.ELLATAS * 0.15m;
+                        szDB.TBEllatas_GYEDSZJAEloleg += (tb.ELLATAS ?? 0) * 0.15m;
                     }
                 }
 
                 if (tb.NyugdijJarKoteles)
                 {
-                    szDB.TBEllatas_GYEDNyugdijjarulekOsszeg += tb.ELLATAS * 10m / 100;
+                    szDB.TBEllatas_GYEDNyugdijjarulekOsszeg += (tb.ELLATAS ?? 0) * 10m / 100;
                 }
             }
 
@@ -273,7 +273,7 @@ namespace Ber
                 szDB.TBEllatas_GYEDNyugdijjarulekOsszeg = szDB.NyugdijjJarulekOsszeg;
             }
 
-            return szDB.SZTBEL.Sum(tb => tb.ELLATAS);
+            return szDB.SZTBEL.Sum(tb => tb.ELLATAS) ?? 0;
         }
 
         public static bool ModositottakEAzAdatok(SZAMFEJT szamfejtes)

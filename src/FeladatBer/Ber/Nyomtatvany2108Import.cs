@@ -166,9 +166,9 @@ namespace Ber
             vallalat.BevEllenjegyzIgszam = "";
             vallalat.MODDATE = DateTime.Now;
             vallalat.MODNEV = Globalis.Felhasznalo.Nev;
-            Adatbazis.DB.DbGalnoDor.AddToVALLAL(vallalat);
-            Adatbazis.DB.SorokKlonozasa(Adatbazis.DB.DbGalnoDor.NAPTAR.Where(t => t.VAzon == Adatbazis.DB.PeldaCegVAzon), vallalat.VAzon, "VAzon");
-            Adatbazis.DB.SorokKlonozasa(Adatbazis.DB.DbGalnoDor.KontirElemAdat.Where(t => t.Vazon == Adatbazis.DB.PeldaCegVAzon), vallalat.VAzon, "Vazon");
+            Adatbazis.DB.DbForintBer.AddToVALLAL(vallalat);
+            Adatbazis.DB.SorokKlonozasa(Adatbazis.DB.DbForintBer.NAPTAR.Where(t => t.VAzon == Adatbazis.DB.PeldaCegVAzon), vallalat.VAzon, "VAzon");
+            Adatbazis.DB.SorokKlonozasa(Adatbazis.DB.DbForintBer.KontirElemAdat.Where(t => t.Vazon == Adatbazis.DB.PeldaCegVAzon), vallalat.VAzon, "Vazon");
         }
 
         private void AtveszSzemely()
@@ -912,7 +912,7 @@ namespace Ber
         private string Levag(string ertek, string oszlopNev, EntityObject entityObject)
         {
             string res = ertek;
-            int maxHossz = entityObject.GetMaxLengthFromDBGalnodor(oszlopNev);
+            int maxHossz = entityObject.GetMaxLengthFromDBForintber(oszlopNev);
             if (ertek.Length > maxHossz)
             {
                 string tabla = entityObject.GetType().Name;

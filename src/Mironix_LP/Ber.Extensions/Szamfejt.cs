@@ -119,7 +119,7 @@ namespace Ber
                     Hozzaad("Levont SZJA", szamfejtes.SZJAMerteke + szamfejtes.NemOsszevonandoSZJA_ + (szamfejtes.VallalkozoiSZJAEloleg ?? 0) - szamfejtes.EgyebOsztalekElolegAdoja);
                     Hozzaad("Levont szocho", szamfejtes.SzochjMaganszemelyOsszeg);
 
-                    decimal EKHOMunkaadoOsszeg = szamfejtes.SZEJUT.Sum(s => s.EKHOMunkaadoOsszeg);
+                    decimal EKHOMunkaadoOsszeg = szamfejtes.SZEJUT.Sum(s => s.EKHOMunkaadoOsszeg) ?? 0;
                     decimal osszesMunkaltatoVagyKozterhesAdo =
                         szamfejtes.SzocHoOsszeg + szamfejtes.SZJAMunkaltatoBerenKivuli + szamfejtes.SZJAMunkaltatoNemBerenKivuli +
                         szamfejtes.SzochjMunkaltatoBerenKivuliOsszeg + szamfejtes.SzochjMunkaltatoNEMBerenKivuliOsszeg +

@@ -3,10 +3,8 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Xml.XPath;
-using System.ServiceModel;
 using ClassExtensions;
 
-using System.ServiceModel.Channels;
 namespace Ber
 {
     partial class Nyomtatvany08

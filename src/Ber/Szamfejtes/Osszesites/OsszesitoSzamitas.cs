@@ -573,6 +573,7 @@ namespace Ber
 
             ossz["g_nyujar"] = szamfejtesek1.Where(s => s.FejlesztoFoglalkoztatas != true).Sum(s => s.NyugdijjJarulekOsszeg);
             ossz["g_nyujarm"] = szamfejtesek1.Where(s => s.FejlesztoFoglalkoztatas == true).Sum(s => s.NyugdijjJarulekOsszeg);
+            ossz["g_nyujarg"] = szamfejtesek1.Sum(s => s.TBEllatas_GYEDNyugdijjarulekOsszeg);
 
             ossz["g_euszj_uj"] = szamfejtesek1.Sum(s => s.EUSzolgaltatasiJarulekOsszeg);
             EzerreKerekit(ossz["g_euszj_uj"], ref ossz, "k_euszj_uj");

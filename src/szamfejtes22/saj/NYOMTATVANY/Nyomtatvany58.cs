@@ -1,4 +1,5 @@
 using k = Ber.Konstans;
+using BER = Ber;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,11 +1,8 @@
-using Ber.Calculations;
-using BER.Reports;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using static Ber.Allando;
-using static Ber.MunkaltatoSzemelyekImport;
 using static ClassExtensions.MyExtensions;
 
 namespace Ber

@@ -518,7 +518,7 @@ namespace Ber
         }
         private void TBEllatasokHozzaadasa(List<SZAMFEJT> szamfejtesek)
         {
-            decimal tEllatas = szamfejtesek.SelectMany(sz => sz.SZTBEL).Sum(tb => tb.ELLATAS);
+            decimal tEllatas = szamfejtesek.SelectMany(sz => sz.SZTBEL).Sum(tb => tb.ELLATAS) ?? 0;
             MezoErtekek["1-D"] += tEllatas;
         }
         private string KoltsegelszNyilatkozatKod(string AdatbazisKod)

@@ -4,6 +4,7 @@ namespace Ber
     using System.Collections.Generic;
     using System.Linq;
     using System.Data;
+    using ClassExtensions;
 
     class NyomtatvanyOEPFoglalkoztatoi : NyomtatvanyOEPAlap
     {
@@ -172,7 +173,7 @@ namespace Ber
             ny["taj_2"].Value = szemely.TAJ;
 
             var szttav = szamfejtesek.SelectMany(s => s.SZTAVOL).Where(t => t.TAVOK.TAVOKAZ == 16);        //BETEGNAP
-            ny["tp_bszmnap"].ValueD_Ures = (szttav.Sum(b => b.KeziNapokSzama ?? b.NapokSzama) ?? 0).Kerekit();
+            ny["tp_bszmnap"].ValueD_Ures = (szttav.Sum(b => b.KeziNapokSzama ?? b.NapokSzama)).Kerekit();
 
 
             if (OEPIgazolasTipus == Allando.OEPIgazolasTipus.BTP && Jogviszony.FOGMOD == Allando.FoglalkoztatasModja.Nyugdijas3)

@@ -68,7 +68,7 @@ using System.Linq;
 
         protected decimal MaganszemelytTerheloJarulekok()
         {
-            decimal JarulekSzemelynek = szDB.SZEJUT.Sum(s => s.EKHOEGTOsszeg + s.EKHONyugdijasOssszeg + s.EKHOTbJarulekMaganszemelyOsszeg + s.EKHOSZJAMaganszemelyOszeg);
+            decimal JarulekSzemelynek = szDB.SZEJUT.Sum(s => s.EKHOEGTOsszeg + s.EKHONyugdijasOssszeg + s.EKHOTbJarulekMaganszemelyOsszeg + s.EKHOSZJAMaganszemelyOszeg) ?? 0;
 
             return (RegiTbJSzerint
                 ? szDB.SZJAMerteke + szDB.NyugdijjJarulekOsszeg + szDB.TermEgeszsegBiztJarulekOsszeg +

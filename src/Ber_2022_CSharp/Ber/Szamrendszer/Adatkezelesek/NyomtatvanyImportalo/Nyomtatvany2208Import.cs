@@ -580,7 +580,7 @@ namespace Ber
                 jogviszony.SZABELEV = 0;
                 jogviszony.SZABGYER = 0;
                 jogviszony.SZABEGY = 0;
-                jogviszony.SZABTENYL = Segedeszkoz.IdoaranyosSzabadsag(this.vallalat,jogviszony.ALAPSZAB, jogviszony.SZABGYER, jogviszony.SzabadsagEgyebAranyositando, jogviszony.SZABELEV, jogviszony.SZABEGY, jogviszony.BELEPES, jogviszony.KILEPES);
+                jogviszony.SZABTENYL = Segedeszkoz.IdoaranyosSzabadsag(jogviszony,jogviszony.ALAPSZAB, jogviszony.SZABGYER, jogviszony.SzabadsagEgyebAranyositando, jogviszony.SZABELEV, jogviszony.SZABEGY, jogviszony.BELEPES, jogviszony.KILEPES);
                 jogviszony.NEBIHTevekenysegAzon = this.StringErtek("NEBIH_tev_azon", jogviszonySzam);
                 jogviszony.REGSZAM = "";
                 jogviszony.MGADOSZ = this.StringErtek("mg_adoszama", jogviszonySzam);
