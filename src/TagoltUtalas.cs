@@ -1,5 +1,5 @@
-using Adatbazis;
-using Ber.CustomControls.AtutalasiMegbizasControl;
+using static Ber.Adatbazis;
+using static Ber.CustomControls.AtutalasiMegbizasControl;
 using ClassExtensions;
 using System.Collections.Generic;
 using System.IO;

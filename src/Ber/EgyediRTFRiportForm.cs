@@ -160,7 +160,7 @@ namespace Ber
 			EgyediListaGridView.Rows.Clear();
 			foreach (EgyediListak eli in Adatbazis.DB.DbForintBer.EgyediListak.OrderBy(i => i.Megnevezes))
 			{
-				int sorIdx = EgyediListaGridView.Rows.Add(0, eli.Megnevezes, eli.FileNev, "...", (eli.Peldanyszam ?? 1).ToString());
+				int sorIdx = EgyediListaGridView.Rows.Add(false, eli.Megnevezes, eli.FileNev, "...", (eli.Peldanyszam ?? 1).ToString());
 				EgyediListaGridView.Rows[sorIdx].Tag = eli;
 			}
 		}

@@ -22,7 +22,11 @@ namespace Ber
             this.cegAtveteleMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.szamfejtesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.riportokMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.igazolasokMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.nyomtatvanyokMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.atutalasiMegbizasMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.egyediListakMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.fokonyviFeladasMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.valasztoStrip = new System.Windows.Forms.ToolStrip();
             this.cegLabel = new System.Windows.Forms.ToolStripLabel();
             this.cegValaszto = new System.Windows.Forms.ToolStripComboBox();
@@ -40,7 +44,11 @@ namespace Ber
             this.torzsadatokMenuItem,
             this.szamfejtesMenuItem,
             this.riportokMenuItem,
-            this.nyomtatvanyokMenuItem});
+            this.igazolasokMenuItem,
+            this.egyediListakMenuItem,
+            this.fokonyviFeladasMenuItem,
+            this.nyomtatvanyokMenuItem,
+            this.atutalasiMegbizasMenuItem});
             this.menuStrip.Location = new System.Drawing.Point(0, 0);
             this.menuStrip.Name = "menuStrip";
             this.menuStrip.Size = new System.Drawing.Size(1024, 24);
@@ -84,11 +92,35 @@ namespace Ber
             this.riportokMenuItem.Text = "Riportok";
             this.riportokMenuItem.Click += new System.EventHandler(this.RiportokMenuItem_Click);
             // 
+            // egyediListakMenuItem
+            // 
+            this.egyediListakMenuItem.Name = "egyediListakMenuItem";
+            this.egyediListakMenuItem.Text = "Egyedi listák";
+            this.egyediListakMenuItem.Click += new System.EventHandler(this.EgyediListakMenuItem_Click);
+            // 
+            // fokonyviFeladasMenuItem
+            // 
+            this.fokonyviFeladasMenuItem.Name = "fokonyviFeladasMenuItem";
+            this.fokonyviFeladasMenuItem.Text = "Főkönyvi feladás";
+            this.fokonyviFeladasMenuItem.Click += new System.EventHandler(this.FokonyviFeladasMenuItem_Click);
+            // 
+            // igazolasokMenuItem
+            // 
+            this.igazolasokMenuItem.Name = "igazolasokMenuItem";
+            this.igazolasokMenuItem.Text = "Igazolások";
+            this.igazolasokMenuItem.Click += new System.EventHandler(this.IgazolasokMenuItem_Click);
+            // 
             // nyomtatvanyokMenuItem
             // 
             this.nyomtatvanyokMenuItem.Name = "nyomtatvanyokMenuItem";
             this.nyomtatvanyokMenuItem.Text = "Nyomtatványok";
             this.nyomtatvanyokMenuItem.Click += new System.EventHandler(this.NyomtatvanyokMenuItem_Click);
+            // 
+            // atutalasiMegbizasMenuItem
+            // 
+            this.atutalasiMegbizasMenuItem.Name = "atutalasiMegbizasMenuItem";
+            this.atutalasiMegbizasMenuItem.Text = "Átutalási megbízások";
+            this.atutalasiMegbizasMenuItem.Click += new System.EventHandler(this.AtutalasiMegbizasMenuItem_Click);
             // 
             // valasztoStrip
             // 
@@ -167,7 +199,11 @@ namespace Ber
         private System.Windows.Forms.ToolStripMenuItem cegAtveteleMenuItem;
         private System.Windows.Forms.ToolStripMenuItem szamfejtesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem riportokMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem igazolasokMenuItem;
         private System.Windows.Forms.ToolStripMenuItem nyomtatvanyokMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem atutalasiMegbizasMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem egyediListakMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem fokonyviFeladasMenuItem;
         private System.Windows.Forms.ToolStrip valasztoStrip;
         private System.Windows.Forms.ToolStripLabel cegLabel;
         private System.Windows.Forms.ToolStripComboBox cegValaszto;

@@ -66,6 +66,11 @@ namespace Ber
             new RiportokForm().Show(this);
         }
 
+        private void IgazolasokMenuItem_Click(object sender, EventArgs e)
+        {
+            OsForm.PopupFormBeallitas(new IgazolasokForm(Szamfejtes.Tipus.Alkalmazott), OsForm.MegjelenitesiMod.Jobbrol, true, true);
+        }
+
         private void SzamfejtesMenuItem_Click(object sender, EventArgs e)
         {
             new SzamfejtesekListaForm().Show(this);
@@ -74,6 +79,11 @@ namespace Ber
         private void NyomtatvanyokMenuItem_Click(object sender, EventArgs e)
         {
             new NyomtatvanyokForm().Show(this);
+        }
+
+        private void AtutalasiMegbizasMenuItem_Click(object sender, EventArgs e)
+        {
+            new AtutalasiMegbizasForm().Show(this);
         }
 
         private void SzemelyekMenuItem_Click(object sender, EventArgs e)
@@ -91,6 +101,16 @@ namespace Ber
         private void BerpotlekokMenuItem_Click(object sender, EventArgs e)
         {
             new BerpotlekokListaForm().ShowDialog(this);
+        }
+
+        private void EgyediListakMenuItem_Click(object sender, EventArgs e)
+        {
+            OsForm.PopupFormBeallitas(new EgyediRTFRiportForm(), OsForm.MegjelenitesiMod.Jobbrol, true, true);
+        }
+
+        private void FokonyviFeladasMenuItem_Click(object sender, EventArgs e)
+        {
+            OsForm.PopupFormBeallitas(new AtadasFokonyvbeForm(), OsForm.MegjelenitesiMod.Jobbrol, true, true);
         }
     }
 }

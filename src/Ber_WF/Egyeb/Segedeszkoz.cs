@@ -1748,7 +1748,7 @@ namespace Ber
         /// </summary>
         /// <param name="VAzon"></param>
         /// <returns></returns>
-        public static string VAzonMegjelenitFormara(string VAzon)
+        public static string VAzonMegjelenitFormara(this string VAzon)
         {
             if (VAzon == "") return "";
             VAzon = "000" + VAzon;

@@ -7,13 +7,11 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.IO;
 using System.Drawing.Printing;
-using Ber.Riportok;
 
 using Ber;
+using ClassExtensions;
 using log4net;
 using System.Linq;
-using System.Data.Entity.Infrastructure;
-using Ber.MunkaidoTagok;
 
 namespace Ber.CustomControls
 {
@@ -172,13 +170,12 @@ namespace Ber.CustomControls
         public event UtalasokValtoztakEventHandler UtalasokValtoztak;
         public void AtutalasMegjelenit(AtutalandoElem atutalas, bool AkkorIsHaVanTartalom = false)
         {
-            AktualaisAtutalas = atutalas;
             if (!AkkorIsHaVanTartalom && Valtozott && MsgBox.Show("A változtatások el fognak veszi! Folytatja?", "Figyelem!"
                               , MsgButtons.YesNo, MsgBoxIcon.Warning, MessageBoxDefaultButton.Button1, MsgBoxAnimateStyle.FadeIn, "", "", "") == MsgBoxDialogResult.No)
             {
                 return;
             }
-
+            AktualaisAtutalas = atutalas;
 
             KijelzesTorlese();
             if (atutalas.tipus != AtutalandoElem.EgyediTipus)

@@ -585,8 +585,7 @@ namespace Ber
                         (jogLevon.LEVSZMIN ?? jogLevon.LEVFT ).toStringOsszegUres(),
                         (jogLevon.LEVSZAZ ).toStringOsszegUres(), (jogLevon.Hatralek).toStringOsszeg(),
                         (drJogosultBankszamlaszam).BankszamlaszamFormazas(),
-                        drJogosult, drJogosultCim,
-                        jogLevon.LEVKOZL
+                        drJogosult, drJogosultCim
                     );
                 }
                 tartozasIgazolasReportViewer.Clear();
@@ -599,7 +598,7 @@ namespace Ber
             DataGridViewCell c = TartozasIgazolasGridView.Rows[e.RowIndex].Cells[e.ColumnIndex];
             if ( c.OwningColumn.Name == "HAVIMIN" || c.OwningColumn.Name == "HATRALEK" )
             {
-                if ( c.FormattedValue.ToString() == "" || Int32.TryParse( c.FormattedValue.ToString(), out int r ) )
+                if ( c.FormattedValue.ToString() == "" || Segedeszkoz.tryToDecimal( c.FormattedValue.ToString(), out decimal r ) )
                 {
                     c.ErrorText = "";
                 }

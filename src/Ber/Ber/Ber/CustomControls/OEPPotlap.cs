@@ -12,8 +12,7 @@ using System.Linq;
 
 using ClassExtensions;
 
-using Adatbazis;
-using Adatbazis.Interface;
+using static Ber.Adatbazis;
 
 using System.Reflection;
 using log4net;
@@ -164,7 +163,7 @@ namespace Ber.CustomControls
 
             foreach (SZNEMREND napidij in Adatbazis.DB.AktualisSzamfejtesekJogviszony(JogAzon, 1, 12, false).SelectMany(s => s.SZNEMREND).Where(n => n.TbJarulekKoteles == true).ToList().OrderBy(n => n.SZAMFEJT.IDOSZAK))
             {
-                if (! ClassExtensions.Szamfejtes.Nyugdijas(napidij.SZAMFEJT, true))
+                if (! Szamfejtes.Nyugdijas(napidij.SZAMFEJT, true))
                 {
                     van = true;
                     i = GridView.Rows.Add();
