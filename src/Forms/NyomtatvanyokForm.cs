@@ -92,7 +92,7 @@ namespace Ber
         private string Vonalkod { get { return vonalkodTextBox.Enabled ? vonalkodTextBox.Text.Trim() : ""; } }
         private string ValasztottKod { get { return kodValaszto.SelectedIndex < 0 ? "" : Kivalasztott.Kodok.ElementAt(kodValaszto.SelectedIndex); } }
 
-        // az OEP nyomtatványok a jogviszony OEP igazolásának adataival (jövedelemmel el nem látott időszakok); nem rendszeres jövedelmet itt nem adnak meg
+        // az OEP nyomtatványok a jogviszony OEP igazolásának adataival (jövedelemmel el nem látott időszakok), a nem rendszeres jövedelmek az OEP pótlapéi
         private NyomtatvanyOEPAlap OEPAdatok(NyomtatvanyOEPAlap nyomtatvany)
         {
             OEPIgazolas igazolas = new OEPIgazolas(Jogviszony.JOGAZON,
@@ -100,7 +100,9 @@ namespace Ber
             igazolas.AdatForras();
             nyomtatvany.JovedelemmelEllatott = igazolas.JovedelemmelEllatott;
             nyomtatvany.JovElNemlatottAdatok = igazolas.JovElNemlatottAdatok;
-            nyomtatvany.NemRendszJov = new List<OEPPotlapRiport.NemRendsz>();
+            OEPPotlap potlap = new OEPPotlap { JogAzon = Jogviszony.JOGAZON };
+            potlap.GridBetolt();
+            nyomtatvany.NemRendszJov = potlap.GridAdatokFeldolgozasa();
             return nyomtatvany;
         }
 

@@ -17,6 +17,7 @@ namespace Ber
         {
             public string Nev;
             public bool Jogviszonnyal, Szamfejtessel;
+            public bool Potlappal;   // a jogviszony nem rendszeres jövedelmei az OEPPotlap javítható rácsában
             public Func<RiportokForm, RiportAlap> Rdlc;
             public Func<RiportokForm, RTFRiportAlap> Rtf;
             public override string ToString() { return Nev; }
@@ -103,7 +104,7 @@ namespace Ber
             yield return new RiportLeiras { Nev = "Munkaidőkeret", Rdlc = f => new MunkaidokeretRiport(f.koltseghelyenkent.Checked) };
             yield return new RiportLeiras { Nev = "Többcéges egyéb kedvezmények", Rdlc = f => new TobbcegesEgyebKedvRiport(Adatbazis.DB.vallalat) };
             yield return new RiportLeiras { Nev = "Többcéges számfejtett létszám", Rdlc = f => new TobbcegesSzamfejtettLetszamRiport(new List<string> { Globalis.AktualisVAzon }, f.Tol, f.Ig) };
-            yield return new RiportLeiras { Nev = "OEP pótlap", Jogviszonnyal = true, Rdlc = f => new OEPPotlapRiport(f.Jogviszony.JOGAZON, new List<OEPPotlapRiport.NemRendsz>()) };
+            yield return new RiportLeiras { Nev = "OEP pótlap", Jogviszonnyal = true, Potlappal = true, Rdlc = f => f.Potlap().RiportElkeszit() };
             yield return new RiportLeiras { Nev = "Összesítő kimutatás", Rdlc = f => Osszesito(f.Tol, f.Ig) };
             yield return new RiportLeiras { Nev = "OEP igazolás", Jogviszonnyal = true, Rdlc = f => new OEPIgazolas(f.Jogviszony.JOGAZON, new List<OEPIgazolas.JovEllatott>()) };
             yield return new RiportLeiras { Nev = "EKHO igazolás", Jogviszonnyal = true, Rdlc = f => new EKHOIgazolas(new List<int> { f.Jogviszony.JOGAZON }, new List<int> { f.Jogviszony.SZEMELYAZ }, false) };
@@ -135,6 +136,14 @@ namespace Ber
             return new OsszesitoKimutatasRiport(osszesito.KimutatasSorok(tol, ig), "", tol, ig);
         }
 
+        /// <summary>Az OEP pótlap a kiválasztott jogviszonyra, a nem rendszeres jövedelmek rácsa betöltve.</summary>
+        private OEPPotlap Potlap()
+        {
+            OEPPotlap potlap = new OEPPotlap { JogAzon = Jogviszony.JOGAZON };
+            potlap.GridBetolt();
+            return potlap;
+        }
+
         /// <summary>A kiválasztott riport, ha megvan, amit kér.</summary>
         private RiportLeiras Kivalasztott()
         {
@@ -153,6 +162,16 @@ namespace Ber
             if (riport == null) return;
             using (new HourGlass())
             {
+                if (riport.Potlappal)
+                {
+                    // a rács javítható; az F (Riport kitöltése/frissítése) a javított sorokkal frissíti a riportot
+                    OEPPotlap potlap = Potlap();
+                    Form potlapAblak = new Form { Text = riport.Nev, ClientSize = potlap.Size, StartPosition = FormStartPosition.CenterParent };
+                    potlapAblak.Controls.Add(potlap);
+                    potlapAblak.Show(this);
+                    potlap.RiportElkeszit(true);
+                    return;
+                }
                 if (riport.Rdlc != null)
                 {
                     new ReportForm(riport.Rdlc(this)).Show(this);
