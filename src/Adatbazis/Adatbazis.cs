@@ -281,6 +281,8 @@ namespace Ber
         /// </summary>
         public void CegTorleseAlap(VALLAL vallalat)
         {
+            // a cég saját törzsadatai (0..1 kapcsolat) cég nélkül megmaradnak, mint EF4-ben (a Visszatoltes visszaköti őket)
+            vallalat.POTLEK.Clear(); vallalat.EGYEBJUT.Clear(); vallalat.Levonas.Clear(); vallalat.NemRend.Clear();
             Torles(vallalat, new HashSet<EntityObject>());
         }
 

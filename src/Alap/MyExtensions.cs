@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -201,14 +202,18 @@ namespace ClassExtensions
             }
         }
 
+        // a törzstáblák egész kulcsa a felhasználó adta kód, nem az adatbázis osztja: a másolat is megkapja
+        static readonly Type[] kodKulcsuTablak = { typeof(Ber.POTLEK), typeof(Ber.NemRend), typeof(Ber.EGYEBJUT), typeof(Ber.Levonas), typeof(Ber.TBELLATAS), typeof(Ber.Biztosito) };
+
         // az entitás másolata a kapcsolatai nélkül: minden tárolt mező, az adatbázis osztotta egész azonosító kivételével
         public static object Clone(this System.Data.Objects.DataClasses.EntityObject entitas)
         {
             object uj = Activator.CreateInstance(entitas.GetType());
+            bool kodKulcs = kodKulcsuTablak.Contains(entitas.GetType());
             foreach (PropertyInfo mezo in entitas.GetType().GetProperties())
             {
                 var attr = (System.Data.Objects.DataClasses.EdmScalarPropertyAttribute)Attribute.GetCustomAttribute(mezo, typeof(System.Data.Objects.DataClasses.EdmScalarPropertyAttribute));
-                if (attr == null || (attr.EntityKeyProperty && (mezo.PropertyType == typeof(int) || mezo.PropertyType == typeof(long)))) continue;
+                if (attr == null || (attr.EntityKeyProperty && !kodKulcs && (mezo.PropertyType == typeof(int) || mezo.PropertyType == typeof(long)))) continue;
                 mezo.SetValue(uj, mezo.GetValue(entitas, null), null);
             }
             return uj;
@@ -236,6 +241,22 @@ namespace ClassExtensions
             int index = sorok.Add(ertekek);
             sorok[index].Tag = tag;
             return index;
+        }
+
+        // az első tárolt (egyszerű) mező neve, amelyben a két objektum eltér, a kihagyott mezők nélkül; nincs eltérés: ""
+        public static string Compare(this object egyik, object masik, List<string> kihagyottMezok)
+        {
+            foreach (PropertyInfo mezo in egyik.GetType().GetProperties())
+            {
+                if (kihagyottMezok.Contains(mezo.Name) || mezo.GetIndexParameters().Length > 0) continue;
+                Type tipus = Nullable.GetUnderlyingType(mezo.PropertyType) ?? mezo.PropertyType;
+                if (!(tipus.IsPrimitive || tipus.IsEnum || tipus == typeof(string) || tipus == typeof(decimal) || tipus == typeof(DateTime))) continue;
+                PropertyInfo masikMezo = masik.GetType().GetProperty(mezo.Name);
+                if (masikMezo == null) continue;
+                object a = mezo.GetValue(egyik, null), b = masikMezo.GetValue(masik, null);
+                if (tipus == typeof(string) ? ((string)a ?? "") != ((string)b ?? "") : !Equals(a, b)) return mezo.Name;
+            }
+            return "";
         }
 
         #endregion

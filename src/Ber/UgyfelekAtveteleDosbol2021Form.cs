@@ -4,26 +4,15 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using System.Linq;
-using Adatbazis;
+using static Ber.Adatbazis;
 using System.Data.OleDb;
 using System.Windows;
 using System.Xml.Linq;
-using System.Data.Entity;
 using TXTextControl;
-using Krypto;
 using ClassExtensions;
-using MyFunctionLibrary;
 using Microsoft.Win32;
-using Munka;
-using BusinessLogic;
-using IradasAttolto;
-using Ber.Nyilatkozatok;
-using Ber.EgyebForms;
-using System.ServiceModel;
 using System.Xml.XPath;
-using ISqlCeScripting;
 using System.Data.SqlClient;
-using Finance;
 using System.Security.Permissions;
 using log4net;
 
@@ -263,7 +252,7 @@ namespace Ber
         {
             DateTime ev_eleje = new DateTime(Globalis.SzamfejtesiEvInt - 1, 1, 1);
             DateTime ev_vege = new DateTime(Globalis.SzamfejtesiEvInt - 1, 12, 31);
-            if (Belepes < ev_eleje || Belepes > ev_vege) Belepes = ev_eleje;
+            if (Belepes < ev_eleje) Belepes = ev_eleje;
             decimal Evben_nap_ossz = (decimal)(ev_vege - (Belepes ?? ev_eleje)).TotalDays + 1;
             Evben_nap_ossz.HaNegativLegyenNulla();
             decimal Evben_muszak_ossz = Evben_nap_ossz / 365;

@@ -3,9 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Adatbazis;
-using Ber.ClassExtensions;
-using Szotarak;
+using static Ber.Adatbazis;
+using ClassExtensions;
 using System.Data;
 using System.Data.Objects.DataClasses;
 
@@ -67,15 +66,6 @@ namespace Ber
                     ej.HaviBerenKivuli = row["TERM25EH"].ToString() == "H" ? true : false;
                     ej.KifizetendoOsszegben = row["TERMJUT"].ToString() == "I" ? true : false;
 
-                    if (ej.SzamitasiMod==Allando.EgyebjutSzamitasiMod.Osszevon1)
-                    {
-                        ej.LevonasAlapja = true;
-                    }
-                    else
-                    {
-                        ej.LevonasAlapja = false;
-                    }
-
                     //számítási mód
                     innen = row["OSSZEVON"].ToString();
                     if (innen == "1")// SZJA alap részévé kell átcsoportosítani
@@ -94,6 +84,15 @@ namespace Ber
                     {
                         Hibauzenet(String.Concat("Nem érvényes vagy üres a ", ej.EGYEBAZ.ToString(), " kódú egyéb juttatás számítási módja, az alapértelmezett ÖSSZEVONANDÓ lett beállítva!"));
                         ej.SzamitasiMod = Allando.EgyebjutSzamitasiMod.Osszevon1;
+                    }
+
+                    if (ej.SzamitasiMod==Allando.EgyebjutSzamitasiMod.Osszevon1)
+                    {
+                        ej.LevonasAlapja = true;
+                    }
+                    else
+                    {
+                        ej.LevonasAlapja = false;
                     }
 
                     if (ej.SzamitasiMod == Allando.EgyebjutSzamitasiMod.NemPenzbeli3)
@@ -437,7 +436,7 @@ namespace Ber
                                         if (Szamfejtes.TipusJellegbol(jj.FoglalkozasJellege) == Szamfejtes.TipusJellegbol(jogviszonyForSzemely.FoglalkozasJellege))
                                         {
                                             if (jj.FOGMOD == jogviszonyForSzemely.FOGMOD
-                                                || Szamfejtes.TipusJellegbol(jogviszonyForSzemely.FoglalkozasJellege) == Allando.FoglalkoztatottTipus.EgyebJogviszony0)
+                                                || Szamfejtes.TipusJellegbol(jogviszonyForSzemely.FoglalkozasJellege) == Szamfejtes.Tipus.Egyeb)
                                             {
                                                 if (Segedeszkoz.VanAtfedesazIdoszakokKozott(jj.BELEPES, jj.KILEPES, jogviszonyForSzemely.BELEPES, jogviszonyForSzemely.KILEPES))
                                                 {

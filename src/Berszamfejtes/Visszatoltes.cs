@@ -88,7 +88,7 @@ namespace Ber
             vallalatok = new List<AdatokArchivalasaForm.VallalatElem>();
             try
             {
-                CelMappa = PathEx.GetDirectoryNameEx(TeljesFileNevZip);
+                CelMappa = MyExtensions.GetDirectoryNameEx(TeljesFileNevZip);
                 TeljesFileNev = Path.Combine(CelMappa, Path.GetFileNameWithoutExtension(TeljesFileNevZip) + ".sdf");
                 FileNev = Path.GetFileName(TeljesFileNev);
 

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Ber.ElozoEviDB;
 using System.Data;
+using ClassExtensions;
 
 namespace Ber
 {
@@ -193,12 +194,12 @@ namespace Ber
                     if (atveendoSzemlyek == (String)Allando.AtveendoSzemlyek.CsakAktivJogviszony)
                     {
                         jogviszonyok = (from sz in vallalat.SZEMELY from j in sz.JOGVISZONY where j.JOGVISZONYVEGE == null || j.JOGVISZONYVEGE != null &&
-                                            j.VEGE.Value >=Segedeszkoz.RegesregiMinDate select j);
+                                            j.VEGE.Value >=Allando.EvElsoNapja select j);
                         szemelyek = (from r in jogviszonyok select r.SZEMELY).Distinct();
                     }
                     else if (atveendoSzemlyek == (String)Allando.AtveendoSzemlyek.AktivJogviszonyesEgysz)
                     {
-                         jogviszonyok = (from sz in vallalat.SZEMELY from j in sz.JOGVISZONY where j.JOGVISZONYVEGE == null || j.JOGVISZONYVEGE != null && j.VEGE.Value >=Segedeszkoz.RegesregiMinDate || j.FoglalkozasJellege == (String)Allando.FoglalkoztatasJellege.EgyszerusitettFoglalkoztats6 select j);
+                         jogviszonyok = (from sz in vallalat.SZEMELY from j in sz.JOGVISZONY where j.JOGVISZONYVEGE == null || j.JOGVISZONYVEGE != null && j.VEGE.Value >=Allando.EvElsoNapja || j.FoglalkozasJellege == (String)Allando.FoglalkoztatasJellege.EgyszerusitettFoglalkoztats6 select j);
                          szemelyek = (from r in jogviszonyok select r.SZEMELY).Distinct();
                     }
                     else
@@ -239,7 +240,7 @@ namespace Ber
                         }
                         else //a törzsadatok már az idei adatbázisban vannak, a személyt ott keressük meg
                         {
-                            ujSzemely = ujVallalat.SZEMELY.FirstOrDefault(s => s.VAzon == szemely.VAzon);
+                            ujSzemely = ujVallalat.SZEMELY.FirstOrDefault(s => s.ADOAZON == szemely.ADOAZON);
                             if (ujSzemely == null)
                             {
                                 Uzenet(szemely.VEZNEV + " " + szemely.UTONEV + " személy nem vehető át mert nem szerepel az idei adatbázisban! ( cég kód:" + Segedeszkoz.VAzonMegjelenitFormara(szemely.VALLAL.VAzon) + ")", false);

@@ -20,6 +20,9 @@ namespace Ber
             this.szemelyekMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.berpotlekokMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.cegAtveteleMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.adatokArchivalasaMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.dosAtveteleMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.elozoEviAtvetelMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.szamfejtesMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.riportokMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.igazolasokMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -58,7 +61,10 @@ namespace Ber
             this.torzsadatokMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.szemelyekMenuItem,
             this.berpotlekokMenuItem,
-            this.cegAtveteleMenuItem});
+            this.cegAtveteleMenuItem,
+            this.adatokArchivalasaMenuItem,
+            this.dosAtveteleMenuItem,
+            this.elozoEviAtvetelMenuItem});
             this.torzsadatokMenuItem.Name = "torzsadatokMenuItem";
             this.torzsadatokMenuItem.Text = "Törzsadatok";
             // 
@@ -79,6 +85,24 @@ namespace Ber
             this.cegAtveteleMenuItem.Name = "cegAtveteleMenuItem";
             this.cegAtveteleMenuItem.Text = "Cég átvétele 08-as bevallásból";
             this.cegAtveteleMenuItem.Click += new System.EventHandler(this.CegAtveteleMenuItem_Click);
+            // 
+            // adatokArchivalasaMenuItem
+            // 
+            this.adatokArchivalasaMenuItem.Name = "adatokArchivalasaMenuItem";
+            this.adatokArchivalasaMenuItem.Text = "Adatok archiválása / visszatöltése";
+            this.adatokArchivalasaMenuItem.Click += new System.EventHandler(this.AdatokArchivalasaMenuItem_Click);
+            // 
+            // dosAtveteleMenuItem
+            // 
+            this.dosAtveteleMenuItem.Name = "dosAtveteleMenuItem";
+            this.dosAtveteleMenuItem.Text = "Ügyfelek átvétele a DOS-os programból";
+            this.dosAtveteleMenuItem.Click += new System.EventHandler(this.DosAtveteleMenuItem_Click);
+            // 
+            // elozoEviAtvetelMenuItem
+            // 
+            this.elozoEviAtvetelMenuItem.Name = "elozoEviAtvetelMenuItem";
+            this.elozoEviAtvetelMenuItem.Text = "Előző évi adatok átvétele";
+            this.elozoEviAtvetelMenuItem.Click += new System.EventHandler(this.ElozoEviAtvetelMenuItem_Click);
             // 
             // szamfejtesMenuItem
             // 
@@ -197,6 +221,9 @@ namespace Ber
         private System.Windows.Forms.ToolStripMenuItem szemelyekMenuItem;
         private System.Windows.Forms.ToolStripMenuItem berpotlekokMenuItem;
         private System.Windows.Forms.ToolStripMenuItem cegAtveteleMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem adatokArchivalasaMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem dosAtveteleMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem elozoEviAtvetelMenuItem;
         private System.Windows.Forms.ToolStripMenuItem szamfejtesMenuItem;
         private System.Windows.Forms.ToolStripMenuItem riportokMenuItem;
         private System.Windows.Forms.ToolStripMenuItem igazolasokMenuItem;

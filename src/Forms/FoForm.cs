@@ -91,10 +91,31 @@ namespace Ber
             OsForm.PopupFormBeallitas(new SzemelyekListaForm(), OsForm.MegjelenitesiMod.Jobbrol, true, true);
         }
 
+        // az átvett cégek a cégválasztóba kerülnek
+        private void ElozoEviAtvetelMenuItem_Click(object sender, EventArgs e)
+        {
+            new AdatokAtveteleElozoEvForm().ShowDialog(this);
+            CegekBetoltese();
+        }
+
         // az átvett cég a cégválasztóba kerül
         private void CegAtveteleMenuItem_Click(object sender, EventArgs e)
         {
             new NyomtatvanyImportForm().ShowDialog(this);
+            CegekBetoltese();
+        }
+
+        // az átvett cég a cégválasztóba kerül
+        private void DosAtveteleMenuItem_Click(object sender, EventArgs e)
+        {
+            new UgyfelekAtveteleDosbol2021Form().ShowDialog(this);
+            CegekBetoltese();
+        }
+
+        // a visszatöltött cégek a cégválasztóba kerülnek
+        private void AdatokArchivalasaMenuItem_Click(object sender, EventArgs e)
+        {
+            new AdatokArchivalasaForm().ShowDialog(this);
             CegekBetoltese();
         }
 

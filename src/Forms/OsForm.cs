@@ -444,6 +444,13 @@ namespace Ber
 
         #endregion
 
+        /// <summary>Üzenet a felhasználónak az ablak címével: Hiba esetén hibaként, egyébként figyelmeztetésként.</summary>
+        public void Uzenet(string szoveg, bool Hiba = false)
+        {
+            if (Hiba) MsgBox.Hiba(szoveg, Text);
+            else MsgBox.Figyelmeztetes(szoveg, Text);
+        }
+
         /// <summary>Cégválasztó lista: a cégek kód és név szerint, elöl (ha nem MindenCegNelkul) az üres "minden cég" elemmel.</summary>
         public static void CegSzuroBetoltes(ListaUserControl lista, bool MindenCegNelkul)
         {

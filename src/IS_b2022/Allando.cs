@@ -1007,6 +1007,12 @@ namespace Ber
             public static readonly ListBoxDataSource Mindenki = new ListBoxDataSource("3", "Minden személy");
         }
 
+        // a cégautó-adó sor NEV mezőjének jelölése: a függő (még nem véglegesített) sor, amelyet az előző évi átvétel nem visz át
+        public class CegAutoNevkotes : ListBoxDataSourceSet
+        {
+            public static readonly ListBoxDataSource FuggoAzEjtol = new ListBoxDataSource("F", "függő");
+        }
+
         public class PDFMeret : ListBoxDataSourceSet
         {
             public static readonly ListBoxDataSource Kicsi1 = new ListBoxDataSource("1", "kis méret (betűkészlet nélkül)");

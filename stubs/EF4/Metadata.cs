@@ -39,6 +39,7 @@ namespace System.Data.Objects
         public string Table;
         public Prop[] Props, Keys;
         public bool AutoKey;        // single integer key: INTEGER PRIMARY KEY AUTOINCREMENT
+        public bool Identity;       // key declared StoreGeneratedPattern="Identity" in the CSDL: the store always generates it (a value set on a new object is ignored)
         public int Rank = -1;       // dependency depth: principals before dependents
         public readonly List<Assoc> AsPrincipal = new List<Assoc>(), AsDependent = new List<Assoc>();
         public int Index(Prop p) => Array.IndexOf(Props, p);
@@ -115,6 +116,10 @@ namespace System.Data.Objects
                 model.ByName[m.Table] = m;
             }
             if (root == null) return model;
+
+            foreach (XElement et in root.Elements().Where(e => e.Name.LocalName == "EntityType"))
+                if (model.ByName.TryGetValue((string)et.Attribute("Name") ?? "", out var im) && im.AutoKey)
+                    im.Identity = et.Elements().Any(p => (string)p.Attribute("Name") == im.Keys[0].Name && (string)p.Attribute("StoreGeneratedPattern") == "Identity");
 
             foreach (XElement a in root.Descendants().Where(e => e.Name.LocalName == "Association"))
             {

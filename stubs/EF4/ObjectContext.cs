@@ -105,7 +105,7 @@ namespace System.Data.Objects
             {
                 e.State = EntityState.Added;
                 e.Seq = ++addSeq;
-                if (m.AutoKey && Convert.ToInt64(m.Keys[0].Get(o)) == 0)
+                if (m.AutoKey && (m.Identity || Convert.ToInt64(m.Keys[0].Get(o)) == 0))
                 {
                     m.Keys[0].Set(o, Store.FromDb(--tempKey, m.Keys[0].Type));
                     e.TempKey = tempKey;
@@ -162,7 +162,20 @@ namespace System.Data.Objects
             return s.Map.TryGetValue(key, out var e) ? e : s.Added.FirstOrDefault(a => Equals(Store.KeyOf(m.Keys, a.Entity), key));
         }
 
-        string Columns(EntityMeta m) => string.Join(", ", m.Props.Select(p => "[" + p.Name + "]"));
+        // A column the file lacks (a file of another year's schema, e.g. the previous year's database) reads as NULL: the property's default.
+        string Columns(EntityMeta m)
+        {
+            if (!storeColumns.TryGetValue(m.Table, out var have))
+            {
+                have = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+                using (DbCommand cmd = Command("PRAGMA table_info([" + m.Table + "])"))
+                using (DbDataReader r = cmd.ExecuteReader())
+                    while (r.Read()) have.Add(Convert.ToString(r["name"]));
+                storeColumns[m.Table] = have;
+            }
+            return string.Join(", ", m.Props.Select(p => have.Count == 0 || have.Contains(p.Name) ? "[" + p.Name + "]" : "NULL AS [" + p.Name + "]"));
+        }
+        readonly Dictionary<string, HashSet<string>> storeColumns = new Dictionary<string, HashSet<string>>(StringComparer.OrdinalIgnoreCase);
 
         object[] ReadRow(EntityMeta m, DbDataReader r)
         {

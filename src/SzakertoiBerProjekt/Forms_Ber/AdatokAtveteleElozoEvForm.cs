@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Linq.Expressions;
-using Adatbazis;
+using static Ber.Adatbazis;
 using ClassExtensions;
 using ObjectData = System.Data.Objects.DataClasses;
 

@@ -7,7 +7,6 @@ using System.Data;
 using System.Linq;
 using System.Security.Policy;
 using System.Windows.Forms;
-using static Ber.AlkalmazottForm;
 using static Ber.OsForm;
 
 namespace Ber
@@ -63,7 +62,7 @@ namespace Ber
                     }
 
                     tavAdatok.VasarnapPotlekNap = 0;
-                    for (int j = 1; j < DateTime.DaysInMonth(idoszak.Year, idoszak.Month) && j < szamfejtes.NAPTAR.Length; j++)
+                    for (int j = 1; j <= DateTime.DaysInMonth(idoszak.Year, idoszak.Month) && j <= szamfejtes.NAPTAR.Length; j++)
                     {
                         if (Segedeszkoz.EzVasarnap(idoszak.Year, idoszak.Month, j))
                         {
@@ -283,6 +282,7 @@ namespace Ber
 
 
                 jarulekAdat.NemRendszeresJarulekAlap = 0;
+                jarulekAdat.NemRendszeresJuttatasJarulekAlap = 0;
 
                 foreach (ElozoEviDB.SZAMFEJT szam in honapSzamfejtesek)
                 {

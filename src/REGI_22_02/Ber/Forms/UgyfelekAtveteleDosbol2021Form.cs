@@ -4,18 +4,12 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Linq;
 using ClassExtensions;
-using Utility;
 
 using DataTable = System.Data.DataTable;
 using DataRow = System.Data.DataRow;
-using Allando;
-using DataSets;
+using static Ber.Allando;
 using Ber.Konstans;
 using log4net;
-using Ber.Model;
-using Ber.Forms.Enumerators;
-using Ber.Forms.Classes;
-using static Ber.Forms.Classes.AvetelDosbolPublikus;
 
 
 namespace Ber
@@ -707,7 +701,7 @@ namespace Ber
                 string ujFogJell = "";
                 string ujFogMod = "";
 
-                KonvertalFoglalkoztatas(regiSzemely["FOGJEL"].ToString(), regiSzemely["FOMENY"].ToString(), regiSzemely["EGYSZFOGL"].ToString(), regiSzemely["BEDOLG"].ToString() == "I", regiSzemely["KOZCELU"].ToString() == "I", ref ujFogJell, ref ujFogMod);
+                KonvertalFoglalkoztatas(regiSzemely["FOGJEL"].ToString(), regiSzemely["FOMENY"].ToString(), regiSzemely["EGYSZFOGL"].ToString(), regiSzemely["BEDOLG"].ToString() == "I", regiSzemely["KOZCELU"].ToString() == "I" || regiSzemely["KOZFOGL"].ToString() == "I", ref ujFogJell, ref ujFogMod);
 
                 DateTime? belepes = KonvertalDatum(regiSzemely["BELEPES"].ToString(), "Belépés");
                 if (!belepes.HasValue)
@@ -741,11 +735,6 @@ namespace Ber
             TP_AllaskerJarAdatokAtvetele(jogviszony, regiSzemely["SZEMSZAM"].ToString());
                 
             KeresetiAdatokAtvetele(jogviszony, regiSzemely["SZEMSZAM"].ToString());
-        }
-
-        private static string SqlSzoveg(string ertek)
-        {
-            return (ertek ?? "").Replace("'", "''");
         }
 
         private void TavolletAdatokAtvetele(JOGVISZONY jogviszony, string SZEMSZAM)

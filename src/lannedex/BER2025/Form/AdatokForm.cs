@@ -3,17 +3,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using Allando;
-using Elszamolas;
-using Ionic.Zip;
+using static Ber.Allando;
 using log4net;
-using Segedeszkoz;
-using System.Data.SqlServerCe;
-using Adatbazis;
+using static Ber.Segedeszkoz;
+using static Ber.Adatbazis;
 using ClassExtensions;
-using SzotarAllando;
 using Ber;
-using FelhasznaloVezerles;
 using log4net.Config;
 
 namespace Ber
@@ -153,8 +148,7 @@ namespace Ber
         {
             List<Ber.ElozoEviDB.SZAMFEJT> saim = szamfejtesek.Where(s => s.JOGVISZONY.JOGAZON == jogviszony.JOGAZON).ToList();
 
-            decimal igen = saim.SelectMany(s => s.SZTAVOL).Where(ek => ek.TAVOKAZ == (int)TavollétekTavökódjai.Betegség ||
-                                                                       ek.TAVOKAZ == (int)TavollétekTavökódjai.PihentetőKezelésen).Sum(ek => ek.NapokSzama);
+            decimal igen = saim.SelectMany(s => s.SZTAVOL).Where(ek => ek.TAVOKAZ == SzabadsagAzon).Sum(ek => ek.NapokSzama);
 
             decimal egy = saim.SelectMany(s => s.SZNEMREND).Where(sz => sz.NEMRJELL == (string)NemRendszJelleg.TulvettSzabadsag7).Sum(sz => sz.NAPOK) ?? 0;
 
