@@ -243,20 +243,12 @@ namespace ClassExtensions
             return index;
         }
 
-        // az első tárolt (egyszerű) mező neve, amelyben a két objektum eltér, a kihagyott mezők nélkül; nincs eltérés: ""
+        // az első tárolt mező neve, amelyben a két entitás eltér (ahogy a SorOsszehasonlito veti össze őket), a kihagyott mezők nélkül; nincs eltérés: ""
         public static string Compare(this object egyik, object masik, List<string> kihagyottMezok)
         {
-            foreach (PropertyInfo mezo in egyik.GetType().GetProperties())
-            {
-                if (kihagyottMezok.Contains(mezo.Name) || mezo.GetIndexParameters().Length > 0) continue;
-                Type tipus = Nullable.GetUnderlyingType(mezo.PropertyType) ?? mezo.PropertyType;
-                if (!(tipus.IsPrimitive || tipus.IsEnum || tipus == typeof(string) || tipus == typeof(decimal) || tipus == typeof(DateTime))) continue;
-                PropertyInfo masikMezo = masik.GetType().GetProperty(mezo.Name);
-                if (masikMezo == null) continue;
-                object a = mezo.GetValue(egyik, null), b = masikMezo.GetValue(masik, null);
-                if (tipus == typeof(string) ? ((string)a ?? "") != ((string)b ?? "") : !Equals(a, b)) return mezo.Name;
-            }
-            return "";
+            PropertyInfo elter = Ber.SorOsszehasonlito.HasonlitottMezok(egyik.GetType(), null)
+                .FirstOrDefault(m => !kihagyottMezok.Contains(m.Name) && !Ber.SorOsszehasonlito.Egyezik(m.GetValue(egyik, null), m.GetValue(masik, null)));
+            return elter == null ? "" : elter.Name;
         }
 
         #endregion

@@ -57,7 +57,7 @@ namespace Ber
                 .ToList();
         }
 
-        private static bool Egyezik(object a, object b)
+        internal static bool Egyezik(object a, object b)
         {
             if (a is string || b is string)
                 return ((string)a ?? "").Trim() == ((string)b ?? "").Trim();

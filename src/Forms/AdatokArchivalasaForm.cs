@@ -153,36 +153,16 @@ namespace Ber
             foreach (Allando.TorzsTipus tipus in new[] { Allando.TorzsTipus.Biztosito, Allando.TorzsTipus.Berpotlek, Allando.TorzsTipus.EgyebJuttatas,
                 Allando.TorzsTipus.NemRendszeresJovedelem, Allando.TorzsTipus.Levonas, Allando.TorzsTipus.TBellatas })
             {
-                HashSet<string> meglevok = new HashSet<string>(JelenlegiTorzs(tipus).Select(t => Kod(t) + "/" + Ceg(t)));
+                HashSet<string> meglevok = new HashSet<string>(SorOsszehasonlito.TorzsTabla(tipus).Select(t => SorOsszehasonlito.TorzsKod(t, tipus) + "/" + Ceg(t)));
                 foreach (EntityObject elem in visszatoltes.HasznaltTorzsBejegyzesek(tipus).ToList())
                 {
                     string vazon = Ceg(elem);
-                    if (meglevok.Contains(Kod(elem) + "/" + vazon) || (vazon != null && !cegek.Contains(vazon))) continue;
-                    lista.Add(new Visszatoltes.AzonCsere { Tipus = tipus, cserelendoAzonosito = Kod(elem), ujAzonosito = Visszatoltes.HozzaadTorzsBejegyzes(elem, tipus, lista) });
+                    int kod = SorOsszehasonlito.TorzsKod(elem, tipus);
+                    if (meglevok.Contains(kod + "/" + vazon) || (vazon != null && !cegek.Contains(vazon))) continue;
+                    lista.Add(new Visszatoltes.AzonCsere { Tipus = tipus, cserelendoAzonosito = kod, ujAzonosito = Visszatoltes.HozzaadTorzsBejegyzes(elem, tipus, lista) });
                 }
             }
             return lista;
-        }
-
-        private static IEnumerable<EntityObject> JelenlegiTorzs(Allando.TorzsTipus tipus)
-        {
-            DBForintBerEntities db = Adatbazis.DB.DbForintBer;
-            switch (tipus)
-            {
-                case Allando.TorzsTipus.Berpotlek: return db.POTLEK.ToList();
-                case Allando.TorzsTipus.EgyebJuttatas: return db.EGYEBJUT.ToList();
-                case Allando.TorzsTipus.NemRendszeresJovedelem: return db.NemRend.ToList();
-                case Allando.TorzsTipus.Levonas: return db.Levonas.ToList();
-                case Allando.TorzsTipus.TBellatas: return db.TBELLATAS.ToList();
-                default: return db.Biztosito.ToList();
-            }
-        }
-
-        // a törzssor kódja (egész kulcsa)
-        private static int Kod(EntityObject elem)
-        {
-            return (int)elem.GetType().GetProperties().First(p =>
-                ((EdmScalarPropertyAttribute)Attribute.GetCustomAttribute(p, typeof(EdmScalarPropertyAttribute)))?.EntityKeyProperty == true).GetValue(elem, null);
         }
 
         // a törzssor cége (null: közös)

@@ -378,52 +378,41 @@ namespace Ber
             }
         }
 
+        /// <summary>A jogviszony tagalk sorának oszlop1..db törzskódjai, az új kódjukra cserélve (a nem átvehetők kimaradnak).</summary>
+        private IEnumerable<int> JogviszonyTorzsKodok(string oszlop, int db, string cimke, Allando.TorzsTipus tipus, string szemszam, string fojel, string fomeny)
+        {
+            DataRow sor = JogviszonySor(Oszlopok(oszlop, db), szemszam, fojel, fomeny);
+            if (sor == null) yield break;
+            for (int i = 1; i <= db; i++)
+            {
+                int? ujKod;
+                if (TorzsUjKod(sor[oszlop + i.ToString()].ToString(), cimke, tipus, out ujKod))
+                    yield return ujKod.Value;
+            }
+        }
+
         /// <summary>A jogviszony bérpótlékai (tagalk POTKOD1..9).</summary>
         private void AtveszJogviszonyBerpotlek(JOGVISZONY jogviszony, string szemszam, string fojel, string fomeny)
         {
-            DataRow sor = JogviszonySor(Oszlopok("POTKOD", 9), szemszam, fojel, fomeny);
-            if (sor == null) return;
-            for (int i = 1; i <= 9; i++)
-            {
-                int? ujKod;
-                if (TorzsUjKod(sor["POTKOD" + i.ToString()].ToString(), "bérpótlék", Allando.TorzsTipus.Berpotlek, out ujKod)
-                    && !jogviszony.JOGPOTLEK.Any(p => p.POTAZON == ujKod.Value))
-                {
-                    jogviszony.JOGPOTLEK.Add(new JOGPOTLEK { POTAZON = ujKod.Value });
-                }
-            }
+            foreach (int kod in JogviszonyTorzsKodok("POTKOD", 9, "bérpótlék", Allando.TorzsTipus.Berpotlek, szemszam, fojel, fomeny))
+                if (!jogviszony.JOGPOTLEK.Any(p => p.POTAZON == kod))
+                    jogviszony.JOGPOTLEK.Add(new JOGPOTLEK { POTAZON = kod });
         }
 
         /// <summary>A jogviszony egyéb juttatásai (tagalk KTGKOD1..9).</summary>
         private void AtveszJogviszonyEgyebJuttatas(JOGVISZONY jogviszony, string szemszam, string fojel, string fomeny)
         {
-            DataRow sor = JogviszonySor(Oszlopok("KTGKOD", 9), szemszam, fojel, fomeny);
-            if (sor == null) return;
-            for (int i = 1; i <= 9; i++)
-            {
-                int? ujKod;
-                if (TorzsUjKod(sor["KTGKOD" + i.ToString()].ToString(), "egyéb juttatás", Allando.TorzsTipus.EgyebJuttatas, out ujKod)
-                    && !jogviszony.JOGEJUT.Any(p => p.EGYEBAZ == ujKod.Value))
-                {
-                    jogviszony.JOGEJUT.Add(new JOGEJUT { EGYEBAZ = ujKod.Value });
-                }
-            }
+            foreach (int kod in JogviszonyTorzsKodok("KTGKOD", 9, "egyéb juttatás", Allando.TorzsTipus.EgyebJuttatas, szemszam, fojel, fomeny))
+                if (!jogviszony.JOGEJUT.Any(p => p.EGYEBAZ == kod))
+                    jogviszony.JOGEJUT.Add(new JOGEJUT { EGYEBAZ = kod });
         }
 
         /// <summary>A jogviszony TB ellátásai (tagalk ELLKOD1..6).</summary>
         private void AtveszJogviszonyTBEllatas(JOGVISZONY jogviszony, string szemszam, string fojel, string fomeny, SZEMELY szemely)
         {
-            DataRow sor = JogviszonySor(Oszlopok("ELLKOD", 6), szemszam, fojel, fomeny);
-            if (sor == null) return;
-            for (int i = 1; i <= 6; i++)
-            {
-                int? ujKod;
-                if (TorzsUjKod(sor["ELLKOD" + i.ToString()].ToString(), "TB ellátás", Allando.TorzsTipus.TBellatas, out ujKod)
-                    && !jogviszony.JOGTBELL.Any(p => p.ELLAZON == ujKod.Value))
-                {
-                    jogviszony.JOGTBELL.Add(new JOGTBELL { ELLAZON = ujKod.Value });
-                }
-            }
+            foreach (int kod in JogviszonyTorzsKodok("ELLKOD", 6, "TB ellátás", Allando.TorzsTipus.TBellatas, szemszam, fojel, fomeny))
+                if (!jogviszony.JOGTBELL.Any(p => p.ELLAZON == kod))
+                    jogviszony.JOGTBELL.Add(new JOGTBELL { ELLAZON = kod });
         }
 
         #endregion
