@@ -61,19 +61,76 @@ namespace Ber.Tests
             return uzenet;
         }
 
-        [Fact]
-        public void UjJogviszonyMenteseEsDemoKorlat()
+        // új adatbázis egy személlyel, ahogy a személytörzs menti (üres telefon, e-mail)
+        private static SZEMELY UjSzemely()
         {
             Settings.Default.AdatKonyvtar = Path.Combine(Path.GetTempPath(), "BerTeszt" + Guid.NewGuid().ToString("N"));
             Globalis.AktualisVAzon = "";
             Adatbazis.DB.AdatbazisMegnyitasa();
-            SZEMELY szemely = new SZEMELY { VEZNEV = "Kiss", UTONEV = "Anna", SZULIDO = new DateTime(1985, 4, 12), MODDATE = DateTime.Now };
+            SZEMELY szemely = new SZEMELY { VEZNEV = "Kiss", UTONEV = "Anna", SZULIDO = new DateTime(1985, 4, 12), ADOAZON = "8412345673", TELEFON = "", EMAIL = "", MODDATE = DateTime.Now };
             Adatbazis.DB.vallalat.SZEMELY.Add(szemely);
             Adatbazis.DB.SaveDB();
+            return szemely;
+        }
 
+        // a rács új sora, ahogy a Mono táblájában a felhasználó kitölti (a kombó cella a választott elem szövegét tartja); a sorra lép
+        private static void UjSor(GridViewControl racs, params object[] ertekek)
+        {
+            racs.CurrentCell = racs.Rows[racs.Rows.Add(ertekek)].Cells[0];
+        }
+
+        [Fact]
+        public void TetelracsokSoraiMentodnekEsASzamfejtesAtveszi()
+        {
             JogviszonyTorzsForm form;
             bool bezarult;
-            Assert.Null(UjAlkalmazottFelvitele(szemely, out form, out bezarult));
+            Assert.Null(UjAlkalmazottFelvitele(UjSzemely(), out form, out bezarult));
+            JOGVISZONY jogviszony = Adatbazis.DB.DbForintBer.JOGVISZONY.Single();
+            form = Megnyit(jogviszony, null);
+
+            // sorváltáskor mentődik a sor; a betűs összegű nem
+            GridViewControl levonas = Mezo<GridViewControl>(form, "levonasGridView");
+            UjSor(levonas, "Letiltás (bírósági végrehajtás)", "30000", null, null, "300000", null, "1");
+            UjSor(levonas, "Szakszervezeti tagdíj", "20ab", null, null, null, null, "2");
+            levonas.CurrentCell = levonas.Rows[0].Cells[0];
+            Assert.Equal("Hibás szám!", levonas.Rows[1].Cells["LEVFT"].ErrorText);
+            Assert.Single(jogviszony.JOGLEVON);
+            levonas.Rows[1].Cells["LEVFT"].Value = "2000";
+            levonas.CurrentCell = levonas.Rows[1].Cells[0];
+            levonas.CurrentCell = levonas.Rows[0].Cells[0];
+            GridViewControl potlek = Mezo<GridViewControl>(form, "berpotlekGridView");
+            UjSor(potlek, "Műszakpótlék 30 %", "20");
+            potlek.CurrentCell = potlek.Rows[potlek.NewRowIndex].Cells[0];
+            // a rács elhagyásakor (Rendben) is
+            GridViewControl tbEllatas = Mezo<GridViewControl>(form, "tbEllatasGridView");
+            UjSor(tbEllatas, "Táppénz", "15000");
+            form.ActiveControl = tbEllatas;
+            Assert.Null(Gomb(form, "okButton"));
+
+            Adatbazis.DB.AdatbazisContextReset(ref Adatbazis.DB.DbForintBer, true);
+            jogviszony = Adatbazis.DB.DbForintBer.JOGVISZONY.Single();
+            Assert.Equal(2000m, jogviszony.JOGLEVON.Single(l => l.Sorrend == 2).LEVFT);
+            JOGLEVON letiltas = jogviszony.JOGLEVON.Single(l => l.Sorrend == 1);
+            Assert.Equal(30000m, letiltas.LEVFT);
+            Assert.Equal(300000m, letiltas.Hatralek);
+            Assert.Equal(20m, jogviszony.JOGPOTLEK.Single().POTMERT);
+            Assert.Equal(15000m, jogviszony.JOGTBELL.Single().ELLATAS);
+
+            // a februári számfejtés átveszi a levonást és a pótlékot
+            Globalis.AktualisHonapInt = 2;
+            Form szamfejtes = SzamfejtesekListaForm.SzamfejtoKepernyo(jogviszony, null);
+            szamfejtes.Show();
+            Application.DoEvents();
+            Assert.Equal("32000", Mezo<TextBox>(szamfejtes, "levonasokOsszegTextBox").Text);
+            Assert.Equal("20 690 Ft", Mezo<TextBox>(szamfejtes, "berpotlekTextBox").Text);   // a 450 000 Ft-os órabér 30 %-a 20 órára
+        }
+
+        [Fact]
+        public void UjJogviszonyMenteseEsDemoKorlat()
+        {
+            JogviszonyTorzsForm form;
+            bool bezarult;
+            Assert.Null(UjAlkalmazottFelvitele(UjSzemely(), out form, out bezarult));
             Assert.True(bezarult);
             Assert.Equal(DialogResult.OK, form.DialogResult);
 
@@ -87,6 +144,11 @@ namespace Ber.Tests
             Assert.Equal(new DateTime(2022, 2, 1), jogviszony.BELEPES);
             Assert.Equal("2511", jogviszony.FEORSZAM);
             Assert.Equal("20", jogviszony.ALKMINAZON);   // munkaviszony: a jellegből adódó biztosítási kód
+
+            // a törzskarton a családi kedvezmény megosztását is kitölti: az új jogviszony megosztás nélküli
+            TorzsKarton karton = new TorzsKarton(jogviszony);
+            karton.Letrehoz();
+            Assert.Equal("nincs", karton.Mezok["CSKEDVMEG"]);
 
             // a módosító képernyő a mentett adatokkal nyílik
             JogviszonyTorzsForm modosito = Megnyit(jogviszony, null);

@@ -32,7 +32,7 @@ namespace Ber
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public string ELLEVONMOD { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public int EltartottakSzama { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public decimal? EltartottKedvMegosztasErteke { get; set; }
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public string EltartottKedvMegosztasMod { get; set; }
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public string EltartottKedvMegosztasMod { get; set; } = "1";
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public DateTime? EltartottKedvNyilatBekovDatum { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public DateTime? EltartottKedvNyilatDatum { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public bool? ELTERO { get; set; }
