@@ -54,6 +54,9 @@ namespace Ber
             Azon = azon;
             Szoveg = szoveg;
         }
+
+        // a Mono kombója az Items elemeinél a DisplayMember helyett ezt mutatja
+        public override string ToString() { return Convert.ToString(Szoveg); }
     }
 
     // Riport sora (TBKifLetszamRiport): a nevek a riport adathalmazának mezői.

@@ -63,8 +63,10 @@ namespace Ber.CustomControls
             foreach (KeyValuePair<int, object[]> sor in sorok)
             {
                 object[] ertekek = sor.Value.Take(oszlopSzam).ToArray();
-                int index = Rows.Add(Kivalasztas ? new object[] { false }.Concat(ertekek).ToArray() : ertekek);
-                Rows[index].Tag = sor.Key;
+                // a Tag a sor felvétele előtt: a felvételkor jelzett RowEnter már az azonosítót látja
+                DataGridViewRow uj = new DataGridViewRow { Tag = sor.Key };
+                uj.CreateCells(this, Kivalasztas ? new object[] { false }.Concat(ertekek).ToArray() : ertekek);
+                Rows.Add(uj);
             }
         }
 

@@ -16,7 +16,7 @@ namespace Ber
         private class RiportLeiras
         {
             public string Nev;
-            public bool Jogviszonnyal, Szamfejtessel;
+            public bool Jogviszonnyal, Szamfejtessel, Levonassal;
             public bool Potlappal;   // a jogviszony nem rendszeres jövedelmei az OEPPotlap javítható rácsában
             public Func<RiportokForm, RiportAlap> Rdlc;
             public Func<RiportokForm, RTFRiportAlap> Rtf;
@@ -100,7 +100,7 @@ namespace Ber
             yield return new RiportLeiras { Nev = "Tételes analitika", Rdlc = f => new TetelesAnalitikaRiport(f.Tol, f.Ig, f.osszesitve.Checked, f.csakAlkalmazottak.Checked) };
             yield return new RiportLeiras { Nev = "Többcéges családi kedvezmény ellenőrzés", Rdlc = f => new TobbcegesCsaladiKedvEllRiport(Adatbazis.DB.vallalat) };
             yield return new RiportLeiras { Nev = "KIVA-kedvezmények", Rdlc = f => new KIVAKedvRiport(f.Tol, f.Ig) };
-            yield return new RiportLeiras { Nev = "Levonás részletezése", Jogviszonnyal = true, Rdlc = f => new LevonasReszletezesRiport(f.Jogviszony.JOGLEVON.FirstOrDefault()) };
+            yield return new RiportLeiras { Nev = "Levonás részletezése", Jogviszonnyal = true, Levonassal = true, Rdlc = f => new LevonasReszletezesRiport(f.Jogviszony.JOGLEVON.FirstOrDefault()) };
             yield return new RiportLeiras { Nev = "Munkaidőkeret", Rdlc = f => new MunkaidokeretRiport(f.koltseghelyenkent.Checked) };
             yield return new RiportLeiras { Nev = "Többcéges egyéb kedvezmények", Rdlc = f => new TobbcegesEgyebKedvRiport(Adatbazis.DB.vallalat) };
             yield return new RiportLeiras { Nev = "Többcéges számfejtett létszám", Rdlc = f => new TobbcegesSzamfejtettLetszamRiport(new List<string> { Globalis.AktualisVAzon }, f.Tol, f.Ig) };
@@ -113,8 +113,6 @@ namespace Ber
             yield return new RiportLeiras { Nev = "Egyéb kifizetések igazolása", Jogviszonnyal = true, Rdlc = f => new EgyebKifizetesekIgazolas(f.Jogviszony.JOGAZON) };
             yield return new RiportLeiras { Nev = "TB kifizetőhelyi létszám", Rdlc = f => new TBKifLetszamRiport() };
             yield return new RiportLeiras { Nev = "Törzskarton", Jogviszonnyal = true, Rtf = f => new TorzsKarton(f.Jogviszony) };
-            yield return new RiportLeiras { Nev = "Kilépő adatlap", Jogviszonnyal = true, Rtf = f => new KilepoAdatlapRiport(new List<int> { f.Jogviszony.JOGAZON }) };
-            yield return new RiportLeiras { Nev = "Álláskeresési járadék igazolás", Jogviszonnyal = true, Rtf = f => new AllaskeresesiJaradekRiport { JogAzon = f.Jogviszony.JOGAZON } };
             yield return new RiportLeiras { Nev = "SZJA igazolás (M30)", Jogviszonnyal = true, Rtf = f => new SZJAM30IgazolasRiport(f.Jogviszony.SZEMELY, false) };
         }
 
@@ -151,6 +149,11 @@ namespace Ber
             if (riport.Jogviszonnyal && Jogviszony == null || riport.Szamfejtessel && Szamfejtes == null)
             {
                 MsgBox.Figyelmeztetes(riport.Jogviszonnyal ? "Nincs jogviszony a cégnél." : "Nincs számfejtés a hónapban.", "Riportok");
+                return null;
+            }
+            if (riport.Levonassal && !Jogviszony.JOGLEVON.Any())
+            {
+                MsgBox.Figyelmeztetes("Nincs levonás a jogviszonynál.", "Riportok");
                 return null;
             }
             return riport;

@@ -190,7 +190,9 @@ namespace Ber
                 w.WriteStartElement("is", ns);
                 w.WriteStartElement("t", ns);
                 w.WriteAttributeString("xml", "space", null, "preserve");
-                w.WriteString(XmlSzoveg(ertek.ToString()));
+                string szoveg = ertek.ToString();
+                // a kezdő ' az Excel "szövegként tárolandó" jele: a cellába az utána álló szöveg kerül (szövegként)
+                w.WriteString(XmlSzoveg(szoveg.StartsWith("'") ? szoveg.Substring(1) : szoveg));
                 w.WriteEndElement();
                 w.WriteEndElement();
             }

@@ -62,8 +62,8 @@ namespace Ber.Tests
 
             IgazolasokForm form = new IgazolasokForm(Szamfejtes.Tipus.Alkalmazott);
             form.Show();
-            SzemelyGrid szemelyek = Mezo<SzemelyGrid>(form, "szemelyGridView");
-            szemelyek.CurrentCell = szemelyek.Rows.Cast<DataGridViewRow>().Single(r => (int)r.Tag == szemely.SZEMELYAZ).Cells[0];
+            // a nem csak kilépettekre újratöltött lista aktuális (egyetlen) személyével a jogviszonya is betöltődik, kiválasztva
+            Mezo<ChooseBox>(form, "CsakKilepettekChBox").Text = "N";
             Assert.Equal(jogviszony.JOGAZON, Mezo<JogviszonyGrid>(form, "JogviszonyGridView").AktualisJogviszony());
             TabControl fulek = Mezo<TabControl>(form, "tabControl");
 
@@ -86,6 +86,8 @@ namespace Ber.Tests
             fulek.SelectedTab = fulek.TabPages["tartozasIgazolasTabPage"];
             Mezo<Button>(form, "tartozasIgazolasButton").PerformClick();
             Assert.Equal("12.P.123/2021", Ertek(Mezo<ReportViewerEx>(form, "MILReportViewer").FoRiport, "HatarozatSzam", "Hatarozat"));
+            // a jogcím a kombó elemének szövegéből (a Mono cellája a ValueMember szerinti kódot tartja)
+            Assert.StartsWith("1. tartozás:              Gyermektartásdíj", (string)Ertek(Mezo<ReportViewerEx>(form, "MILReportViewer").FoRiport, "Szoveg", "Hatarozat"));
 
             fulek.SelectedTab = fulek.TabPages["AllaskerTabPage"];
             Mezo<Button>(form, "BetoltButton").PerformClick();

@@ -123,6 +123,15 @@ namespace Ber.Tests
             Assert.Equal(305999m, Ertek(fej, "Kifizetendo"));
             Assert.Equal(266660m, Ertek(Sor(Sorok(riport, "Reszletek"), "Nev", "  - Family allowance:"), "Ertek"));
             Assert.Equal(90909m, Ertek(Sor(Sorok(riport, "MunkaNapOra"), "Nev", "Paid holiday"), "Ertek"));
+
+            // angolul és németül egy felirat (L... mező) sem marad magyar
+            object magyar = Sorok(new BerlapRiport(adatok.KissSzamfazon, Szamfejtes.Tipus.Alkalmazott, true, Allando.Nyelv.Magyar, false, false)).Single();
+            object nemet = Sorok(new BerlapRiport(adatok.KissSzamfazon, Szamfejtes.Tipus.Alkalmazott, true, Allando.Nyelv.Nemet, false, false)).Single();
+            foreach (var felirat in magyar.GetType().GetProperties().Where(p => p.Name.StartsWith("L") && p.PropertyType == typeof(string)))
+            {
+                Assert.NotEqual(felirat.GetValue(magyar, null), Ertek(fej, felirat.Name));
+                Assert.NotEqual(felirat.GetValue(magyar, null), Ertek(nemet, felirat.Name));
+            }
         }
 
         [Fact]
