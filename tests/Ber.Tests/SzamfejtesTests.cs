@@ -65,6 +65,38 @@ namespace Ber.Tests
             Assert.Equal(38182, sz.BetegSzabEllatasDija);     // 3 nap betegszabadság, 70 %
             Assert.Equal(70973, sz.TbJarulekOsszeg);          // 18,5 % a 383 636 Ft alapból
             Assert.Equal(255118, sz.KifizetedoOsszeg);        // 383 636 - 70 973 - 57 545
+
+            // órák: 5 nap szabadság, 3 nap betegszabadság és a március 15-i fizetett ünnep, napi 8 óra; a munkaidőkeret
+            // a ledolgozott 14 nap óráihoz a szabadságéit számolja (az ünnepét és a betegszabadságét nem)
+            Assert.Equal(72m, sz.FizetettTavolletOrakSzama);
+            Assert.Equal(8m, sz.FizUnnOra);
+            Assert.Equal(24m, sz.FizKereseptelenTavolOra);
+            decimal lehetseges, ledolgozott, tulora;
+            SzamfejtesAlkalmazott.TulorakSzama(new DateTime(2022, 3, 1), new DateTime(2022, 3, 31), out lehetseges, out ledolgozott, out tulora, false, sz);
+            Assert.Equal(112m + 40m, ledolgozott);
+        }
+
+        [Fact]
+        public void EgyeniNaptarNaptipusaiAzOrakkal()
+        {
+            // egyéni naptárat használó cég, eltérő munkarendű alkalmazott; 2022. január: 21 munkanap, napi 8 óra
+            JOGVISZONY jogviszony = UjAlkalmazott(400000, new DateTime(1980, 5, 5));
+            jogviszony.ELTERO = true;
+            Adatbazis.DB.vallalat.NAPTARKUL = 2;
+            Globalis.AktualisHonapInt = 1;
+            System.Windows.Forms.Form form = SzamfejtesekListaForm.SzamfejtoKepernyo(jogviszony, null);
+            form.Show();
+            ((System.Windows.Forms.Button)form.Controls.Find("NaptarButton", true).Single()).PerformClick();
+
+            // két munkanap pihenőnap, egy szombat munkanap lesz; órát nem írnak be
+            NaptarForm naptar = System.Windows.Forms.Application.OpenForms.OfType<NaptarForm>().Single();
+            naptar.Grid.Rows[2].Cells["Tipus"].Value = "P";
+            naptar.Grid.Rows[3].Cells["Tipus"].Value = "P";
+            naptar.Grid.Rows[7].Cells["Tipus"].Value = "M";
+            naptar.RendbenButton.PerformClick();
+            Assert.Equal(20m, ((CalcBox)form.Controls.Find("LedolgozottNapokCalcBox", true).Single()).ValueDecimal);
+            Assert.Equal(160m, ((CalcBox)form.Controls.Find("LedolgozottOrakCalcBox", true).Single()).ValueDecimal);
+            form.Dispose();
         }
 
         [Fact]

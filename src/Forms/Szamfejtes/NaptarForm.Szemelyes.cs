@@ -61,6 +61,19 @@ namespace Ber
                 if (!szamfejtett) sor.DefaultCellStyle.BackColor = SystemColors.Control;
             }
             Grid.ReadOnly = CsakMegtekintes;
+
+            // a nap típusának változását az órák követik: munkanapon a napi munkaidő, más napon 0 (utána más óra is beírható)
+            string elozoTipus = null;
+            Grid.CellBeginEdit += (s, e) => elozoTipus = Convert.ToString(Grid.Rows[e.RowIndex].Cells["Tipus"].Value).Trim().ToUpper();
+            Grid.CellValueChanged += (s, e) =>
+            {
+                string tipus = e.RowIndex < 0 ? "" : Convert.ToString(Grid.Rows[e.RowIndex].Cells["Tipus"].Value).Trim().ToUpper();
+                bool valtozott = tipus != elozoTipus;
+                elozoTipus = null;
+                if (Grid.Columns[e.ColumnIndex].Name != "Tipus" || tipus.Length != 1 || NapTipus(tipus[0]) == null || !valtozott) return;
+                DateTime datum = new DateTime(Globalis.SzamfejtesiEvInt, sz.IDOSZAK, e.RowIndex + 1);
+                Grid.Rows[e.RowIndex].Cells["Orak"].Value = (tipus == "M" ? szamfejtes.NapiMunkaido(datum) : 0m).toStringHu(0, 2);
+            };
         }
 
         private static PropertyInfo NoraMezo(int nap)

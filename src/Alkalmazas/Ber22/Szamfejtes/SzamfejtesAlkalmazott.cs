@@ -1,3 +1,4 @@
+using System.Linq;
 using static Ber.Adatbazis;
 using ClassExtensions;
 
@@ -41,6 +42,11 @@ namespace Ber
             szDB.FizTavolletNapokSzama = FizetettTavolletNapokSzama();
 
             FizetettTavolletOsszegekSzamitasa();
+            // a fizetett távollétek órái: összesen, ebből a fizetett ünnepé és a keresőképtelenségé (betegszabadság, keresőképtelenség munkaszüneti napon)
+            var fizetettTavolletek = szDB.SZTAVOL.Where(t => t.FIZETETT == true).ToList();
+            szDB.FizetettTavolletOrakSzama = fizetettTavolletek.Sum(t => t.KeziOrakSzama ?? t.OrakSzama) ?? 0;
+            szDB.FizUnnOra = fizetettTavolletek.Where(t => t.TAVOKAZ == Allando.FizetettUnnepAzon).Sum(t => t.KeziOrakSzama ?? t.OrakSzama) ?? 0;
+            szDB.FizKereseptelenTavolOra = fizetettTavolletek.Where(t => t.TAVOKAZ == Allando.BetegszabadsagAzon || t.TAVOKAZ == Allando.KeresokeptelenMSzNaponAzon).Sum(t => t.KeziOrakSzama ?? t.OrakSzama) ?? 0;
 
             FizetettTavolletOsszesites(out decimal fizTavolletBere, out decimal betegsegiEllatasDija);
 
