@@ -293,7 +293,8 @@ namespace Ber
 
         /// <summary>
         /// A részletezett levonások (JOGLevonasReszlet) ténylegesen levont összegét a részletek között sorszám szerint szétosztja:
-        /// a behajtási jutalék alapjául szolgáló részletnél a jutalékot is, a hátralékig.
+        /// a behajtási jutalék alapjául szolgáló részletnél a jutalékot is, a hátralékig. Az OsszesLevonandoOsszeg az idén levonandó
+        /// (az előző évi átvétel az előző években kifizetettet már levonta belőle, és az ElozoEvekKifizetettOsszeg-be tette).
         /// </summary>
         protected void LevonasSzetosztas()
         {
@@ -305,7 +306,7 @@ namespace Ber
                 decimal maradek = levonas.TENYLEV ?? 0;
                 foreach (JOGLevonasReszlet reszlet in levonas.JOGLEVON.JOGLevonasReszlet.OrderBy(r => r.Sorszam))
                 {
-                    decimal kifizetett = (reszlet.ElozoEvekKifizetettOsszeg ?? 0) + reszlet.SZLEVONReszletFizetes.Where(f => f.SZLEVON != null && f.SZLEVON.SZAMFEJT != null && f.SZLEVON.SZAMFEJT.AKTUALIS).Sum(f => f.Osszeg);
+                    decimal kifizetett = reszlet.SZLEVONReszletFizetes.Where(f => f.SZLEVON != null && f.SZLEVON.SZAMFEJT != null && f.SZLEVON.SZAMFEJT.AKTUALIS).Sum(f => f.Osszeg);
                     decimal hatralek = (reszlet.OsszesLevonandoOsszeg - kifizetett).HaNegativLegyenNulla();
                     decimal szorzo = reszlet.BehajtasiJutalekAlapja ? 1 + levonas.JOGLEVON.JutalekSzazalek / 100 : 1;
                     decimal osszeg = Math.Min(hatralek, (maradek / szorzo).Kerekit());

@@ -36,36 +36,68 @@ namespace Ber.Tests
             return uzenetek;
         }
 
-        [Fact]
-        public void UjSzamfejtesKetNapSzabadsaggalSzamolvaMentve()
+        // új adatbázis, havi 400 000 Ft-os alkalmazott a megadott évi szabadsággal; a márciusi (még nem létező) számfejtése,
+        // ahogy a számfejtések listájának képernyőválasztója nyitja
+        private static SzamfejtesAlkalmazottForm MarciusiSzamfejtes(short alapSzabadsag)
         {
             Settings.Default.AdatKonyvtar = Path.Combine(Path.GetTempPath(), "BerTeszt" + Guid.NewGuid().ToString("N"));
             Globalis.AktualisVAzon = "";
             Adatbazis.DB.AdatbazisMegnyitasa();
             Globalis.AktualisHonapInt = 3;
-            // havi 400 000 Ft, évi 1 nap szabadság: a 2 nap szabadság túllépés
             SZEMELY szemely = new SZEMELY { VEZNEV = "Kiss", UTONEV = "Anna", SZULIDO = new DateTime(1980, 5, 5), ADOAZON = "8412345678", MODDATE = DateTime.Now };
             JOGVISZONY jogviszony = new JOGVISZONY
             {
                 FoglalkozasJellege = Allando.FoglalkoztatasJellege.Alkalmazott2, FOGMOD = Allando.FoglalkoztatasModja.FoFoglalkozas1, BELEPES = new DateTime(2021, 1, 1),
                 HAVIBER = 400000, HETIMIDO = 40, MUNKATR = Allando.MunkaidoTipus.TeljesT, ELLEVONMOD = Allando.SZJAFizetesModja.IgenI, BERFORM = Allando.BerezesiForma.Ido1,
-                TavolletiDijSzamitasiMod = Allando.TavolletiDijSzamMod.TModszerT, ALAPSZAB = 1, MODDATE = DateTime.Now
+                TavolletiDijSzamitasiMod = Allando.TavolletiDijSzamMod.TModszerT, ALAPSZAB = alapSzabadsag, MODDATE = DateTime.Now
             };
             Adatbazis.DB.vallalat.SZEMELY.Add(szemely);
             szemely.JOGVISZONY.Add(jogviszony);
             Adatbazis.DB.SaveDB();
-
-            // a számfejtések listájának képernyőválasztója nyitja, még nincs számfejtés
             SzamfejtesAlkalmazottForm form = (SzamfejtesAlkalmazottForm)SzamfejtesekListaForm.SzamfejtoKepernyo(jogviszony, null);
             form.Show();
             Application.DoEvents();
+            return form;
+        }
 
-            // fizetett távollét: 2022. március 7-8. (hétfő, kedd) szabadság
+        // a fizetett távollétek ablaka egy új szabadság sorral
+        private static DataGridViewRow SzabadsagSor(SzamfejtesAlkalmazottForm form, out SzamfejtesAlkalmazottak_FizTavol tavollet)
+        {
             Assert.Empty(Gomb(Mezo<Button>(form, "FizetettTavolletButton")));
-            SzamfejtesAlkalmazottak_FizTavol tavollet = Application.OpenForms.OfType<SzamfejtesAlkalmazottak_FizTavol>().Single();
+            tavollet = Application.OpenForms.OfType<SzamfejtesAlkalmazottak_FizTavol>().Single();
             tavollet.UjButton.PerformClick();
             DataGridViewRow sor = tavollet.Grid.Rows.Cast<DataGridViewRow>().Single(r => r.Tag == null);
             tavollet.KodLista.KivalasztottAzon = Allando.SzabadsagAzon.ToString();
+            return sor;
+        }
+
+        // új fizetett távolléti sor kézi órákkal az első Rendben előtt: a 3 nap szabadság 12 órája a sor napjaira oszlik
+        [Fact]
+        public void UjTavolletiSorKeziOraival()
+        {
+            SzamfejtesAlkalmazottForm form = MarciusiSzamfejtes(20);
+            SzamfejtesAlkalmazottak_FizTavol tavollet;
+            DataGridViewRow sor = SzabadsagSor(form, out tavollet);
+            sor.Cells["Tol"].Value = "7";
+            sor.Cells["Ig"].Value = "9";
+            sor.Cells["KeziOrak"].Value = "12";
+            Assert.Empty(Gomb(tavollet.RendbenButton));
+            Assert.True(tavollet.IsDisposed);
+
+            Assert.Empty(Gomb(Mezo<Button>(form, "SzamolButton")));
+            Assert.Equal("20", Mezo<TextBox>(form, "tavolletFOraTextBox").Text);   // a szabadság 12 órája és a március 15-i ünnep 8 órája
+        }
+
+        [Fact]
+        public void UjSzamfejtesKetNapSzabadsaggalSzamolvaMentve()
+        {
+            // havi 400 000 Ft, évi 1 nap szabadság: a 2 nap szabadság túllépés
+            SzamfejtesAlkalmazottForm form = MarciusiSzamfejtes(1);
+            JOGVISZONY jogviszony = Adatbazis.DB.DbForintBer.JOGVISZONY.Single();
+
+            // fizetett távollét: 2022. március 7-8. (hétfő, kedd) szabadság
+            SzamfejtesAlkalmazottak_FizTavol tavollet;
+            DataGridViewRow sor = SzabadsagSor(form, out tavollet);
             Assert.Equal("Fizetett szabadság", sor.Cells["TipusNev"].Value);
             sor.Cells["Tol"].Value = "7";
             sor.Cells["Ig"].Value = "8";

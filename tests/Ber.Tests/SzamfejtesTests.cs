@@ -53,6 +53,26 @@ namespace Ber.Tests
             Assert.Equal(52000, sz.SzocHoOsszeg);         // 13 %
         }
     
+        // az előző évből átvett részletezett letiltás: a tőke idén levonandó 132 800 Ft-ja (167 200 Ft-ját 2021-ben fizették) és a
+        // végrehajtási költség; a januári levonás (a 266 000 Ft nettó 33 %-a) sorszám szerint a tőkére és 5 % jutalékára jut
+        [Fact]
+        public void AtvettReszletezettLevonasSzetosztasa()
+        {
+            JOGVISZONY jogviszony = UjAlkalmazott(400000, new DateTime(1980, 5, 5));
+            JOGLEVON levonas = new JOGLEVON { LEVAZON = 2, LEVFT = 100000, LEVTILTMER = 33, JutalekSzazalek = 5, Sorrend = 1 };
+            levonas.JOGLevonasReszlet.Add(new JOGLevonasReszlet { Sorszam = 1, Megnevezes = "Tőke", OsszesLevonandoOsszeg = 132800, ElozoEvekKifizetettOsszeg = 167200, BehajtasiJutalekAlapja = true });
+            levonas.JOGLevonasReszlet.Add(new JOGLevonasReszlet { Sorszam = 2, Megnevezes = "Végrehajtási költség", OsszesLevonandoOsszeg = 20000 });
+            jogviszony.JOGLEVON.Add(levonas);
+            Adatbazis.DB.SaveDB();
+
+            Assert.Equal(87780, Szamfejtes(jogviszony, 1).SZLEVON.Single().TENYLEV);
+            var sorok = new LevonasReszletezesRiport(levonas).ReszletesAdatokEloallitasa();
+            Assert.Equal(83600, sorok.Single(s => s.Megnevezes == "Tőke").Ho01);
+            Assert.Equal(4180, sorok.Single(s => s.Megnevezes == "Behajtási jutalék").Ho01);
+            Assert.Equal(49200, sorok.Single(s => s.Megnevezes == "Tőke").Hatralek);
+            Assert.Equal(20000, sorok.Single(s => s.Megnevezes == "Végrehajtási költség").Hatralek);
+        }
+
         [Fact]
         public void SzabadsagEsBetegszabadsag()
         {

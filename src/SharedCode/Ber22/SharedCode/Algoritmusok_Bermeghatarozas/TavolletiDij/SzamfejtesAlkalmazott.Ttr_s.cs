@@ -241,6 +241,8 @@ namespace Ber
             decimal napokSzama = 0;
             decimal orakSzama = 0;
             decimal kerekitesNelkuliOsszeg = 0;
+            // a kézi órák és összeg a sor számolt napjaira oszlik (új sorban a NapokSzama még 0)
+            tavollet.NapokSzama = NaptipusNaptar.Napok.Skip((tavollet.TOL ?? 0) - 1).Take((tavollet.IG ?? 0) - (tavollet.TOL ?? 0) + 1).Count(n => n == "M" || n == "U");
             for (int i = tavollet.TOL ?? 0; i <= tavollet.IG; i++)
             {
                 if (NaptipusNaptar.Napok[i - 1] == "M" || NaptipusNaptar.Napok[i - 1] == "U")
