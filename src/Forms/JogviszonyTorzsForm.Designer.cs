@@ -567,7 +567,7 @@ namespace Ber
             this.berpotlekGridViewPOTMERT.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             this.berpotlekGridView.Columns.AddRange(this.berpotlekGridViewPOTAZON, this.berpotlekGridViewPOTMERT);
             this.BerpotlekGroupBox.Controls.Add(this.berpotlekGridView);
-            this.EgyebJutGroupBox = new GroupBoxControl { Name = "EgyebJutGroupBox", HeaderText = "Egyéb juttatások", Size = new Size(600, 200), Padding = new Padding(4), Margin = new Padding(3, 3, 3, 8) };
+            this.EgyebJutGroupBox = new GroupBoxControl { Name = "EgyebJutGroupBox", HeaderText = "Egyéb juttatások", Size = new Size(720, 200), Padding = new Padding(4), Margin = new Padding(3, 3, 3, 8) };
             this.potlekokPageLap.Controls.Add(this.EgyebJutGroupBox);
             this.egyebJutGridView = new GridViewControl { Name = "egyebJutGridView", Dock = DockStyle.Fill, errorProvider = this.errorProviderAll, RowHeadersWidth = 24, CheckBoxbolKiugrik = true, UresCellabolEnterreKovetkezoCella = true, DynamicBackGround = true };
             this.egyebJutGridViewEGYEBAZ = new DataGridViewComboBoxColumn { Name = "EGYEBAZ", HeaderText = "Juttatás", Width = 260, DisplayStyle = DataGridViewComboBoxDisplayStyle.ComboBox };
@@ -575,6 +575,7 @@ namespace Ber
             this.egyebJutGridViewOSSZEG.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             this.egyebJutGridViewBankszamlaszam = new DataGridViewTextBoxColumn { Name = "Bankszamlaszam", HeaderText = "Bankszámlaszám", Width = 180 };
             this.egyebJutGridView.Columns.AddRange(this.egyebJutGridViewEGYEBAZ, this.egyebJutGridViewOSSZEG, this.egyebJutGridViewBankszamlaszam);
+            this.egyebJutGridView.Columns.Add(new DataGridViewTextBoxColumn { Name = "OsszegSzamitasiMod", HeaderText = "Számítás (%, *)", Width = 110, ToolTipText = "üres: az összeg; %: a bér százaléka; *: ledolgozott naponta" });
             this.EgyebJutGroupBox.Controls.Add(this.egyebJutGridView);
             this.jutPageNextButton = new Button { Name = "jutPageNextButton", Text = "Tovább >", Size = new Size(90, 26), UseVisualStyleBackColor = true };
             this.potlekokPageLap.Controls.Add(this.jutPageNextButton);
@@ -597,6 +598,16 @@ namespace Ber
             this.levonasGridViewSorrend = new DataGridViewTextBoxColumn { Name = "Sorrend", HeaderText = "Sorrend", Width = 60 };
             this.levonasGridViewSorrend.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             this.levonasGridView.Columns.AddRange(this.levonasGridViewLEVAZON, this.levonasGridViewLEVFT, this.levonasGridViewLEVSZAZ, this.levonasGridViewLEVMAX, this.levonasGridViewHatralek, this.levonasGridViewLEVKOZL, this.levonasGridViewSorrend);
+            this.levonasGridView.Columns.AddRange(
+                new DataGridViewTextBoxColumn { Name = "LEVSZMIN", HeaderText = "Havi minimum", Width = 90, DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleRight } },
+                new DataGridViewTextBoxColumn { Name = "SZAZMAX", HeaderText = "Havi legfeljebb", Width = 90, DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleRight } },
+                new DataGridViewTextBoxColumn { Name = "LEVTILTMER", HeaderText = "Nettó %-a legfeljebb", Width = 90, DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleRight } },
+                new DataGridViewTextBoxColumn { Name = "LEVHAT", HeaderText = "Határozat száma", Width = 120 },
+                new DataGridViewTextBoxColumn { Name = "JutalekJogosult", HeaderText = "Jutalék jogosultja", Width = 160 },
+                new DataGridViewTextBoxColumn { Name = "JutalekJogosultCim", HeaderText = "Jogosult címe", Width = 160 },
+                new DataGridViewTextBoxColumn { Name = "JutalekJogosultBankszamlaszam", HeaderText = "Jogosult bankszámlaszáma", Width = 180 },
+                new DataGridViewTextBoxColumn { Name = "JutalekSzazalek", HeaderText = "Jutalék %", Width = 70, DefaultCellStyle = { Alignment = DataGridViewContentAlignment.MiddleRight } },
+                new DataGridViewTextBoxColumn { Name = "Megjegyzes", HeaderText = "Megjegyzés", Width = 160 });
             this.LevonasGroupBox.Controls.Add(this.levonasGridView);
             this.TBEllatasGroupBox = new GroupBoxControl { Name = "TBEllatasGroupBox", HeaderText = "TB-ellátások", Size = new Size(600, 200), Padding = new Padding(4), Margin = new Padding(3, 3, 3, 8) };
             this.levonasokPageLap.Controls.Add(this.TBEllatasGroupBox);

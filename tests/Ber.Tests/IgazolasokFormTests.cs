@@ -25,6 +25,49 @@ namespace Ber.Tests
             return sor.GetType().GetProperty(nev).GetValue(sor, null);
         }
 
+        // a tartozásigazolás rácsában a jogcím kombója a levonás jogcímével nyílik, és elhagyható: a beírt határozatszám,
+        // hátralék és jogosult az igazoláson
+        [Fact]
+        public void TartozasigazolasRacsabaGepelve()
+        {
+            Settings.Default.AdatKonyvtar = Path.Combine(Path.GetTempPath(), "BerTeszt" + Guid.NewGuid().ToString("N"));
+            Globalis.AktualisVAzon = "";
+            Adatbazis.DB.AdatbazisMegnyitasa();
+            Program.foForm = new FoForm();
+            SZEMELY szemely = new SZEMELY { VEZNEV = "Kiss", UTONEV = "Anna", SZULIDO = new DateTime(1980, 5, 5), ADOAZON = "8412345678", TAJ = "123456788", MODDATE = DateTime.Now };
+            JOGVISZONY jogviszony = new JOGVISZONY { FoglalkozasJellege = Allando.FoglalkoztatasJellege.Alkalmazott2, FOGMOD = Allando.FoglalkoztatasModja.FoFoglalkozas1, BELEPES = new DateTime(2021, 1, 1), HAVIBER = 400000, MODDATE = DateTime.Now };
+            Adatbazis.DB.vallalat.SZEMELY.Add(szemely);
+            szemely.JOGVISZONY.Add(jogviszony);
+            jogviszony.JOGLEVON.Add(new JOGLEVON { LEVAZON = 2, LEVFT = 30000, LEVMAX = 300000, Hatralek = 300000, Sorrend = 1 });
+            Adatbazis.DB.SaveDB();
+
+            IgazolasokForm form = new IgazolasokForm(Szamfejtes.Tipus.Alkalmazott);
+            form.Show();
+            Mezo<ChooseBox>(form, "CsakKilepettekChBox").Text = "N";
+            TabControl fulek = Mezo<TabControl>(form, "tabControl");
+            fulek.SelectedTab = fulek.TabPages["tartozasIgazolasTabPage"];
+            GridViewControl racs = Mezo<GridViewControl>(form, "TartozasIgazolasGridView");
+            racs.CurrentCell = racs.Rows[0].Cells["JOGCIM"];
+            racs.BeginEdit(false);
+            Assert.EndsWith("2 - Letiltás (bírósági végrehajtás)", racs.EditingControl.Text);
+            foreach (var beiras in new[] { new[] { "HATSZAM", "12.Vh.345/2021" }, new[] { "HATRALEK", "250000" }, new[] { "NEV", "Dr. Végrehajtó Béla" } })
+            {
+                racs.CurrentCell = racs.Rows[0].Cells[beiras[0]];
+                Assert.Equal(beiras[0], racs.CurrentCell.OwningColumn.Name);
+                racs.BeginEdit(true);
+                racs.EditingControl.Text = beiras[1];
+                racs.EndEdit();
+            }
+            Assert.Equal(2, racs.Rows[0].Cells["JOGCIM"].Value);
+
+            Mezo<Button>(form, "tartozasIgazolasButton").PerformClick();
+            string szoveg = (string)Ertek(Mezo<ReportViewerEx>(form, "MILReportViewer").FoRiport, "Szoveg", "Hatarozat");
+            Assert.Contains("12.Vh.345/2021", szoveg);
+            Assert.Contains("250 000", szoveg);
+            Assert.Contains("Dr. Végrehajtó Béla", szoveg);
+            form.Close();
+        }
+
         // márciusban kilépő, részben EKHO szerint adózó, tartásdíjat fizető alkalmazott: a március számfejtése után
         // az igazolások a számfejtés összegeit, a tartozásigazolás a levonás határozatát hordják
         [Fact]

@@ -79,14 +79,31 @@ namespace Ber.Tests
             racs.CurrentCell = racs.Rows[racs.Rows.Add(ertekek)].Cells[0];
         }
 
-        [Fact]
-        public void TetelracsokSoraiMentodnekEsASzamfejtesAtveszi()
+        // a képernyőn felvett új alkalmazotti jogviszony, újra megnyitva
+        private static JogviszonyTorzsForm FelvettJogviszony(out JOGVISZONY jogviszony)
         {
             JogviszonyTorzsForm form;
             bool bezarult;
             Assert.Null(UjAlkalmazottFelvitele(UjSzemely(), out form, out bezarult));
-            JOGVISZONY jogviszony = Adatbazis.DB.DbForintBer.JOGVISZONY.Single();
-            form = Megnyit(jogviszony, null);
+            jogviszony = Adatbazis.DB.DbForintBer.JOGVISZONY.Single();
+            return Megnyit(jogviszony, null);
+        }
+
+        // a jogviszony februári számfejtése, ahogy a számfejtések listája nyitja
+        private static Form FebruariSzamfejtes(JOGVISZONY jogviszony)
+        {
+            Globalis.AktualisHonapInt = 2;
+            Form szamfejtes = SzamfejtesekListaForm.SzamfejtoKepernyo(jogviszony, null);
+            szamfejtes.Show();
+            Application.DoEvents();
+            return szamfejtes;
+        }
+
+        [Fact]
+        public void TetelracsokSoraiMentodnekEsASzamfejtesAtveszi()
+        {
+            JOGVISZONY jogviszony;
+            JogviszonyTorzsForm form = FelvettJogviszony(out jogviszony);
 
             // sorváltáskor mentődik a sor; a betűs összegű nem
             GridViewControl levonas = Mezo<GridViewControl>(form, "levonasGridView");
@@ -117,12 +134,63 @@ namespace Ber.Tests
             Assert.Equal(15000m, jogviszony.JOGTBELL.Single().ELLATAS);
 
             // a februári számfejtés átveszi a levonást és a pótlékot
-            Globalis.AktualisHonapInt = 2;
-            Form szamfejtes = SzamfejtesekListaForm.SzamfejtoKepernyo(jogviszony, null);
-            szamfejtes.Show();
-            Application.DoEvents();
+            Form szamfejtes = FebruariSzamfejtes(jogviszony);
             Assert.Equal("32000", Mezo<TextBox>(szamfejtes, "levonasokOsszegTextBox").Text);
             Assert.Equal("20 690 Ft", Mezo<TextBox>(szamfejtes, "berpotlekTextBox").Text);   // a 450 000 Ft-os órabér 30 %-a 20 órára
+        }
+
+        // a levonás és az egyéb juttatás minden mezője a rácsban: a bírósági letiltás a nettó 33 %-áig vonható, a határozat és a
+        // végrehajtó a levonás részletezésén; a '%' módú juttatás a bér százaléka
+        [Fact]
+        public void LevonasEsJuttatasMezoiASzamfejtesben()
+        {
+            JOGVISZONY jogviszony;
+            JogviszonyTorzsForm form = FelvettJogviszony(out jogviszony);
+            GridViewControl levonas = Mezo<GridViewControl>(form, "levonasGridView");
+            UjSor(levonas, "Letiltás (bírósági végrehajtás)", "150000", null, "900000", "900000", null, "1", "20000", null, "33", "12.Vh.345/2021", "Dr. Végrehajtó Béla");
+            levonas.CurrentCell = levonas.Rows[levonas.NewRowIndex].Cells[0];
+            GridViewControl juttatas = Mezo<GridViewControl>(form, "egyebJutGridView");
+            UjSor(juttatas, "Munkáltatói hozzájárulás önkéntes nyugdíjpénztárba", "6", null, "%");
+            juttatas.CurrentCell = juttatas.Rows[juttatas.NewRowIndex].Cells[0];
+            Assert.Null(Gomb(form, "okButton"));
+            JOGLEVON letiltas = jogviszony.JOGLEVON.Single();
+            Assert.Equal(33m, letiltas.LEVTILTMER);
+
+            Form szamfejtes = FebruariSzamfejtes(jogviszony);
+            Assert.Equal("27000", Mezo<TextBox>(szamfejtes, "egyebJuttOsszegTextBox").Text);   // a 450 000 Ft 6 %-a
+            SZAMFEJT februar = Adatbazis.DB.DbForintBer.SZAMFEJT.Single();
+            decimal netto = februar.OsszesBer - februar.TbJarulekOsszeg - februar.SZJAMerteke;
+            Assert.Equal(netto - Math.Round(netto * 0.67m), februar.SZLEVON.Single().TENYLEV);   // a 150 000 helyett a nettó 33 %-a
+            object fej = ((System.Collections.IEnumerable)new LevonasReszletezesRiport(letiltas).AdatForras().First().Value).Cast<object>().Single();
+            Assert.Equal("12.Vh.345/2021", fej.GetType().GetProperty("HATAROZATSZAM").GetValue(fej, null));
+            Assert.Equal("Dr. Végrehajtó Béla", fej.GetType().GetProperty("VEGREHAJTONEV").GetValue(fej, null));
+        }
+
+        // az ablak bezárása (OK, Mégse; új és meglévő jogviszony; rácssorral és anélkül) nem áll le kivétellel: a megszűnő ablak
+        // rácsai nem mentenek (a Mono táblája ilyenkor az oszlopait már törölte)
+        [Fact]
+        public void BezarasEsMegszunesKivetelNelkul()
+        {
+            JogviszonyTorzsForm form;
+            bool bezarult;
+            SZEMELY szemely = UjSzemely();
+            form = Megnyit(null, szemely);
+            Assert.Null(Gomb(form, "megseButton"));
+            Assert.True(form.IsDisposed);
+            Assert.Null(UjAlkalmazottFelvitele(szemely, out form, out bezarult));
+            Assert.True(form.IsDisposed);
+            JOGVISZONY jogviszony = Adatbazis.DB.DbForintBer.JOGVISZONY.Single();
+            foreach (string gomb in new[] { "okButton", "megseButton" })
+            {
+                form = Megnyit(jogviszony, null);
+                GridViewControl levonas = Mezo<GridViewControl>(form, "levonasGridView");
+                if (gomb == "okButton") UjSor(levonas, "Szakszervezeti tagdíj", "2000", null, null, null, null, "1");
+                levonas.CurrentCell = levonas.Rows[levonas.NewRowIndex].Cells[0];
+                levonas.CurrentCell = levonas.Rows[0].Cells[0];
+                Assert.Null(Gomb(form, gomb));
+                Assert.True(form.IsDisposed);
+            }
+            Assert.Equal(2000m, jogviszony.JOGLEVON.Single().LEVFT);
         }
 
         [Fact]
