@@ -27,8 +27,12 @@ namespace Ber
         private readonly NumericUpDown honapTol = new NumericUpDown { Minimum = 1, Maximum = 12, Width = 50 };
         private readonly NumericUpDown honapIg = new NumericUpDown { Minimum = 1, Maximum = 12, Width = 50 };
         private readonly ComboBox jogviszonyValaszto = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 360 };
+        private readonly ComboBox levonasValaszto = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 360 };
         private readonly ComboBox szamfejtesValaszto = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 360 };
         private readonly ComboBox nyelvValaszto = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 120 };
+        private readonly CheckBox szochoLatszik = new CheckBox { Text = "Szocho", AutoSize = true };
+        private readonly CheckBox mKeretLatszik = new CheckBox { Text = "Munkaidőkeret", AutoSize = true };
+        private readonly CheckBox atvettemLatszik = new CheckBox { Text = "Átvettem szöveg", AutoSize = true };
         private readonly CheckBox koltseghelyenkent = new CheckBox { Text = "Költséghelyenként", AutoSize = true };
         private readonly CheckBox csakAktivak = new CheckBox { Text = "Csak aktív jogviszonyok", AutoSize = true, Checked = true };
         private readonly CheckBox osszesitve = new CheckBox { Text = "Összesítve", AutoSize = true };
@@ -37,18 +41,20 @@ namespace Ber
         private readonly Button nyomtatasButton = new Button { Text = "Nyomtatás / mentés", Width = 150 };
         private readonly Button bezarButton = new Button { Text = "Bezár", Width = 150, DialogResult = DialogResult.Cancel };
         private List<JOGVISZONY> jogviszonyok;
+        private List<JOGLEVON> levonasok = new List<JOGLEVON>();
         private List<SZAMFEJT> szamfejtesek;
 
         public RiportokForm()
         {
             Text = "Riportok";
-            Size = new System.Drawing.Size(940, 460);
+            Size = new System.Drawing.Size(940, 490);
             StartPosition = FormStartPosition.CenterParent;
             FlowLayoutPanel parameterek = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = false, Padding = new Padding(8) };
             parameterek.Controls.Add(Sor("Hónaptól-ig:", honapTol, honapIg));
             parameterek.Controls.Add(Sor("Jogviszony:", jogviszonyValaszto));
+            parameterek.Controls.Add(Sor("Levonás:", levonasValaszto));
             parameterek.Controls.Add(Sor("Számfejtés:", szamfejtesValaszto));
-            parameterek.Controls.Add(Sor("Bérlap nyelve:", nyelvValaszto));
+            parameterek.Controls.Add(Sor("Bérlap nyelve:", nyelvValaszto, szochoLatszik, mKeretLatszik, atvettemLatszik));
             parameterek.Controls.AddRange(new Control[] { koltseghelyenkent, csakAktivak, osszesitve, csakAlkalmazottak });
             parameterek.Controls.Add(Sor("", megjelenitesButton, nyomtatasButton, bezarButton));
             Controls.Add(parameterek);
@@ -58,6 +64,7 @@ namespace Ber
             honapTol.Value = honapIg.Value = Globalis.AktualisHonapInt;
             jogviszonyok = Adatbazis.DB.Jogviszonyok(false).ToList().OrderBy(j => j.SZEMELY.TeljesNev()).ToList();
             jogviszonyValaszto.Items.AddRange(jogviszonyok.Select(j => (object)(j.SZEMELY.TeljesNev() + " - " + new Allando.FoglalkoztatasJellege().KeresSzoveg(j.FoglalkozasJellege))).ToArray());
+            jogviszonyValaszto.SelectedIndexChanged += (s, e) => LevonasokBetoltese();
             if (jogviszonyok.Count > 0) jogviszonyValaszto.SelectedIndex = 0;
             szamfejtesek = Adatbazis.DB.AktualisSzamfejtesek(Globalis.AktualisHonapInt, Globalis.AktualisHonapInt, true, true).ToList();
             szamfejtesValaszto.Items.AddRange(szamfejtesek.Select(sz => (object)(Segedeszkoz.TeljesNev(sz) + " - " + Globalis.AktualisHonap + ". hó" + (sz.HOKOZI ? " (hóközi)" : ""))).ToArray());
@@ -83,13 +90,15 @@ namespace Ber
         private int Tol { get { return (int)honapTol.Value; } }
         private int Ig { get { return (int)Math.Max(honapIg.Value, honapTol.Value); } }
         private JOGVISZONY Jogviszony { get { return jogviszonyValaszto.SelectedIndex < 0 ? null : jogviszonyok[jogviszonyValaszto.SelectedIndex]; } }
+        private JOGLEVON Levonas { get { return levonasValaszto.SelectedIndex < 0 ? null : levonasok[levonasValaszto.SelectedIndex]; } }
         private SZAMFEJT Szamfejtes { get { return szamfejtesValaszto.SelectedIndex < 0 ? null : szamfejtesek[szamfejtesValaszto.SelectedIndex]; } }
         private string Nyelv { get { return new Allando.Nyelv().ElementAt(nyelvValaszto.SelectedIndex); } }
 
         /// <summary>A riportok, ahogy a hívóik összerakják őket.</summary>
         private static IEnumerable<RiportLeiras> Riportok()
         {
-            yield return new RiportLeiras { Nev = "Bérlap", Szamfejtessel = true, Rdlc = f => new BerlapRiport(f.Szamfejtes.SZAMFAZON, Ber.Szamfejtes.TipusJellegbol(f.Szamfejtes.FOGJEL), true, f.Nyelv, false, false) };
+            yield return new RiportLeiras { Nev = "Bérlap", Szamfejtessel = true, Rdlc = f => new BerlapRiport(f.Szamfejtes.SZAMFAZON, Ber.Szamfejtes.TipusJellegbol(f.Szamfejtes.FOGJEL), true, f.Nyelv, false, false)
+                { LatszikSzocho = f.szochoLatszik.Checked, LatszikMKeret = f.mKeretLatszik.Checked, LatszikAtvettemSzoveg = f.atvettemLatszik.Checked } };
             yield return new RiportLeiras { Nev = "Jövedelem-nyilvántartó lap", Jogviszonnyal = true, Rdlc = f => new NyilvantartoLap(f.Jogviszony.JOGAZON, LapTipus(f.Jogviszony), false, f.Tol, f.Ig) };
             yield return new RiportLeiras { Nev = "Szabadság havi bontás", Rdlc = f => new SzabadsagHaviBontasRiport(f.koltseghelyenkent.Checked, f.csakAktivak.Checked, false) { TavolletAzon = Allando.SzabadsagAzon } };
             yield return new RiportLeiras { Nev = "Szabadság összesítő", Rdlc = f => new SzabadsagOsszesitoRiport(f.koltseghelyenkent.Checked, f.csakAktivak.Checked, false) };
@@ -100,7 +109,7 @@ namespace Ber
             yield return new RiportLeiras { Nev = "Tételes analitika", Rdlc = f => new TetelesAnalitikaRiport(f.Tol, f.Ig, f.osszesitve.Checked, f.csakAlkalmazottak.Checked) };
             yield return new RiportLeiras { Nev = "Többcéges családi kedvezmény ellenőrzés", Rdlc = f => new TobbcegesCsaladiKedvEllRiport(Adatbazis.DB.vallalat) };
             yield return new RiportLeiras { Nev = "KIVA-kedvezmények", Rdlc = f => new KIVAKedvRiport(f.Tol, f.Ig) };
-            yield return new RiportLeiras { Nev = "Levonás részletezése", Jogviszonnyal = true, Levonassal = true, Rdlc = f => new LevonasReszletezesRiport(f.Jogviszony.JOGLEVON.FirstOrDefault()) };
+            yield return new RiportLeiras { Nev = "Levonás részletezése", Jogviszonnyal = true, Levonassal = true, Rdlc = f => new LevonasReszletezesRiport(f.Levonas) };
             yield return new RiportLeiras { Nev = "Munkaidőkeret", Rdlc = f => new MunkaidokeretRiport(f.koltseghelyenkent.Checked) };
             yield return new RiportLeiras { Nev = "Többcéges egyéb kedvezmények", Rdlc = f => new TobbcegesEgyebKedvRiport(Adatbazis.DB.vallalat) };
             yield return new RiportLeiras { Nev = "Többcéges számfejtett létszám", Rdlc = f => new TobbcegesSzamfejtettLetszamRiport(new List<string> { Globalis.AktualisVAzon }, f.Tol, f.Ig) };
@@ -114,6 +123,15 @@ namespace Ber
             yield return new RiportLeiras { Nev = "TB kifizetőhelyi létszám", Rdlc = f => new TBKifLetszamRiport() };
             yield return new RiportLeiras { Nev = "Törzskarton", Jogviszonnyal = true, Rtf = f => new TorzsKarton(f.Jogviszony) };
             yield return new RiportLeiras { Nev = "SZJA igazolás (M30)", Jogviszonnyal = true, Rtf = f => new SZJAM30IgazolasRiport(f.Jogviszony.SZEMELY, false) };
+        }
+
+        // a kiválasztott jogviszony levonásai, a Levonás részletezéséhez
+        private void LevonasokBetoltese()
+        {
+            levonasok = Jogviszony.JOGLEVON.OrderBy(l => l.Sorrend).ToList();
+            levonasValaszto.Items.Clear();
+            levonasValaszto.Items.AddRange(levonasok.Select(l => (object)(l.Sorrend + ". " + l.Levonas.LEVNEV + (string.IsNullOrEmpty(l.LEVHAT) ? "" : " - " + l.LEVHAT))).ToArray());
+            if (levonasok.Count > 0) levonasValaszto.SelectedIndex = 0;
         }
 
         private static NyilvantartoLap.Tipus LapTipus(JOGVISZONY jogviszony)

@@ -28,6 +28,7 @@ namespace Ber
         private DataGridViewCheckBoxColumn SZAMFEJTVE;
         private Button SzamfejtesButton, BerlapButton, OLMImportButton, BezarButton;
         private ComboBox nyelvComboBox;
+        private CheckBox szochoCheckBox, mKeretCheckBox, atvettemCheckBox;
 
         public SzamfejtesekListaForm()
         {
@@ -128,7 +129,8 @@ namespace Ber
             string nyelv = new Allando.Nyelv().ElementAt(Math.Max(nyelvComboBox.SelectedIndex, 0));
             using (new HourGlass())
             {
-                new ReportForm(new BerlapRiport(sor.Szamfejtes.SZAMFAZON, Szamfejtes.TipusJellegbol(sor.Szamfejtes.FOGJEL), true, nyelv, false, false)).Show(this);
+                new ReportForm(new BerlapRiport(sor.Szamfejtes.SZAMFAZON, Szamfejtes.TipusJellegbol(sor.Szamfejtes.FOGJEL), true, nyelv, false, false)
+                    { LatszikSzocho = szochoCheckBox.Checked, LatszikMKeret = mKeretCheckBox.Checked, LatszikAtvettemSzoveg = atvettemCheckBox.Checked }).Show(this);
             }
         }
 
@@ -148,7 +150,7 @@ namespace Ber
             KIFIZETENDO.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
             GridView = new GridViewControl
             {
-                Name = "GridView", Location = new Point(10, 40), Size = new Size(860, 420), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right,
+                Name = "GridView", Location = new Point(10, 40), Size = new Size(860, 395), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right,
                 AllowUserToAddRows = false, AllowUserToDeleteRows = false, ReadOnly = true, MultiSelect = false, RowHeadersVisible = false,
                 SelectionMode = DataGridViewSelectionMode.FullRowSelect, KeresesEngedelyezett = true, DynamicBackGround = true
             };
@@ -159,6 +161,10 @@ namespace Ber
             BezarButton = new Button { Name = "BezarButton", Text = "Bezár (Esc)", Location = new Point(10, y), Size = new Size(130, 27), Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
             OLMImportButton = new Button { Name = "OLMImportButton", Text = "OLM import", Location = new Point(230, y), Size = new Size(130, 27), Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
             nyelvComboBox = new ComboBox { Name = "nyelvComboBox", DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(450, y + 2), Size = new Size(110, 24), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
+            // a bérlap kapcsolói a nyelv fölött
+            szochoCheckBox = new CheckBox { Name = "szochoCheckBox", Text = "Szocho", Location = new Point(450, y - 26), Size = new Size(75, 24), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
+            mKeretCheckBox = new CheckBox { Name = "mKeretCheckBox", Text = "Munkaidőkeret", Location = new Point(530, y - 26), Size = new Size(115, 24), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
+            atvettemCheckBox = new CheckBox { Name = "atvettemCheckBox", Text = "Átvettem szöveg", Location = new Point(650, y - 26), Size = new Size(130, 24), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
             BerlapButton = new Button { Name = "BerlapButton", Text = "Bérlap (L)", Location = new Point(570, y), Size = new Size(130, 27), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
             SzamfejtesButton = new Button { Name = "SzamfejtesButton", Text = "Számfejtés (Enter)", Location = new Point(740, y), Size = new Size(130, 27), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
             BezarButton.Click += BezarButton_Click;
@@ -168,7 +174,7 @@ namespace Ber
             GridView.DuplaKattGomb = SzamfejtesButton;
 
             ClientSize = new Size(880, 507);
-            Controls.AddRange(new Control[] { GridView, BezarButton, OLMImportButton, nyelvComboBox, BerlapButton, SzamfejtesButton, labelFH90 });
+            Controls.AddRange(new Control[] { GridView, BezarButton, OLMImportButton, nyelvComboBox, szochoCheckBox, mKeretCheckBox, atvettemCheckBox, BerlapButton, SzamfejtesButton, labelFH90 });
             Name = "SzamfejtesekListaForm";
             Text = "Számfejtések";
             StartPosition = FormStartPosition.CenterParent;

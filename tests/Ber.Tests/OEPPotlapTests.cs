@@ -50,7 +50,7 @@ namespace Ber.Tests
                 form.Show();
                 ListBox lista = form.Controls.OfType<ListBox>().Single();
                 lista.SelectedItem = lista.Items.Cast<object>().Single(r => r.ToString() == "OEP pótlap");
-                Gombok(form).Single(b => b.Text == "Megjelenítés").PerformClick();
+                Vezerlok<Button>(form).Single(b => b.Text == "Megjelenítés").PerformClick();
 
                 Form ablak = form.OwnedForms.Single(f => f.Text == "OEP pótlap");
                 OEPPotlap potlap = ablak.Controls.OfType<OEPPotlap>().Single();
@@ -64,12 +64,12 @@ namespace Ber.Tests
             }
         }
 
-        private static IEnumerable<Button> Gombok(Control szulo)
+        internal static IEnumerable<T> Vezerlok<T>(Control szulo) where T : Control
         {
             foreach (Control c in szulo.Controls)
             {
-                if (c is Button b) yield return b;
-                foreach (Button g in Gombok(c)) yield return g;
+                if (c is T b) yield return b;
+                foreach (T g in Vezerlok<T>(c)) yield return g;
             }
         }
     }

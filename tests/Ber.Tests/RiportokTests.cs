@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Ber;
 using Ber.Properties;
 using Microsoft.Reporting.WinForms;
@@ -132,6 +133,30 @@ namespace Ber.Tests
                 Assert.NotEqual(felirat.GetValue(magyar, null), Ertek(fej, felirat.Name));
                 Assert.NotEqual(felirat.GetValue(magyar, null), Ertek(nemet, felirat.Name));
             }
+        }
+
+        // a jogviszony két levonása közül a választott részletezése
+        [Fact]
+        public void LevonasReszletezeseAValasztottLevonasra()
+        {
+            Kiss.JOGLEVON.Add(new JOGLEVON { LEVAZON = 2, LEVFT = 30000, LEVHAT = "1.Vh.1/2021", Sorrend = 1 });
+            Kiss.JOGLEVON.Add(new JOGLEVON { LEVAZON = 3, LEVFT = 20000, LEVHAT = "2.P.2/2021", Sorrend = 2 });
+            using (RiportokForm form = new RiportokForm())
+            {
+                form.Show();
+                ListBox lista = form.Controls.OfType<ListBox>().Single();
+                lista.SelectedItem = lista.Items.Cast<object>().Single(r => r.ToString() == "Levonás részletezése");
+                ComboBox levonasok = OEPPotlapTests.Vezerlok<ComboBox>(form).Single(c => c.Items.Count == 2 && c.Items[1].ToString().Contains("Gyermektartásdíj"));
+                foreach (string hatarozat in new[] { "1.Vh.1/2021", "2.P.2/2021" })
+                {
+                    levonasok.SelectedIndex = hatarozat.StartsWith("1") ? 0 : 1;
+                    OEPPotlapTests.Vezerlok<Button>(form).Single(b => b.Text == "Megjelenítés").PerformClick();
+                    ReportForm ablak = form.OwnedForms.OfType<ReportForm>().Last();
+                    Assert.Equal(hatarozat, Ertek(Sorok(((Ber.CustomControls.ReportViewerEx)ablak.Controls.Find("reportViewer", true).Single()).FoRiport).Single(), "HATAROZATSZAM"));
+                    ablak.Close();
+                }
+            }
+            foreach (JOGLEVON levonas in Kiss.JOGLEVON.ToList()) Adatbazis.DB.DbForintBer.DeleteObject(levonas);
         }
 
         [Fact]

@@ -170,9 +170,13 @@ namespace Ber.Tests
             Assert.True(sor.Szamfejtve);
             Assert.Equal("69 850", Mezo<GridViewControl>(lista, "GridView").Rows.Cast<DataGridViewRow>().Single(r => r.Tag == sor).Cells["KIFIZETENDO"].Value);
 
-            // a bérlap a listából
+            // a bérlap a listából, a munkáltató szochójával: a 90 000 Ft 13 %-a
+            Mezo<CheckBox>(lista, "szochoCheckBox").Checked = true;
             Assert.Empty(Gomb(lista, "BerlapButton"));
             ReportForm berlap = Application.OpenForms.OfType<ReportForm>().Single();
+            object szocho = ((System.Collections.IEnumerable)Mezo<Ber.CustomControls.ReportViewerEx>(berlap, "reportViewer").FoRiport.AdatForras().Single(d => d.Name == "Munkaltatoi").Value)
+                .Cast<object>().Single(m => (string)m.GetType().GetProperty("Nev").GetValue(m, null) == "Szociális hozzájárulási adó:");
+            Assert.Equal(11700m, szocho.GetType().GetProperty("Osszeg").GetValue(szocho, null));
             berlap.Close();
             lista.Dispose();
         }
