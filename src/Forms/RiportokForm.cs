@@ -41,7 +41,7 @@ namespace Ber
         private readonly Button nyomtatasButton = new Button { Text = "Nyomtatás / mentés", Width = 150 };
         private readonly Button bezarButton = new Button { Text = "Bezár", Width = 150, DialogResult = DialogResult.Cancel };
         private List<JOGVISZONY> jogviszonyok;
-        private List<JOGLEVON> levonasok = new List<JOGLEVON>();
+        private List<JOGLEVON> levonasok;
         private List<SZAMFEJT> szamfejtesek;
 
         public RiportokForm()
