@@ -255,7 +255,7 @@ namespace Ber
             for (int honap = 1; honap <= 12; honap++)
             {
                 DataGridViewRow sor = kedvezmenyGrid.Rows[honap - 1];
-                string mod = RacsElem.Kod(sor.Cells["KedvMegosztasMod"]);
+                string mod = RacsElem.Kod(sor.Cells["KedvMegosztasMod"].Value);
                 if (mod == "") mod = Allando.EltartottMegosztasMod.Nincs1;
                 decimal ertek;
                 if (!Segedeszkoz.tryToDecimal(Convert.ToString(sor.Cells["KedvMegosztasErteke"].Value).Replace(" ", ""), out ertek)) ertek = 0;
@@ -318,14 +318,6 @@ namespace Ber
         {
             RacsElem elem = cellaErtek as RacsElem;
             return elem != null ? elem.Azon : Convert.ToString(cellaErtek);
-        }
-
-        /// <summary>A cella kódja; a Mono kombó cellája a választott elem szövegét tartja: az oszlop ilyen szövegű elemének kódja.</summary>
-        public static string Kod(DataGridViewCell cella)
-        {
-            DataGridViewComboBoxColumn oszlop = cella.OwningColumn as DataGridViewComboBoxColumn;
-            RacsElem elem = oszlop == null ? null : oszlop.Items.OfType<RacsElem>().FirstOrDefault(e => Equals(e.Szoveg, cella.Value));
-            return Kod(elem ?? cella.Value);
         }
 
         /// <summary>Az oszlop kódhoz tartozó eleme; ismeretlen kód a kóddal mint szöveggel kerül az oszlop elemei közé. Üres kód: null.</summary>

@@ -460,7 +460,7 @@ namespace Ber
                 DataGridViewCell cella = sor.Cells[oszlop.Index];
                 Type tipus = leiro.Tipus.GetProperty(oszlop.Name).PropertyType;
                 object ertek;
-                string hiba = CellaErtelmezese(RacsElem.Kod(cella).Trim(), tipus, out ertek);
+                string hiba = CellaErtelmezese(RacsElem.Kod(cella.Value).Trim(), tipus, out ertek);
                 cella.ErrorText = hiba;
                 if (hiba != "") hibas = true;
                 else ertekek[oszlop.Name] = ertek;

@@ -73,10 +73,15 @@ namespace Ber.Tests
             return szemely;
         }
 
-        // a rács új sora, ahogy a Mono táblájában a felhasználó kitölti (a kombó cella a választott elem szövegét tartja); a sorra lép
+        // a rács új sora, ahogy a felhasználó kitölti: az első (kombó) cellában a megadott szövegű elem a szerkesztőben kiválasztva,
+        // a többi cella beírva; a sorra lép
         private static void UjSor(GridViewControl racs, params object[] ertekek)
         {
-            racs.CurrentCell = racs.Rows[racs.Rows.Add(ertekek)].Cells[0];
+            racs.CurrentCell = racs.Rows[racs.Rows.Add(new object[] { null }.Concat(ertekek.Skip(1)).ToArray())].Cells[0];
+            racs.BeginEdit(false);
+            ComboBox kombo = (ComboBox)racs.EditingControl;
+            kombo.SelectedItem = kombo.Items.Cast<object>().Single(e => e.ToString() == (string)ertekek[0]);
+            racs.EndEdit();
         }
 
         // a képernyőn felvett új alkalmazotti jogviszony, újra megnyitva
