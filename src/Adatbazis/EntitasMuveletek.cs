@@ -88,6 +88,13 @@ namespace Ber
             return KedvezmenyHonapban(honap)?.KedvMegosztasErteke;
         }
 
+        /// <summary>A feldolgozott hónap (Globalis.AktualisHonapInt) eltartottjai és megosztása: a törzskarton, a listák és a nyomtatványok ezeket olvassák.</summary>
+        public int EltartottakSzama { get { return EltartottakSzamaH(Globalis.AktualisHonapInt); } }
+        public decimal KedvezEltartottakSzama { get { return KedvezEltartottakSzamaH(Globalis.AktualisHonapInt); } }
+        public bool CsaladiKedvJarulekokbol { get { return CsaladiKedvJarulekokbolH(Globalis.AktualisHonapInt); } }
+        public string EltartottKedvMegosztasMod { get { return EltartottKedvMegosztasModH(Globalis.AktualisHonapInt); } }
+        public decimal? EltartottKedvMegosztasErteke { get { return EltartottKedvMegosztasErtekeH(Globalis.AktualisHonapInt); } }
+
         private JOGEltartottKedvezmeny KedvezmenyHonapban(int honap)
         {
             return JOGEltartottKedvezmeny.FirstOrDefault(k => k.Honap == honap);

@@ -14,9 +14,10 @@ namespace Ber.Tests
     public class OEPPotlapTests
     {
         // márciusban 100 000 Ft prémium (tb-járulékköteles nem rendszeres jövedelem) a számfejtésben: a Riportok
-        // "OEP pótlap"-ja a jogviszony pótlapját mutatja, és a riport nem rendszeres jövedelmei között ott a prémium
+        // "OEP pótlap"-ja a jogviszony pótlapját mutatja, és a riport nem rendszeres jövedelmei között ott a prémium,
+        // a túlóra pedig a 4-es OEP kóddal
         [Fact]
-        public void RiportokOEPPotlapjaASzamfejtettPremiummal()
+        public void RiportokOEPPotlapjaASzamfejtettPremiummalEsTuloraval()
         {
             Settings.Default.AdatKonyvtar = Path.Combine(Path.GetTempPath(), "BerTeszt" + Guid.NewGuid().ToString("N"));
             Globalis.AktualisVAzon = "";
@@ -31,6 +32,8 @@ namespace Ber.Tests
             };
             Adatbazis.DB.vallalat.SZEMELY.Add(szemely);
             szemely.JOGVISZONY.Add(jogviszony);
+            // havi 10 óra túlóra 50 %-os pótlékkal: a számfejtés a jogviszony bérpótlékából veszi át
+            jogviszony.JOGPOTLEK.Add(new JOGPOTLEK { POTAZON = 1, POTMERT = 10 });
             Adatbazis.DB.SaveDB();
 
             // a prémium sora, ahogy a nem rendszeres jövedelmek ablaka a törzsből kitölti
@@ -43,7 +46,7 @@ namespace Ber.Tests
             szamfejtes.NaptarFrissit(SzamfejtesNaptar.FizetettTavollet);
             Assert.True(szamfejtes.Szamol());
             Adatbazis.DB.SaveDB();
-            Assert.Equal(92500, marcius.TbJarulekOsszeg);     // 18,5 % az 500 000 Ft-ból
+            Assert.Equal(98879, marcius.TbJarulekOsszeg);     // 18,5 % az 500 000 + 34 483 (10 óra x 400 000 / 174 x 150 %) Ft-ból
 
             using (RiportokForm form = new RiportokForm())
             {
@@ -56,7 +59,9 @@ namespace Ber.Tests
                 OEPPotlap potlap = ablak.Controls.OfType<OEPPotlap>().Single();
                 Assert.Equal(jogviszony.JOGAZON, potlap.JogAzon);
                 Assert.True(potlap.Kiszamolt);
-                OEPPotlapRiport.NemRendsz tetel = ((IEnumerable)potlap.RiportElkeszit().AdatForras().Single(d => d.Name == "NemRendsz").Value).Cast<OEPPotlapRiport.NemRendsz>().Single();
+                List<OEPPotlapRiport.NemRendsz> tetelek = ((IEnumerable)potlap.RiportElkeszit().AdatForras().Single(d => d.Name == "NemRendsz").Value).Cast<OEPPotlapRiport.NemRendsz>().ToList();
+                Assert.Equal("4", tetelek.Single(t => t.Jogcim == "túlóra").OEPKod);
+                OEPPotlapRiport.NemRendsz tetel = tetelek.Single(t => t.Jogcim != "túlóra");
                 Assert.Equal(100000, tetel.Osszeg);
                 Assert.Equal("2022.03.01", tetel.IdoszakKezdet);
                 Assert.Equal("prémium", tetel.OEPKod);

@@ -23,9 +23,6 @@ namespace Ber.Tests
             JOGVISZONY kiss = Alkalmazott("Kiss", "Anna", "8412345678", new DateTime(1980, 5, 5), 400000);
             KissJogazon = kiss.JOGAZON;
             // két kedvezményezett gyermek márciusban
-            kiss.EltartottakSzama = 2;
-            kiss.KedvezEltartottakSzama = 2;
-            kiss.EltartottKedvMegosztasMod = Allando.EltartottMegosztasMod.Nincs1;
             foreach (string nev in new[] { "Kiss Bence", "Kiss Dóra" })
             {
                 ELTARTOTT gyerek = new ELTARTOTT { VNEV = "Kiss", KNEV = nev.Split(' ')[1], ELTKOD = Allando.EltartottTipus.Kedvezmenyezett1, MODDATE = DateTime.Now };

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Ber;
 using Ber.Properties;
 using Xunit;
@@ -120,7 +121,7 @@ namespace Ber.Tests
         }
 
         [Fact]
-        public void FiatalokKedvezmenyeEsKetGyermekCsaladiKedvezmenye()
+        public void FiatalokKedvezmenyeEsAHaviEltartottakCsaladiKedvezmenye()
         {
             // 25 év alatti: az SZJA alól mentes a 2022-es átlagkeresetig (433 700 Ft)
             SZAMFEJT fiatal = Szamfejtes(UjAlkalmazott(300000, new DateTime(2000, 1, 10)), 3);
@@ -128,15 +129,29 @@ namespace Ber.Tests
             Assert.Equal(0, fiatal.SZJAMerteke);
             Assert.Equal(244500, fiatal.KifizetedoOsszeg);    // csak a 18,5 % tb-járulék
 
-            // két gyermek: gyermekenként havi 133 330 Ft adóalap-kedvezmény
+            // egy gyermek minden hónapban, márciusban a kedvezmény 5 000 Ft-os megosztásával, ahogy a jogviszony eltartottak panelje menti
             JOGVISZONY szulo = UjAlkalmazott(400000, new DateTime(1980, 5, 5));
-            szulo.EltartottakSzama = 2;
-            szulo.KedvezEltartottakSzama = 2;
-            szulo.EltartottKedvMegosztasMod = Allando.EltartottMegosztasMod.Nincs1;
-            SZAMFEJT sz = Szamfejtes(szulo, 3);
-            Assert.Equal(266660, sz.EltartottKedvezmenyErteke);
-            Assert.Equal(20001, sz.SZJAMerteke);              // 15 % a 400 000 - 266 660 = 133 340 Ft alapból
-            Assert.Equal(305999, sz.KifizetedoOsszeg);
+            using (Form ablak = new Form())
+            {
+                EltartottPanel panel = new EltartottPanel();
+                ablak.Controls.Add(panel);
+                ablak.Show();
+                panel.Frissit(szulo, szulo.FoglalkozasJellege, szulo.FOGMOD, false);
+                panel.UjEltartottButton.PerformClick();
+                GridViewControl[] racsok = panel.Controls.OfType<GridViewControl>().ToArray();
+                racsok[0].EditingControl.Text = "Kiss";      // az új sor vezetéknevébe gépelve
+                racsok[1].Rows[2].Cells["KedvMegosztasMod"].Value = RacsElem.Keres((DataGridViewComboBoxColumn)racsok[1].Columns["KedvMegosztasMod"], Allando.EltartottMegosztasMod.Osszeg2);
+                racsok[1].Rows[2].Cells["KedvMegosztasErteke"].Value = "5000";
+                panel.AdatokMentese();
+                Adatbazis.DB.SaveDB();
+            }
+
+            // januárban havi 66 670 Ft adóalap-kedvezmény: 15 % a 400 000 - 66 670 = 333 330 Ft alapból
+            SZAMFEJT januar = Szamfejtes(szulo, 1);
+            Assert.Equal(66670, januar.EltartottKedvezmenyErteke);
+            Assert.Equal(50000, januar.SZJAMerteke);
+            Assert.Equal(276000, januar.KifizetedoOsszeg);
+            Assert.Equal(5000, Szamfejtes(szulo, 3).EltartottKedvezmenyErteke);
         }
 
         [Fact]

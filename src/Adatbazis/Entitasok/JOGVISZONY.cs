@@ -18,7 +18,6 @@ namespace Ber
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public string BERFORM { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public bool BESZKOVET { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public string CsaladiKedvErvenyesitesModja { get; set; }
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public bool CsaladiKedvJarulekokbol { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public string CSALGAZD { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public bool? DoktorjeloltUtaniKedv { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public DateTime? DoktorjeloltUtaniKedvDatumtol { get; set; }
@@ -30,9 +29,6 @@ namespace Ber
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public bool EKHOsKozteherTeljesites { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public bool? EKHOValasztasa { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public string ELLEVONMOD { get; set; }
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public int EltartottakSzama { get; set; }
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public decimal? EltartottKedvMegosztasErteke { get; set; }
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public string EltartottKedvMegosztasMod { get; set; } = "1";
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public DateTime? EltartottKedvNyilatBekovDatum { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public DateTime? EltartottKedvNyilatDatum { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public bool? ELTERO { get; set; }
@@ -91,7 +87,6 @@ namespace Ber
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public DateTime? JOGCIMDAT { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public bool KATAMagasabbAdoValasztasa { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public bool? KATAValasztasa { get; set; }
-        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public decimal KedvezEltartottakSzama { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)] public short KERETHO { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public string KIFNAP { get; set; }
         [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)] public DateTime? KILEPES { get; set; }

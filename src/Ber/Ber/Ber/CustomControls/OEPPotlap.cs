@@ -98,7 +98,7 @@ namespace Ber.CustomControls
                     tetel.IdoszakVegDatum = ConvertedDate;
 
                     tetel.Jogcim = dgRow.Cells["JOGCIM"].FormattedValue.ToString();
-                    if (tetel.Jogcim == Tulora_Azon.ToString())
+                    if (dgRow.Cells["JOGCIM"].Value.ToString() == Tulora_Azon.ToString())
                     {
                         tetel.OEPKod = Tulora_OEP_Kod.ToString();
                     }

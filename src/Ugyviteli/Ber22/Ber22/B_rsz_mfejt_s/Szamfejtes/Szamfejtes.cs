@@ -54,11 +54,11 @@ namespace Ber
             szDB.EgyszKotelezoenFizBer = szDB.JOGVISZONY.EgyszKotelezoenFizBer;
             szDB.BetegszabadsagSzorzo = szDB.JOGVISZONY.SZEMELY.VALLAL.BETSZABSZ ?? 0;
 
-            szDB.EltartottakSzama = szDB.JOGVISZONY.EltartottakSzama;
-            szDB.KedvezEltartottakSzama = szDB.JOGVISZONY.KedvezEltartottakSzama;
-            szDB.CsaladiKedvJarulekokbol = szDB.JOGVISZONY.CsaladiKedvJarulekokbol;
-            szDB.EltartottKedvMegosztasMod = szDB.JOGVISZONY.EltartottKedvMegosztasMod;
-            szDB.EltartottKedvMegosztasErteke = szDB.JOGVISZONY.EltartottKedvMegosztasErteke;
+            szDB.EltartottakSzama = szDB.JOGVISZONY.EltartottakSzamaH(Honap);
+            szDB.KedvezEltartottakSzama = szDB.JOGVISZONY.KedvezEltartottakSzamaH(Honap);
+            szDB.CsaladiKedvJarulekokbol = szDB.JOGVISZONY.CsaladiKedvJarulekokbolH(Honap);
+            szDB.EltartottKedvMegosztasMod = szDB.JOGVISZONY.EltartottKedvMegosztasModH(Honap);
+            szDB.EltartottKedvMegosztasErteke = szDB.JOGVISZONY.EltartottKedvMegosztasErtekeH(Honap);
             szDB.JarSzemelyiKedv = szDB.JOGVISZONY.JarSzemelyiKedv ?? false;
             szDB.SzemelyiKedvKezdete = szDB.JOGVISZONY.SzemelyiKedvKezdete;
             szDB.SzemelyiKedvVege = szDB.JOGVISZONY.SzemelyiKedvVege;
