@@ -50,6 +50,7 @@ namespace System.Data.Objects
         public string Name, PrincipalRole, DependentRole;
         public EntityMeta Principal, Dependent;
         public Prop[] PKeys, FKeys; // in the order of Principal.Keys
+        public bool Cascade;        // <OnDelete Action="Cascade" /> on the principal end: deleting the principal deletes its dependents
     }
 
     internal sealed class Model
@@ -140,7 +141,9 @@ namespace System.Data.Objects
                 model.Assocs[(string)a.Attribute("Name")] = new Assoc
                 {
                     Name = (string)a.Attribute("Name"), PrincipalRole = (string)pr.Attribute("Role"), DependentRole = (string)dr.Attribute("Role"),
-                    Principal = pm, Dependent = dm, PKeys = order.Select(i => pk[i]).ToArray(), FKeys = order.Select(i => fk[i]).ToArray()
+                    Principal = pm, Dependent = dm, PKeys = order.Select(i => pk[i]).ToArray(), FKeys = order.Select(i => fk[i]).ToArray(),
+                    Cascade = a.Elements().Any(e => e.Name.LocalName == "End" && (string)e.Attribute("Role") == (string)pr.Attribute("Role")
+                        && e.Elements().Any(o => o.Name.LocalName == "OnDelete" && (string)o.Attribute("Action") == "Cascade"))
                 };
             }
             foreach (Assoc a in model.Assocs.Values) { a.Principal.AsPrincipal.Add(a); a.Dependent.AsDependent.Add(a); }

@@ -270,6 +270,7 @@ namespace System.Data.Objects
             var inserted = new List<Entry>();
             var updated = new List<Entry>();
             List<Entry> deleted;
+            var cascaded = new HashSet<EntityMeta>();
             EntityTransaction own = connection.CurrentTransaction == null ? (EntityTransaction)connection.BeginTransaction() : null;
             try
             {
@@ -299,11 +300,14 @@ namespace System.Data.Objects
                         if (e.State == EntityState.Unchanged && Update(e)) updated.Add(e);
                 deleted = sets.Values.SelectMany(s => Rows(s)).Where(e => e.State == EntityState.Deleted).OrderByDescending(e => e.Meta.Rank).ToList();
                 foreach (Entry e in deleted)
+                {
+                    CascadeDelete(e.Meta, KeyWhere(e.Meta), e, cascaded);
                     using (DbCommand cmd = Command("DELETE FROM [" + e.Meta.Table + "] WHERE " + KeyWhere(e.Meta)))
                     {
                         AddKeyParams(cmd, e);
                         cmd.ExecuteNonQuery();
                     }
+                }
                 own?.Commit();
             }
             catch
@@ -328,7 +332,24 @@ namespace System.Data.Objects
             }
             foreach (Entry e in updated) e.TakeSnapshot();
             foreach (Entry e in deleted) Remove(e);
+            foreach (EntityMeta m in cascaded) Set(m).Stale = true;     // the loaded rows deleted with their owner leave at the next query
             return inserted.Count + updated.Count + deleted.Count;
+        }
+
+        /// <summary>Deletes, deepest first, the store rows (loaded or not) that cascading associations make belong to the rows of m chosen by where.</summary>
+        void CascadeDelete(EntityMeta m, string where, Entry e, HashSet<EntityMeta> cascaded)
+        {
+            foreach (Assoc a in m.AsPrincipal.Where(x => x.Cascade))
+            {
+                string owned = "(" + string.Join(", ", a.FKeys.Select(k => "[" + k.Name + "]")) + ") IN (SELECT "
+                    + string.Join(", ", a.PKeys.Select(k => "[" + k.Name + "]")) + " FROM [" + m.Table + "] WHERE " + where + ")";
+                CascadeDelete(a.Dependent, owned, e, cascaded);
+                using (DbCommand cmd = Command("DELETE FROM [" + a.Dependent.Table + "] WHERE " + owned))
+                {
+                    AddKeyParams(cmd, e);
+                    if (cmd.ExecuteNonQuery() > 0) cascaded.Add(a.Dependent);
+                }
+            }
         }
 
         /// <summary>INSERT; a temporary key is replaced by the generated one, also in the foreign keys waiting for it.</summary>

@@ -62,7 +62,17 @@ namespace Ber.Tests
             Globalis.AktualisVAzon = "";
             Globalis.AktualisHonapInt = 3;
             Adatbazis.DB.AdatbazisMegnyitasa();
-            int kiss = Szemely("Kiss", "Anna", "8412345678", Allando.FoglalkoztatasJellege.Alkalmazott2, Allando.FoglalkoztatasJellege.Egyeb5).SZEMELYAZ;
+            SZEMELY anna = Szemely("Kiss", "Anna", "8412345678", Allando.FoglalkoztatasJellege.Alkalmazott2, Allando.FoglalkoztatasJellege.Egyeb5);
+            int kiss = anna.SZEMELYAZ;
+            // eltartottja havi sorral, számfejtése bérpótlékkal: a törléssel ezek sem maradhatnak meg
+            JOGVISZONY jogviszony = anna.JOGVISZONY.First();
+            ELTARTOTT gyerek = new ELTARTOTT { VNEV = "Kiss", KNEV = "Dani", ELTKOD = Allando.EltartottTipus.Kedvezmenyezett1, MODDATE = DateTime.Now };
+            anna.ELTARTOTT.Add(gyerek);
+            jogviszony.JOGEltartott.Add(new JOGEltartott { ELTARTOTT = gyerek, Honap = 1, Tipus = Allando.EltartottTipus.Kedvezmenyezett1, MODDATE = DateTime.Now });
+            SZAMFEJT szamfejtes = new SZAMFEJT { GyorsVAzon = Globalis.AktualisVAzon, IDOSZAK = 1 };
+            jogviszony.SZAMFEJT.Add(szamfejtes);
+            szamfejtes.SZBERPOT.Add(new SZBERPOT { POTAZON = 1, ORA = 10, MODDATE = DateTime.Now });
+            Adatbazis.DB.SaveDB();
             int nagy = Szemely("Nagy", "Béla", "8512345670", Allando.FoglalkoztatasJellege.EgyszerusitettFoglalkoztats6).SZEMELYAZ;
             // más cég személye: nincs a listán
             Adatbazis.DB.DbForintBer.AddToSZEMELY(new SZEMELY { VAzon = "9999", VEZNEV = "Idegen", UTONEV = "Ede", ADOAZON = "8000000000", MODDATE = DateTime.Now });
@@ -100,6 +110,10 @@ namespace Ber.Tests
             Adatbazis.DB.AdatbazisContextReset(ref Adatbazis.DB.DbForintBer, true);
             Assert.Null(Adatbazis.DB.DbForintBer.SZEMELY.FirstOrDefault(sz => sz.SZEMELYAZ == kiss));
             Assert.Empty(Adatbazis.DB.DbForintBer.JOGVISZONY.Where(j => j.SZEMELYAZ == kiss));
+            Assert.Empty(Adatbazis.DB.DbForintBer.ELTARTOTT.Where(e => e.SZEMELYAZ == kiss));
+            Assert.Empty(Adatbazis.DB.DbForintBer.JOGEltartott);
+            Assert.Empty(Adatbazis.DB.DbForintBer.SZAMFEJT);
+            Assert.Empty(Adatbazis.DB.DbForintBer.SZBERPOT);
             Assert.Single(Adatbazis.DB.DbForintBer.JOGVISZONY.Where(j => j.SZEMELYAZ == nagy));
             lista.Close();
             lista.Dispose();
