@@ -186,7 +186,10 @@ namespace Ber
 
             while (honapElso <= Segedeszkoz.HonapEleje(12))
             {
-                if ((honapElso >= auto.Tol) && (honapElso <= auto.Ig))
+                if (Segedeszkoz.VanAtfedesazIdoszakokKozott(honapElso,
+                                                            Segedeszkoz.HonapVege(honapElso.Month),
+                                                            auto.Tol,
+                                                            auto.Ig))
                 {
                     ado += CegautoAdoSzamitas.Szamitas(auto, honapElso.Month);
                 }
