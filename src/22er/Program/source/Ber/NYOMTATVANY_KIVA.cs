@@ -145,7 +145,7 @@ namespace Ber
 
             for (int honap = KezdoDatum.Month; honap <= VegDatum.Month; honap++)
             {
-                if (ny["nyilatkozat_84"].KiVanToltve && honap > 1 && honap <= 12)
+                if (ny["nyilatkozat_84"].KiVanToltve && honap >= 1 && honap <= 12)
                 {
                     IQueryable<SZAMFEJT> szamfejtesek = Adatbazis.DB.AktualisSzamfejtesek((short)honap, (short)honap, false, false);
                     int negyedevHonap = (honap - 1) % 3 + 1;
@@ -180,7 +180,7 @@ namespace Ber
 
             for (int honap = KezdoDatum.Month; honap <= VegDatum.Month; honap++)
             {
-                if (ny["nyilatkozat_84"].KiVanToltve && honap > 1 && honap <= 12)
+                if (ny["nyilatkozat_84"].KiVanToltve && honap >= 1 && honap <= 12)
                 {
                     IQueryable<SZAMFEJT> szamfejtesek = Adatbazis.DB.AktualisSzamfejtesek((short)honap, (short)honap, false, false);
                     ny["benzinkut" + honap.ToString() + "honap_E"].ValueD = ((szamfejtesek.Sum(sz => sz.BenzinkutKIVAAlap) ?? 0) / 1000).Kerekit();
