@@ -330,6 +330,7 @@ namespace Ber
                     if (gyerek.Anyak4Kedvezmenybe == true && gyedMellettTappenzMag > 0)
                     {
                         if (gyedMelleteljarMag == 0 ||
+                            EltRelJogv == null ||
                             !gyerek.JOGEltartott.Any(e => e.JOGAZON == EltRelJogv.JOGAZON && e.Tipus != Allando.EltartottTipus.NemSzamit0))
                         {
                             kedvezmenyTipusa = Allando.GyermekKedvezmenyTipusa.Anyak4_2;
@@ -352,6 +353,8 @@ namespace Ber
 
                     if (kedvezmenyTipusa != Allando.GyermekKedvezmenyTipusa.Anyak4_2)
                     {
+                        if (EltRelJogv != null)
+                        {
                         szem[sor + "_jan"].Value = gyerek.ELTKODHonap(1,EltRelJogv.JOGAZON);
                         szem[sor + "_febr"].Value = gyerek.ELTKODHonap(2, EltRelJogv.JOGAZON);
                         szem[sor + "_marc"].Value = gyerek.ELTKODHonap(3, EltRelJogv.JOGAZON);
@@ -364,6 +367,7 @@ namespace Ber
                         szem[sor + "_okt"].Value = gyerek.ELTKODHonap(10, EltRelJogv.JOGAZON);
                         szem[sor + "_nov"].Value = gyerek.ELTKODHonap(11, EltRelJogv.JOGAZON);
                         szem[sor + "_dec"].Value = gyerek.ELTKODHonap(12, EltRelJogv.JOGAZON);
+                        }
 
                         if (gyerek.JogosultsagJogcim == Allando.EltartottJogJogcim.GyermekUtan4)
                         {
@@ -478,7 +482,7 @@ namespace Ber
             bool egyOsszteris = false;
             for(int i = 1; i <= 12; i ++)
             {
-                if (jv112.EltartottKedvMegosztasModH(i) != Allando.EltartottMegosztasMod.Nincs1)
+                if (jv112 != null && jv112.EltartottKedvMegosztasModH(i) != Allando.EltartottMegosztasMod.Nincs1)
                 {
                     szem["112_ho" + i.ToString("D2")].Value = "X";
                     egyOsszteris = true;
