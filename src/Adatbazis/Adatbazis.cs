@@ -38,8 +38,8 @@ namespace Ber
 
         public static void AdatbazisContextFelepiteseEF(ref DBForintBerEntities db, string fileNev)
         {
-            db = new DBForintBerEntities("metadata=res://*/DBForintBerModel.csdl;provider=System.Data.SqlServerCe.3.5;provider connection string=\"Data Source=" + fileNev + "\"");
-            db.Connection.Open();
+            db = new DBForintBerEntities("metadata=res://*/DBForintBerModel.csdl|res://*/DBForintBerModel.ssdl|res://*/DBForintBerModel.msl;provider=System.Data.SqlServerCe.3.5;provider connection string=\"Data Source=" + fileNev + "\"");
+            if (File.Exists(fileNev)) db.Connection.Open();
         }
 
         /// <summary>
@@ -68,6 +68,7 @@ namespace Ber
             if (uj)
             {
                 DbForintBer.CreateDatabase();
+                DbForintBer.Connection.Open();
                 Alapadatok.Betoltes(DbForintBer);
             }
             if (Globalis.AktualisVAzon == "") Globalis.AktualisVAzon = PeldaCegVAzon;
@@ -174,8 +175,9 @@ namespace Ber
         public IQueryable<JOGVISZONY> Jogviszonyok(Szamfejtes.Tipus? tipus, bool csakAktivak = false, short honapTol = 0, short honapIg = 0, string vazon = null, bool osszesCeg = false)
         {
             List<string> jellegek = TipusJellegei(tipus);
-            return JogviszonyLekerdezes(csakAktivak, honapTol == 0 ? Globalis.AktualisHonapInt : honapTol, honapIg == 0 ? Globalis.AktualisHonapInt : honapIg,
-                vazon ?? (osszesCeg ? null : Globalis.AktualisVAzon)).Where(j => jellegek == null || jellegek.Contains(j.FoglalkozasJellege));
+            IQueryable<JOGVISZONY> jogviszonyok = JogviszonyLekerdezes(csakAktivak, honapTol == 0 ? Globalis.AktualisHonapInt : honapTol, honapIg == 0 ? Globalis.AktualisHonapInt : honapIg,
+                vazon ?? (osszesCeg ? null : Globalis.AktualisVAzon));
+            return jellegek == null ? jogviszonyok : jogviszonyok.Where(j => jellegek.Contains(j.FoglalkozasJellege));
         }
 
         // Szamfejtes.JellegekTipusbol (Berszamfejtes.cs) párja, amíg az a számfejtő motorral együtt be nem kerül
@@ -211,7 +213,8 @@ namespace Ber
         public IQueryable<SZAMFEJT> Szamfejtesek(Szamfejtes.Tipus? tipus, short honapTol, short honapIg, bool hokozivel = false)
         {
             List<string> jellegek = TipusJellegei(tipus);
-            return AktualisSzamfejtesek(honapTol, honapIg, hokozivel).Where(sz => jellegek == null || jellegek.Contains(sz.FOGJEL));
+            IQueryable<SZAMFEJT> szamfejtesek = AktualisSzamfejtesek(honapTol, honapIg, hokozivel);
+            return jellegek == null ? szamfejtesek : szamfejtesek.Where(sz => jellegek.Contains(sz.FOGJEL));
         }
 
         /// <summary>
@@ -220,7 +223,8 @@ namespace Ber
         public IQueryable<SZAMFEJT> AktualisSzamfejtesek(Szamfejtes.Tipus? tipus, int honapTol, int honapIg, bool hokozivel = false, bool nevSzerint = false)
         {
             List<string> jellegek = TipusJellegei(tipus);
-            return AktualisSzamfejtesek(honapTol, honapIg, hokozivel, nevSzerint).Where(sz => jellegek == null || jellegek.Contains(sz.FOGJEL));
+            IQueryable<SZAMFEJT> szamfejtesek = AktualisSzamfejtesek(honapTol, honapIg, hokozivel, nevSzerint);
+            return jellegek == null ? szamfejtesek : szamfejtesek.Where(sz => jellegek.Contains(sz.FOGJEL));
         }
 
         public IQueryable<SZAMFEJT> AktualisSzamfejtesekJogviszony(int jogazon, int honapTol, int honapIg, bool hokozivel = false)

@@ -450,6 +450,7 @@ namespace System.Data.Objects
         {
             string dir = Path.GetDirectoryName(Path.GetFullPath(connection.DataSource));
             if (!string.IsNullOrEmpty(dir)) Directory.CreateDirectory(dir);
+            bool wasOpen = connection.State == ConnectionState.Open;
             EnsureOpen();
             using (EntityTransaction own = connection.CurrentTransaction == null ? (EntityTransaction)connection.BeginTransaction() : null)
             {
@@ -467,6 +468,7 @@ namespace System.Data.Objects
                 }
                 own?.Commit();
             }
+            if (!wasOpen) connection.Close();
         }
 
         public bool DatabaseExists()
