@@ -231,7 +231,10 @@ namespace ClassExtensions
                 if (tipus.Name.LocalName == "EntityType" && (string)tipus.Attribute("Name") == entitas.GetType().Name)
                     foreach (var mezo in tipus.Elements())
                         if ((string)mezo.Attribute("Name") == oszlopNev && mezo.Attribute("MaxLength") != null)
-                            return (int)mezo.Attribute("MaxLength");
+                        {
+                            int hossz;
+                            return int.TryParse((string)mezo.Attribute("MaxLength"), NumberStyles.Integer, CultureInfo.InvariantCulture, out hossz) ? hossz : int.MaxValue;
+                        }
             return int.MaxValue;
         }
 
