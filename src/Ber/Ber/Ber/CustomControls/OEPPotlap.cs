@@ -98,13 +98,13 @@ namespace Ber.CustomControls
                     tetel.IdoszakVegDatum = ConvertedDate;
 
                     tetel.Jogcim = dgRow.Cells["JOGCIM"].FormattedValue.ToString();
-                    if (dgRow.Cells["JOGCIM"].Value.ToString() == Tulora_Azon.ToString())
+                    if (Convert.ToString(dgRow.Cells["JOGCIM"].Value) == Tulora_Azon.ToString())
                     {
                         tetel.OEPKod = Tulora_OEP_Kod.ToString();
                     }
                     else
                     {
-                        string nemraz = dgRow.Cells["JOGCIM"].Value.ToString();
+                        string nemraz = Convert.ToString(dgRow.Cells["JOGCIM"].Value);
                         NemRend nr = nrLista.FirstOrDefault(n => n.NEMRAZ.ToString() == nemraz);
                         tetel.OEPKod = nr == null ? dgRow.Cells["JOGCIM"].FormattedValue.ToString() : nr.OEPKod;
                     }
