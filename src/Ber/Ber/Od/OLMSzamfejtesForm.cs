@@ -521,7 +521,7 @@ namespace Ber
 						}
 						else
 						{
-							onnaptar[i - 1] = "M"[0];
+							onnaptar[i - 1] = szamfejtes.szDB.NAPTAR[i - 1] == '0' ? '0' : "M"[0];
 						}
 					}
 				}
