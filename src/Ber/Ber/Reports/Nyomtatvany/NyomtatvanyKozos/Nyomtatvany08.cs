@@ -22,8 +22,9 @@ namespace Ber
                 Where(j => j.MunkaeroPiacraAdokedvKerelem == true && j.MunkaeroPiacraGyerKedvKerelemDatum != null).
                 Where(j => j.MunkaeroPiacraGyerKedvKerelemDatum >= KezdoDatum && j.MunkaeroPiacraGyerKedvKerelemDatum <= VegDatum)
                 .OrderBy(j => j.SZEMELY.VEZNEV).ThenBy(j => j.SZEMELY.UTONEV).ToList();
-            IEnumerator<JOGVISZONY> osszesek = euker.Union(egykerelem).GetEnumerator();
-            for (int lap = 1; lap <= (euker.Count + egykerelem.Count + 2) / 3; lap++)// betelt, ha 3x4/3=4
+            List<JOGVISZONY> osszesLista = euker.Union(egykerelem).ToList();
+            IEnumerator<JOGVISZONY> osszesek = osszesLista.GetEnumerator();
+            for (int lap = 1; lap <= (osszesLista.Count + 2) / 3; lap++)// betelt, ha 3x4/3=4
             {
                 ceges.JogviszonySorszam = lap;
                 ALapFejlec("0103", ceges, false);
