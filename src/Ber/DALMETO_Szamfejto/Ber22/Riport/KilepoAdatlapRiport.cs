@@ -447,7 +447,7 @@ namespace Ber
                     OsztalekAdoEnel = 0;
                     if (szejut.SZAMFEJT.SZJALenemvonhatoKod.NullOrEmpty())
                     {
-                        OsztalekAdoEnel = szejut.SZAMFEJT.EgyebOsztalekElolegAdoja - szejut.SZAMFEJT.EgyebOsztalekElolegAdojaTargyevi ?? 0;
+                        OsztalekAdoEnel = szejut.SZAMFEJT.EgyebOsztalekElolegAdoja - (szejut.SZAMFEJT.EgyebOsztalekElolegAdojaTargyevi ?? 0);
                     }
                     MezoErtekek[szejut.AdatlapSor + "-E"] += szejut.SZAMFEJT.NemOsszevonandoSZJA_ - OsztalekAdoEnel;
                 }
