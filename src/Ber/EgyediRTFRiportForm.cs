@@ -351,7 +351,7 @@ namespace Ber
 
 		private void EgyediListaGridView_CellClick(object sender, DataGridViewCellEventArgs e)
 		{
-			if (BROWSE.Index == e.ColumnIndex)
+			if (BROWSE.Index == e.ColumnIndex && e.RowIndex >= 0)
 			{
 				if (openFileDialogRTF.ShowDialog() == DialogResult.OK)
 				{
