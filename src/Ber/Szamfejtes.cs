@@ -195,7 +195,7 @@ namespace Ber
                     decimal EredetiBerenkivuliOsszegMinimalBerSzazalek = Allando.MinimalBer(1) * (szejut.BerenKivuliErthatSzaz ?? 0) / 100 - EredetiBerenkivuliOsszeg;
                     if (EredetiBerenkivuliOsszegMinimalBerSzazalek < 0)
                         EredetiBerenkivuliOsszegMinimalBerSzazalek = 0;
-                    if (EredetiBerenkivuliOsszegFix == 0)
+                    if ((szejut.BerenKivuliErthatFT ?? 0) == 0)
                     {
                         EJBerenKVOsszeg = EredetiBerenkivuliOsszegMinimalBerSzazalek;
                     }
