@@ -540,7 +540,7 @@ namespace Ber
             ossz["szoch_kedv_Mgmunk"] = szamfejtesek1.Where(s => s.SzakkepzNemIgenyloMunkKedvOsszeg.HasValue && s.FEOR9esKedvezmeny == false).Sum(s => (int)((s.SzochoKedv050SzazAlap ?? 0) * Allando.SzocialHozzajarulasiAdoSzazalekH(honap) / 100 + (decimal).5) - (int)((s.SzochoKedv050SzazAlap ?? 0) * Allando.SzocHoKedv_SzakkepzetsegetNemIgenyloSzazalek(honap) / 100 + (decimal).5));
             ossz["szoch_kedv_Mgmunk"] = ossz["szoch_kedv_Mgmunk"].KerekitNull();
 
-            int _0 = szamfejtesek1.Where(s => s.GyedetKoveto3GYKedvOsszeg.HasValue).Sum(s => (int)((s.SzochoKedv000SzazAlap ?? 0) * (decimal)19.5 / 100 + (decimal).5) - (int)((s.SzochoKedv000SzazAlap ?? 0) * (decimal)19.5 / 100 + (decimal).5));
+            int _0 = szamfejtesek1.Where(s => s.GyedetKoveto3GYKedvOsszeg.HasValue).Sum(s => (int)((s.SzochoKedv000SzazAlap ?? 0) * Allando.SzocialHozzajarulasiAdoSzazalekH(honap) / 100 + (decimal).5));
             int _50 = szamfejtesek1.Where(s => s.GyedetKoveto3GYKedvOsszeg.HasValue).Sum(s => (int)((s.SzochoKedv050SzazAlap ?? 0) * Allando.SzocialHozzajarulasiAdoSzazalekH(honap) / 100 + (decimal).5) - (int)((s.SzochoKedv050SzazAlap ?? 0) * (decimal)9.75 / 100 + (decimal).5));
             ossz["szoch_kedv_anyasagi3gy"] = _0 + _50;
             ossz["szoch_kedv_anyasagi3gy"] = ossz["szoch_kedv_anyasagi3gy"].KerekitNull();
@@ -621,7 +621,7 @@ namespace Ber
             ossz["g_ekhomag"] = (ossz["g_ekhomags"] ?? 0) + (ossz["g_ekhomag_tb_jarulek"] ?? 0);
             EzerreKerekit(ossz["g_ekhomag"], ref ossz, "k_ekhomag");
 
-            if (ossz["g_ekhomag"] > 0 || ossz["g_ekhomag"] > 0 || ossz["g_ekhofogl"] > 0 || ossz["g_ekhoegt"] > 0)
+            if (ossz["g_ekhomag"] > 0 || ossz["g_ekhonyug"] > 0 || ossz["g_ekhofogl"] > 0 || ossz["g_ekhoegt"] > 0)
                 ossz.Elements["f_egysz_koz"].FeltetellelLatszik_mostLatszik = true;
 
             ossz["g_efkh"] = szamfejtesek1.Sum(s => s.EgyszerusitettKozteher);
