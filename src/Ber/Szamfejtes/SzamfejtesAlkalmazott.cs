@@ -216,7 +216,7 @@ namespace Ber
                     decimal TbAlapOsszesenKerekitettMinimummal = JarulekAlapMinimum().Kerekit();
                     result = OsszesBer() + szDB.BetegSzabEllatasDija + szDB.BetegszabadsagKorrekcioPenz + szDB.NemRendszeresJovedelemDijaNyugdijJarKoteles + szDB.NemRendszeresJovedelemDijaTbJarKoteles
                         + szDB.EgyebJuttatasokDijaAdoAlapEgyeniJarulekKoteles - szDB.EKHOsJovedelem;
-                    if (TbAlapOsszesenKerekitettMinimummal > (result ?? 0m))
+                    if (TbAlapOsszesenKerekitettMinimummal > (result ?? 0m) + szDB.EKHOsJovedelem)
                     {
                         szDB.INTCegetTerheloTbJarulekAlap = (TbAlapOsszesenKerekitettMinimummal - (result ?? 0m) - szDB.EKHOsJovedelem).HaNegativLegyenNulla();
                         result = (TbAlapOsszesenKerekitettMinimummal - szDB.EKHOsJovedelem).HaNegativLegyenNulla();
