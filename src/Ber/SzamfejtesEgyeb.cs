@@ -353,7 +353,7 @@ namespace Ber
             if (szDB.KifizetedoOsszeg < 0)
             {
                 decimal KifizetetOsszeg = (szDB.KifizetedoOsszeg ?? 0) + szDB.SzochjMaganszemelyOsszeg;
-                szDB.SzochjMaganszemelyOsszeg = Math.Min(KifizetetOsszeg, szDB.SzochjMaganszemelyOsszeg);
+                szDB.SzochjMaganszemelyOsszeg = Math.Min(KifizetetOsszeg, szDB.SzochjMaganszemelyOsszeg).HaNegativLegyenNulla();
                 szDB.SzochjMaganszemelyAlap = (szDB.SzochjMaganszemelyOsszeg / Allando.SzochjMaganszemelyAdokulcsSzazalek(honap) * 100).Kerekit();
                 szDB.KifizetedoOsszeg = KifizetetOsszeg - szDB.SzochjMaganszemelyOsszeg;
             }
