@@ -207,6 +207,11 @@ namespace Ber
                 foreach (DataRow dr in AlkTb21.Rows)
                 {
                     int honap = KonvertalInt(dr["HONAP"].ToString(), "TP adat", 0) ?? 0;
+                    if (honap < 1 || honap > 12)
+                    {
+                        Hibauzenet("Érvénytelen hónap a ALKTB táblában!");
+                        continue;
+                    }
                     DateTime datum = new DateTime(Globalis.SzamfejtesiEvInt - 1, honap, 1);
                     decimal BER22_KIF_NEM_EV_LEVONAS = KonvertalDecimal(dr["LEVONAS"].ToString(), "TP adat", 0) ?? decimal.Zero;
                     decimal BER22_KIF_NEM_ORA_B_KIFIZETVE = KonvertalDecimal(dr["KIFIZ"].ToString(), "TP adat", 0) ?? decimal.Zero;
