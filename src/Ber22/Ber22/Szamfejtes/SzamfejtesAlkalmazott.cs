@@ -278,7 +278,7 @@ namespace Ber
             else
             {
                 dateTime = dateTime.AddDays(1.0);
-                DateTime dateTime1 = (this.szDB.UtolsoMunkanap ?? DateTime.MinValue).AddDays(1.0);
+                DateTime dateTime1 = (this.szDB.UtolsoMunkanap ?? this.szDB.Kilepes ?? DateTime.MinValue).AddDays(1.0);
                 DateTime kilepes = this.szDB.Kilepes ?? DateTime.MinValue;
                 osszeNapok = Szamfejtes.MunkanapokSzamaCegesNaptarbol(dateTime1, kilepes, this.szDB.JOGVISZONY.Oraberes);
             }
