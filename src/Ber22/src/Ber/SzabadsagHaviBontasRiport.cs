@@ -172,7 +172,7 @@ namespace Ber
 
                     foreach (TAVOK tavok in Adatbazis.DB.DbForintBer.TAVOK.Where(t => t.TAVOKAZ == TavolletAzon || TavolletAzon == -1).OrderBy(t => t.NEV))
                     {
-                        decimal napokSzama = jv.SZAMFEJT.Where(sz => sz.AKTUALIS).SelectMany(sz => sz.SZTAVOL).Where(t => t.TAVOKAZ == tavok.TAVOKAZ).Sum(t => (decimal?)(t.KeziNapokSzama ?? t.NapokSzama)) ?? 0;
+                        decimal napokSzama = jv.SZAMFEJT.Where(sz => sz.AKTUALIS).SelectMany(sz => sz.SZTAVOL).Where(t => t.TAVOKAZ == tavok.TAVOKAZ || (tavok.TAVOKAZ == 17 && t.TAVOKAZ == 49)).Sum(t => (decimal?)(t.KeziNapokSzama ?? t.NapokSzama)) ?? 0;
 
                         var row = new
                         {
@@ -232,7 +232,7 @@ namespace Ber
                     {
                         if (tavolletAzonok == null || tavolletAzonok.Contains(tavok.TAVOKAZ))
                         {
-                            decimal napokSzama = jv.SZAMFEJT.Where(sz => sz.AKTUALIS).SelectMany(sz => sz.SZTAVOL).Where(t => t.TAVOKAZ == tavok.TAVOKAZ || t.TAVOKAZ == 49).Sum(t => (decimal?)(t.KeziNapokSzama ?? t.NapokSzama)) ?? 0;
+                            decimal napokSzama = jv.SZAMFEJT.Where(sz => sz.AKTUALIS).SelectMany(sz => sz.SZTAVOL).Where(t => t.TAVOKAZ == tavok.TAVOKAZ).Sum(t => (decimal?)(t.KeziNapokSzama ?? t.NapokSzama)) ?? 0;
 
                             if (TavolletAzon == 16)
                             {
