@@ -143,6 +143,8 @@ namespace Ber
                     return szum.toStringHu(0, 0);
                 else
                 {
+                    if (this.kontirElem == null)
+                        return "";
                     if (this.kontirElem.Lathatosag == OsszesitoSzamitas.Latszik.Igen)
                         return "0";
                     else if (this.kontirElem.Lathatosag == OsszesitoSzamitas.Latszik.Feltetellel)
@@ -170,6 +172,9 @@ namespace Ber
 
                 if (this.Ertek[honap - 1].HasValue && this.Ertek[honap - 1] != 0)
                     return this.Ertek[honap - 1].toStringHu(0, 0);
+
+                if (this.kontirElem == null)
+                    return "";
 
                 if (this.kontirElem.Lathatosag == OsszesitoSzamitas.Latszik.Igen)
                     return "0";
