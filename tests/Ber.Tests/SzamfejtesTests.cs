@@ -54,6 +54,18 @@ namespace Ber.Tests
             Assert.Equal(52000, sz.SzocHoOsszeg);         // 13 %
         }
     
+        // a bértörténet két egymást követő azonos sora (március 10-ig és 15-ig 300 000 Ft) egy időszak: a 400 000 Ft-os bér március 16-tól jár
+        [Fact]
+        public void BertortenetEgyezoSorai()
+        {
+            JOGVISZONY jogviszony = UjAlkalmazott(400000, new DateTime(1980, 5, 5));
+            jogviszony.EHAVIBER.Add(new EHAVIBER { DATUM = new DateTime(2022, 3, 10), EBER = 300000 });
+            jogviszony.EHAVIBER.Add(new EHAVIBER { DATUM = new DateTime(2022, 3, 15), EBER = 300000 });
+            var idoszakok = Segedeszkoz.OsszefuzBer(jogviszony, new DateTime(2022, 3, 1), new DateTime(2022, 3, 31));
+            Assert.Equal(new[] { new DateTime(2022, 3, 1), new DateTime(2022, 3, 16) }, idoszakok.Select(o => o.Kezdet));
+            Assert.Equal(new[] { new DateTime(2022, 3, 15), new DateTime(2022, 3, 31) }, idoszakok.Select(o => o.Veg));
+        }
+
         // az előző évből átvett részletezett letiltás: a tőke idén levonandó 132 800 Ft-ja (167 200 Ft-ját 2021-ben fizették) és a
         // végrehajtási költség; a januári levonás (a 266 000 Ft nettó 33 %-a) sorszám szerint a tőkére és 5 % jutalékára jut
         [Fact]

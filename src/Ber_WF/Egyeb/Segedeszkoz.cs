@@ -262,6 +262,7 @@ namespace Ber
                     lista.Remove(elozo);
                     elozo.Veg = Korabbi(x.Meddig, veg);
                     lista.Add(elozo);
+                    aktualis = elozo.Veg.AddDays(1);
                 }
                 else
                 {
@@ -294,8 +295,10 @@ namespace Ber
                 if (x.Ertek == elozo.Ertek)
                 {
                     lista.Remove(elozo);
-                    elozo.Veg = x.Meddig;
+                    elozo.Veg = Korabbi(x.Meddig, veg);
                     lista.Add(elozo);
+                    aktualis = elozo.Veg.AddDays(1).Date;
+                    if (x.Meddig >= veg) break;
                     continue;
                 }
                 else
@@ -340,6 +343,7 @@ namespace Ber
                     lista.Remove(elozo);
                     elozo.Veg = Korabbi(x.Meddig, veg);
                     lista.Add(elozo);
+                    aktualis = elozo.Veg.AddDays(1);
                 }
                 else
                 {
@@ -372,6 +376,7 @@ namespace Ber
                     lista.Remove(elozo);
                     elozo.Veg = Korabbi(x.Meddig, veg);
                     lista.Add(elozo);
+                    aktualis = elozo.Veg.AddDays(1);
                 }
                 else
                 {
