@@ -523,7 +523,7 @@ public string LFelosztArany { get; set; }
             if (LatszikSzocho)
             {
                 if (sz.FOGJEL == Allando.FoglalkoztatasJellege.SzakmunkasTanulo3 && sz.SzakmTanJarulekFizMod != Allando.SzakmunkasTanJarulekFiz.NemBiztositott3)
-                    Munkaltatoi.Add(new { Nev = f("Szociális hozzájárulási adó:"), Megjegyzes = (17.5M).toStringHu(0, 1) + "%", Alap = sz.SzocHoAdoAlap, Osszeg = sz.SzocHoAdoAlap * Allando.SzocialHozzajarulasiAdoSzazalekH(1) / 100 });
+                    Munkaltatoi.Add(new { Nev = f("Szociális hozzájárulási adó:"), Megjegyzes = Allando.SzocialHozzajarulasiAdoSzazalekH(sz.IDOSZAK).toStringHu(0, 1) + "%", Alap = sz.SzocHoAdoAlap, Osszeg = sz.SzocHoAdoAlap * Allando.SzocialHozzajarulasiAdoSzazalekH(sz.IDOSZAK) / 100 });
                 else if (sz.BenzinkutKedvErvenyesit == true)
                     Munkaltatoi.Add(new { Nev = f("Szociális hozzájárulási adó:"), Megjegyzes = Allando.SzocialHozzajarulasiAdoSzazalekH(sz.IDOSZAK).toStringHu(0, 1) + "%", Alap = sz.SzocHoAdoAlap, Osszeg = 0.000001M });
                 else Munkaltatoi.Add(new { Nev = f("Szociális hozzájárulási adó:"), Megjegyzes = Allando.SzocialHozzajarulasiAdoSzazalekH(sz.IDOSZAK).toStringHu(0, 1) + "%", Alap = sz.SzocHoAdoAlap, Osszeg = sz.SzocHoAdoAlap * Allando.SzocialHozzajarulasiAdoSzazalekH(sz.IDOSZAK) / 100 });
