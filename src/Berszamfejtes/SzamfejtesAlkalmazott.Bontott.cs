@@ -38,7 +38,7 @@ namespace Ber
                 }
                 else
                 {
-                    for (int i2 = 1; i2 < DateTime.DaysInMonth(datum.Year, datum.Month); i2++)
+                    for (int i2 = 1; i2 <= DateTime.DaysInMonth(datum.Year, datum.Month); i2++)
                     {
                         if (Segedeszkoz.EzVasarnap(datum.Year, datum.Month, i2))
                         {
@@ -53,7 +53,7 @@ namespace Ber
                         Ledolgozottorak += ledolgozottorakSzama = szFej.KeziLedolgozottOrakSzama ?? szFej.LedolgozottOrakSzama;
                         decimal fizetettTavoloraNemMunkanapSzemelyesNaptarban = (szFej.FizetettTavolletOrakSzama - szFej.FizUnnOra - szFej.FizKereseptelenTavolOra + szFej.NemFizTavOrakAmiMunkanapSzemelyesNaptarban - szFej.FelmentesiIdoreEsoUnnepnapOrakOraberesnek);
                         ledolgozottEsFizetettOra += ledolgozottorakSzama + fizetettTavoloraNemMunkanapSzemelyesNaptarban;
-                        for (int i2 = 1; i2 < DateTime.DaysInMonth(datum.Year, datum.Month) && i2 < szFej.NAPTAR.Length; i2++)
+                        for (int i2 = 1; i2 <= DateTime.DaysInMonth(datum.Year, datum.Month) && i2 <= szFej.NAPTAR.Length; i2++)
                         {
                             if (Segedeszkoz.EzVasarnap(datum.Year, datum.Month, i2))
                             {
