@@ -223,7 +223,8 @@ namespace Ber
                         Adatbazis.DB.DbForintBer.SaveChanges();
 
                         // Az önellenőrzési azonosítókat cseréljük:
-                        var szamfListaVallalat = Adatbazis.DB.DbForintBer.SZEMELY.Where(sze => sze.VAzon == vallat).SelectMany(sze => sze.JOGVISZONY).SelectMany(jo => jo.SZAMFEJT);
+                        string celVAzon = (Vallalatok.Count == 1 && ujVAzon != "") ? ujVAzon : vallat;
+                        var szamfListaVallalat = Adatbazis.DB.DbForintBer.SZEMELY.Where(sze => sze.VAzon == celVAzon).SelectMany(sze => sze.JOGVISZONY).SelectMany(jo => jo.SZAMFEJT);
                         foreach (SZAMFEJT o in szamfListaVallalat.Where(o => o.ONELLSZAMF != null))
                         {
                             if (SZAMFDict.ContainsKey(o.ONELLSZAMF ?? 0))
@@ -625,7 +626,7 @@ namespace Ber
                     }
 
                     // KTGHELY1:
-                    if (elem.KTGHELY != null)
+                    if (elem.KTGHELY1 != null)
                     {
                         KTGHELY kt = ujVallalat.KTGHELY.FirstOrDefault(k => k.Kod == elem.KTGHELY1.Kod && k.KTGNEV == elem.KTGHELY1.KTGNEV);
                         jv.KTGHELY1 = kt;
