@@ -413,6 +413,19 @@ namespace Ber.CustomControls
 
                 }
 
+                if (AtutalandoElemLista.Count > 1 || AktualaisAtutalas != AtutalandoElemLista.First())
+                {
+                    if (AktualaisAtutalas != null)
+                    {
+                        AtutalasMegjelenit(AktualaisAtutalas, true);
+                    }
+                    else
+                    {
+                        KijelzesTorlese();
+                        Valtozott = false;
+                    }
+                }
+
             }
             else
             {
@@ -472,6 +485,7 @@ namespace Ber.CustomControls
 
 
             Adatbazis.DB.SaveDB(true, true, false);
+            AktualaisAtutalas.AtutalasDBID = atu.ID;
             Valtozott = false;
             if (UtalasokValtoztak != null)
             {
