@@ -43,7 +43,7 @@ namespace Ber
                 allapotLabel.Text = "Nem található az előző évi adatbázis!";
                 return;
             }
-            elozoEviDB = new ElozoEviDB.DBForintBerElozoEvEntities("metadata=res://*/DBForintBerElozoEvModel.csdl;provider=System.Data.SqlServerCe.3.5;provider connection string=\"Data Source=" + fajlTextBox.Text + "\"");
+            elozoEviDB = new ElozoEviDB.DBForintBerElozoEvEntities("metadata=res://*/DBForintBerElozoEvModel.csdl|res://*/DBForintBerElozoEvModel.ssdl|res://*/DBForintBerElozoEvModel.msl;provider=System.Data.SqlServerCe.3.5;provider connection string=\"Data Source=" + fajlTextBox.Text + "\"");
             elozoEviDB.Connection.Open();
             foreach (ElozoEviDB.VALLAL vallalat in elozoEviDB.VALLAL.Where(v => v.VAzon != Adatbazis.DB.PeldaCegVAzon).OrderBy(v => v.VAzon))
                 cegekListBox.Items.Add(new ListBoxDataSource(vallalat.VAzon, vallalat.VAzon + " - " + vallalat.VNEV));
