@@ -48,7 +48,8 @@ namespace Ber
         protected override string SorHiba(DataGridViewRow sor, List<DataGridViewRow> minden)
         {
             if (!IsmertKod(sor)) return "Válassza ki a bérpótlékot!";
-            POTLEK potlek = Adatbazis.DB.DbForintBer.POTLEK.First(p => p.POTAZON.ToString() == Kod(sor, "Potlek"));
+            int azon = int.Parse(Kod(sor, "Potlek"));
+            POTLEK potlek = Adatbazis.DB.DbForintBer.POTLEK.First(p => p.POTAZON == azon);
             if (potlek.POTMOD == Allando.BerpotlekSzamitasModja.OrazberSzorzo4 && (Szam(sor, "Ora") ?? -1) < 0) return "Adja meg az órák számát!";
             if (potlek.POTMOD != Allando.BerpotlekSzamitasModja.OrazberSzorzo4 && Szam(sor, "Mertek") == null) return "Adja meg a pótlék mértékét!";
             foreach (string oszlop in new[] { "Szorzo", "KeziOsszeg" })
@@ -65,7 +66,8 @@ namespace Ber
 
         protected override void SorBeirasa(DataGridViewRow sor, SZBERPOT p)
         {
-            POTLEK potlek = Adatbazis.DB.DbForintBer.POTLEK.First(t => t.POTAZON.ToString() == Kod(sor, "Potlek"));
+            int azon = int.Parse(Kod(sor, "Potlek"));
+            POTLEK potlek = Adatbazis.DB.DbForintBer.POTLEK.First(t => t.POTAZON == azon);
             if (p.POTAZON != potlek.POTAZON)
             {
                 p.POTAZON = potlek.POTAZON;
