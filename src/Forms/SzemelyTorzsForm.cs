@@ -518,7 +518,7 @@ namespace Ber
 
         private void VegzettsegTorlesButton_Click(object sender, EventArgs e)
         {
-            if (!VegzettsegGridView.ContainsFocus || VegzettsegGridView.CurrentRow == null) return;
+            if (tabControl.SelectedTab != nyugdijPage || VegzettsegGridView.CurrentRow == null) return;
             DataGridViewRow sor = VegzettsegGridView.CurrentRow;
             VegzettsegGridView.CancelEdit();
             TorlesJelolese(sor.Tag as Vegzettseg);

@@ -83,6 +83,15 @@ namespace Ber.Tests
             Mezo<TextBox>(uj, "gyerKerNevTextBox").Text = "Panna";
             Mezo<MaskedTextBox>(uj, "eSzulIdoTextBox").Text = "2015.03.02";
             Assert.Empty(Gomb(uj, "EltartottOKButton"));
+            // a felvett végzettség törölhető egérrel is: a kattintás a Törlés gombra viszi a fókuszt
+            lapok.SelectedTab = Mezo<TabPage>(uj, "nyugdijPage");
+            Gomb(uj, "VegzettsegUjButton");
+            GridViewControl vegzettsegek = Mezo<GridViewControl>(uj, "VegzettsegGridView");
+            vegzettsegek.CurrentCell.Value = "Érettségi";
+            vegzettsegek.EndEdit();
+            Mezo<Button>(uj, "VegzettsegTorlesButton").Focus();
+            Gomb(uj, "VegzettsegTorlesButton");
+            Assert.Equal(0, vegzettsegek.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
             lapok.SelectedTab = Mezo<TabPage>(uj, "emlekezPage");
             Gomb(uj, "EmlekUjButton");
             Mezo<MaskedTextBox>(uj, "emlekDatumTextBox").Text = "2022.06.30";
