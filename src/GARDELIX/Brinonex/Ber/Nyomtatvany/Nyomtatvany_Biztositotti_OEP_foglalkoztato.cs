@@ -281,8 +281,10 @@ namespace Ber
                         tr.Rollback();
                         Adatbazis.DB.AdatbazisContextReset(ref Adatbazis.DB.DbForintBer, true);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        log.Error("Hiba a szerződéses jövedelem számítása közben", ex);
+                        HibaLista.Add("Hiba a szerződéses jövedelem számítása közben: " + ex.Message);
                         tr.Rollback();
                         Adatbazis.DB.AdatbazisContextReset(ref Adatbazis.DB.DbForintBer, true);
                     }
