@@ -19,6 +19,7 @@ namespace Ber.CustomControls
 		private Dictionary<string, string> Mezok = new Dictionary<string, string>();
 		private Dictionary<string, string> MegtalaltMezok = new Dictionary<string, string>();
 		private const string HIBA = "HIBA!";
+		private Exception riportHiba;
 		public string DokumentumNev { get; set; }
 		#region properties
 		public string RiportFileNev { get; set; }
@@ -167,6 +168,7 @@ namespace Ber.CustomControls
 			Cursor.Hide();
 			pictureBox.Location = new Point((this.Size.Width - pictureBox.Size.Width) / 2, (this.Size.Height - pictureBox.Size.Height) / 2);
 			Application.DoEvents();
+			riportHiba = null;
 			if (Riport != null)
 			{
 				OsForm.AnimacioFolyamatban = true;
@@ -187,6 +189,10 @@ namespace Ber.CustomControls
 			try
 			{
 
+				if (riportHiba != null)
+				{
+					throw new Exception(riportHiba.Message, riportHiba);
+				}
 				StreamReader sr;
 				if (KulsoFiletHasznal)
 				{
@@ -224,6 +230,7 @@ namespace Ber.CustomControls
 			}
 			catch (System.Exception ex)
 			{
+				Cursor.Show();
 				pictureBox.SendToBack();
 				pictureBox.Visible = false;
 				textControl.Visible = false;
@@ -938,6 +945,7 @@ namespace Ber.CustomControls
 							break;
 						}
 					}
+					previousIndex++;
 				}
 				foreach (TXTextControl.HeaderFooter foldppls in textControl.Sections.GetItem().HeadersAndFooters)
 				{
@@ -1018,7 +1026,14 @@ namespace Ber.CustomControls
 
 		private void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
 		{
-			Riport.Letrehoz();
+			try
+			{
+				Riport.Letrehoz();
+			}
+			catch (Exception ex)
+			{
+				riportHiba = ex;
+			}
 		}
 
 		private void pdfToolStripMenuItem_Click(object sender, EventArgs e)
