@@ -85,7 +85,7 @@ namespace Ber
                 jogviszonyok = jogviszonyok.OrderBy(j => j.KTGHELY1 == null ? "" : j.KTGHELY1.Kod);
 
             var datas = new List<object>();
-            foreach (JOGVISZONY j in jogviszonyok.OrderBy(j => j.SZEMELY.VEZNEV))
+            foreach (JOGVISZONY j in (Koltseghelyenkent ? ((IOrderedQueryable<JOGVISZONY>)jogviszonyok).ThenBy(j => j.SZEMELY.VEZNEV) : jogviszonyok.OrderBy(j => j.SZEMELY.VEZNEV)))
             {
                 System.Windows.Forms.Application.DoEvents();
 
