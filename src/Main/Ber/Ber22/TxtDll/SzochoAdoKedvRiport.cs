@@ -55,7 +55,7 @@ namespace Ber
                 SZochoAdoKEdvElemek.SzazalekSZ1 = (szamfejtes.SzocHoAdoAlap + szamfejtes.SzochjMunkaltatoSzakmunkasTanuloAlap) * Allando.SzocialHozzajarulasiAdoSzazalekH(szamfejtes.IDOSZAK) / 100;
 
                 if (szamfejtes.FOGJEL == Allando.FoglalkoztatasJellege.SzakmunkasTanulo3 && szamfejtes.SzakmTanJarulekFizMod != Allando.SzakmunkasTanJarulekFiz.NemBiztositott3)
-                    SZochoAdoKEdvElemek.SzazalekSZ1 = (szamfejtes.SzocHoAdoAlap + szamfejtes.SzochjMunkaltatoSzakmunkasTanuloAlap) * 17.5M / 100;
+                    SZochoAdoKEdvElemek.SzazalekSZ1 = (szamfejtes.SzocHoAdoAlap + szamfejtes.SzochjMunkaltatoSzakmunkasTanuloAlap) * Allando.SzocialHozzajarulasiAdoSzazalekH(szamfejtes.IDOSZAK) / 100;
                 
                 SZochoAdoKEdvElemek.KedvNemErintettAlap = szamfejtes.SzocHoAdoAlap + szamfejtes.SzochjMunkaltatoSzakmunkasTanuloAlap - SZochotKedvezmenyesito;
                 SZochoAdoKEdvElemek.KedvTipusa = KedvezmenyNev;
