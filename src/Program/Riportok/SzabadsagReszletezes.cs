@@ -87,6 +87,8 @@ namespace Ber
                 Reszletek r = new Reszletek();
                 r.Idoszak = new DateTime(Globalis.SzamfejtesiEvInt, item.SZAMFEJT.IDOSZAK, item.TOL ?? 1).toStringSpecHu(false) + "-";
                 r.Idoszak += new DateTime(Globalis.SzamfejtesiEvInt, item.SZAMFEJT.IDOSZAK, item.IG ?? 1).toStringSpecHu(true);
+                r.Nap = (item.KeziNapokSzama ?? item.NapokSzama).toStringHu(5, 2, false);
+                r.Ora = (item.KeziOrakSzama ?? item.OrakSzama ?? 0).toStringHu(5, 2, false);
                 reszletek.Add(r);
                 NapokOsszesitve += item.KeziNapokSzama ?? item.NapokSzama;
                 OrakOsszesitve += item.KeziOrakSzama ?? item.OrakSzama ?? 0;
