@@ -46,7 +46,7 @@ namespace Ber
                     {
 
                         szem["szocho_22szaz_kedv_alap_jav"].ValueD = AranytSzamol(sz.SzochoKedv000SzazAlap ?? 0, arany);
-                        szem["szocho_22szaz_kedv_osszeg_jav"].ValueD = AranytSzamol(((sz.SzochoKedv000SzazAlap ?? 0)) * 19.5m / 100, arany);
+                        szem["szocho_22szaz_kedv_osszeg_jav"].ValueD = AranytSzamol(((sz.SzochoKedv000SzazAlap ?? 0)) * Allando.SzocialHozzajarulasiAdoSzazalekH(sz.IDOSZAK) / 100, arany);
 
                         if (szem["szocho_osszeg_kedv_jav"].ValueD < szem["szocho_22szaz_kedv_osszeg_jav"].ValueD)
                         {
@@ -64,11 +64,11 @@ namespace Ber
                         szem["szocho_110szaz_kedv_alap_jav"].ValueD = AranytSzamol(sz.SzochoKedv050SzazAlap ?? 0, arany);
                         szem["szocho_110szaz_kedv_osszeg_jav"].ValueD =
                             AranytSzamol(
-                            ((sz.SzochoKedv050SzazAlap ?? 0)) * 19.5m / 100 / 2, arany);
+                            ((sz.SzochoKedv050SzazAlap ?? 0)) * Allando.SzocialHozzajarulasiAdoSzazalekH(sz.IDOSZAK) / 100 / 2, arany);
 
                         szem["szocho_110szaz_kotelez_alap_jav"].ValueD =  AranytSzamol(sz.SzochoKedv050SzazAlap ?? 0, arany);
                         szem["szocho_110szaz_kotelez_osszeg_jav"].ValueD =  AranytSzamol(MyExtensions.Kerekit((sz.SzochoKedv050SzazAlap ?? 0)*  Allando.SzocialHozzajarulasiAdoSzazalekH(sz.IDOSZAK) / 100)
-                            - MyExtensions.Kerekit((sz.SzochoKedv050SzazAlap ?? 0) * 19.5m / 100 / 2), arany);
+                            - MyExtensions.Kerekit((sz.SzochoKedv050SzazAlap ?? 0) * Allando.SzocialHozzajarulasiAdoSzazalekH(sz.IDOSZAK) / 100 / 2), arany);
                     }
 
 
