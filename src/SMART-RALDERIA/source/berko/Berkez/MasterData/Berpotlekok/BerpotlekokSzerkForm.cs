@@ -37,7 +37,10 @@ namespace Ber
         private void BerpotlekokSzerkForm_Load(object sender, EventArgs e)
         {
             ListakBeallitasa();
-            AdatokBetoltese();
+            if (!AdatokBetoltese())
+            {
+                Close();
+            }
         }
 
 
