@@ -303,7 +303,7 @@ namespace Ber
                 SzamfejtesAlkalmazott.TDijTipus TipusE = MilyenTDijTipusu();
 
                 if (szDB.BerezesiForma == Allando.BerezesiForma.Teljesitmeny3 && !szDB.Belepes.In(szDB.SzamfejtesKezdet, szDB.SzamfejtesVeg)
-                    && !(szDB.Belepes.In(Segedeszkoz.HonapEleje((szDB.SzamfejtesKezdet.AddMonths(-1)).Month), Segedeszkoz.HonapVege((szDB.SzamfejtesVeg.AddMonths(-1)).Month))
+                    && !(szDB.Belepes.In(Segedeszkoz.HonapEleje(szDB.SzamfejtesKezdet.AddMonths(-1).Month, szDB.SzamfejtesKezdet.AddMonths(-1).Year), Segedeszkoz.HonapVege(szDB.SzamfejtesVeg.AddMonths(-1).Month, szDB.SzamfejtesVeg.AddMonths(-1).Year))
                     && szDB.Belepes.Day != 1))
                 {
                     dij = 0;
