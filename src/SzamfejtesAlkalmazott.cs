@@ -109,7 +109,7 @@ namespace Ber
 
             // van vedett koru kedv?
             bool vanVedettKoruKedv = false;
-            if (szDB.Belepes.Month == honap && !(szDB.VedettKoruKedv))
+            if (szDB.Belepes.Month == honap && szDB.Belepes.Year == szamfejtesKezdet.Year && !(szDB.VedettKoruKedv))
                 vanVedettKoruKedv = Adatbazis.DB.AktualisSzamfejtesekSzemely(szDB.JOGVISZONY.SZEMELYAZ, szDB.IDOSZAK, szDB.IDOSZAK)
                     .Any(s => s.SZAMFAZON != szDB.SZAMFAZON && s.SzocHoKedvezmeny != 0 
                         && s.VedettKoruKedvOsszeg == null);
