@@ -92,6 +92,8 @@ namespace Ber
 
             int? jogAzon = JogviszonyGridView.AktualisJogviszony();
             JOGVISZONY jogviszony = Adatbazis.DB.DbForintBer.JOGVISZONY.FirstOrDefault( j => j.JOGAZON == jogAzon );
+            if ( jogviszony == null )
+                return;
             NyomtatasBeallitasForm nyomtatasBeallitas = new NyomtatasBeallitasForm( kitoltendo && !mindent, mindent );
 
             if ( mindent )
@@ -356,7 +358,7 @@ namespace Ber
                         UtolsoKivJogviszony[tabControl.TabPages.IndexOf( jarulekTabPage )] = JogviszonyGridView.AktualisJogviszony() ?? 0;
                         jarulekReportViewer.FoRiport = new JarulekIgazolas(
                             new List<int>() { UtolsoKivJogviszony[tabControl.TabPages.IndexOf( jarulekTabPage )] },
-                            Szamfejtes.Tipus.Vallalkozo, false
+                            Tipus, false
                         );
                         jarulekReportViewer.Betolt();
                     }
