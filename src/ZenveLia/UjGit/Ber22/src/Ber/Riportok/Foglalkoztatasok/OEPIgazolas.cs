@@ -280,7 +280,7 @@ namespace Ber
 
             ReportDataSource nemJobLett = new ReportDataSource();
 
-            List<ElozoTavollet> ujtavollet = Adatbazis.DB.DbForintBer.ElozoTavollet.Where(et => et.JOGAZON == jogviszony.JOGAZON && et.TAVOK.FIZETETT == false).ToList();
+            List<ElozoTavollet> ujtavollet = Adatbazis.DB.DbForintBer.ElozoTavollet.Where(et => et.JOGAZON == _JogAzon && et.TAVOK.FIZETETT == false).ToList();
 
             foreach (ElozoTavollet etav in ujtavollet)
             {
@@ -295,7 +295,7 @@ namespace Ber
                 _JovElNemlatottAdatok.Add(ujadat);
             }
 
-            foreach (Segedeszkoz.OsszefuzottTavollet tavollet in Segedeszkoz.TavolletekOsszefuzese(Adatbazis.DB.AktualisSzamfejtesekJogviszony(jogviszony.JOGAZON, 1, 12, false).SelectMany(j => j.SZTAVOL).Where(t => t.FIZETETT == false)
+            foreach (Segedeszkoz.OsszefuzottTavollet tavollet in Segedeszkoz.TavolletekOsszefuzese(Adatbazis.DB.AktualisSzamfejtesekJogviszony(_JogAzon, 1, 12, false).SelectMany(j => j.SZTAVOL).Where(t => t.FIZETETT == false)
                 .OrderBy(t => t.SZAMFEJT.IDOSZAK).ThenBy(t=>t.TOL).ToList()))
             {
                 if (tavollet.TAVOKAZ != 46)
