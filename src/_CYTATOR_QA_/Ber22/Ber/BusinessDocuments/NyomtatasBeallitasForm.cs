@@ -319,6 +319,7 @@ namespace Ber
 
             //ablakozás vége
             Settings.Default.Save();
+            this.DialogResult = DialogResult.OK;
             Close();
         }
 
@@ -733,7 +734,7 @@ namespace Ber
             // NyomtatButton
             // 
             this.NyomtatButton.BackColor = System.Drawing.Color.Transparent;
-            this.NyomtatButton.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.NyomtatButton.DialogResult = System.Windows.Forms.DialogResult.None;
             this.NyomtatButton.Location = new System.Drawing.Point(314, 406);
             this.NyomtatButton.Name = "NyomtatButton";
             this.NyomtatButton.Size = new System.Drawing.Size(184, 25);
