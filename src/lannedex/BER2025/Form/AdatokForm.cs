@@ -206,7 +206,7 @@ namespace Ber
                     if (folyamatbanVan == true)
                     {
                         if (folyamatbanLevoTavollet.TAVOKAZ == tavollétKódja
-                            && folyamatbanLevoTavollet.Veg.AddDays(1) == new DateTime((int)Globalis.ElozoSzamfejtesiEvInt, tav.SZAMFEJT.IDOSZAK, (int)(tav.TOL ?? 0)))                          
+                            && folyamatbanLevoTavollet.Veg.AddDays(1) == new DateTime((int)Globalis.ElozoSzamfejtesiEvInt, tav.SZAMFEJT.IDOSZAK, (int)(tav.TOL ?? 1)))                          
                         {
                             folyamatbanLevoTavollet = new OsszefuzottTavollet
                             {
