@@ -126,7 +126,7 @@ namespace Ber
             string tartozasok;
             if (Hatarozatok.Count == 0) { tartozasok = "A foglalkoztatott béréből jogerős határozat vagy jogszabály alapján levonandó tartozás nincs."; }
             else { tartozasok = "A foglalkoztatott bérét terhelő tartozások: " + HatarozatDarabszam.toStringOsszeg() + " db"; }
-            string betegszab = (Sz.SZAMFEJT.Where(sz => sz.AKTUALIS && !sz.HOKOZI).SelectMany(s => s.SZTAVOL).Where(ek => ek.TAVOKAZ == 16).Sum(ek => (decimal?)(ek.KeziNapokSzama ?? ek.NapokSzama)) ?? 0).toStringHu(0, 0, false);
+            string betegszab = (Sz?.SZAMFEJT.Where(sz => sz.AKTUALIS && !sz.HOKOZI).SelectMany(s => s.SZTAVOL).Where(ek => ek.TAVOKAZ == 16).Sum(ek => (decimal?)(ek.KeziNapokSzama ?? ek.NapokSzama)) ?? 0).toStringHu(0, 0, false);
 
             List<object> list = new List<object>();
             if (Sz != null) list.Add(new { Alcim = alcim, Cegnev = DB.vallalat.VNEV, CegCim = Segedeszkoz.TeljesCim(DB.vallalat), CegAdoszam = Segedeszkoz.AdoszamFormazasa(DB.vallalat.ADOSZAM), SzemelyNev = Segedeszkoz.TeljesNev(Sz.SZEMELY, Segedeszkoz.NevTipus.Mostani), SzuletesiNev = Segedeszkoz.TeljesNev(Sz.SZEMELY, Segedeszkoz.NevTipus.Szuletesi), SzemelyCim = Segedeszkoz.TeljesCim(Sz.SZEMELY), Adozaonosito = Sz.SZEMELY.ADOAZON, TAJ = Segedeszkoz.TAJFormazas(Sz.SZEMELY.TAJ), AnyjaNeve = Segedeszkoz.TeljesNev(Sz.SZEMELY, Segedeszkoz.NevTipus.Anyja), SzuletesiHely = Sz.SZEMELY.SZULHELY, SzuletesiDatum = Sz.SZEMELY.SZULIDO.toStringSpecHu(true), JoviszonyIdotartam = Sz.BELEPES.toStringSpecHu(false) + "-tól  " + Sz.KILEPES.toStringSpecHu(false) + "-ig", BetegszabNap = betegszab, TartozasokSzoveg = tartozasok, Varos_Datum = Sz.SZEMELY.VALLAL.HELYSEG + ", " + Globalis.AktualisSzamfejtesiDatum.toStringSpecHu(true) });
