@@ -75,7 +75,7 @@ namespace Ber
             
             //adóerősítés
             List<SZAMFEJT> szamfejt = Sz.SZAMFEJT.Where(sz => sz.AKTUALIS && !sz.HOKOZI).ToList();
-            var osszevonSzjaBazis = szamfejt.SelectMany(o => o.SZEJUT).Where(s => s.EGYEBJUT.SzamitasiMod == Allando.EgyebjutSzamitasiMod.Osszevon1);
+            var osszevonSzjaBazis = szamfejt.SelectMany(o => o.SZEJUT).Where(s => s.EGYEBJUT.SzamitasiMod == Allando.EgyebjutSzamitasiMod.Osszevon1).GroupBy(s => s.SZAMFEJT).Select(g => g.First()).ToList();
             decimal osszevonSzjaBazisOssz = osszevonSzjaBazis.Sum(s => (decimal?)(s.SZAMFEJT.SZJAAlap + s.SZAMFEJT.Anya4GyermekSZJAKedvOsszeg + s.SZAMFEJT.FiatalKedvezmenySZJAKedvOsszeg + s.SZAMFEJT.SzemelyiKedvErteke + s.SZAMFEJT.HazasKedvezmenyErteke + s.SZAMFEJT.EltartottKedvezmenyErteke)) ?? 0; //Összevonandó SZJA bázis kedvezmény nélkül
             decimal Anya4GyerekKedv = osszevonSzjaBazis.Sum(s => (decimal?)s.SZAMFEJT.Anya4GyermekSZJAKedvOsszeg) ?? 0;
             decimal fiatalKedv = osszevonSzjaBazis.Sum(s => (decimal?)s.SZAMFEJT.FiatalKedvezmenySZJAKedvOsszeg) ?? 0;
@@ -139,17 +139,17 @@ namespace Ber
             egyebReszletek.Add(er);
 
             // nem összevonás alá eső SZJA bázis
-            decimal nemOsszevonSzjaBazisOssz = szamfejtesek.SelectMany(o => o.SZEJUT).Where(s => s.EGYEBJUT.SzamitasiMod == Allando.EgyebjutSzamitasiMod.NemOsszevon2).Sum(s => (decimal?)(s.SZAMFEJT.NemOsszevonandoSZJA_ + s.SZAMFEJT.SZJALenemvonhatoOsszeg)) ?? 0;
+            decimal nemOsszevonSzjaBazisOssz = szamfejtesek.SelectMany(o => o.SZEJUT).Where(s => s.EGYEBJUT.SzamitasiMod == Allando.EgyebjutSzamitasiMod.NemOsszevon2).GroupBy(s => s.SZAMFEJT).Select(g => g.First()).Sum(s => (decimal?)(s.SZAMFEJT.NemOsszevonandoSZJA_ + s.SZAMFEJT.SZJALenemvonhatoOsszeg)) ?? 0;
             er = new EgyebReszletek();
             er.Megnvezes = "Nem összevonandó SZJA";
             er.Ertek = nemOsszevonSzjaBazisOssz;
             egyebReszletek.Add(er);
-            decimal tenylegesenLevontAdo = szamfejtesek.SelectMany(o => o.SZEJUT).Where(s => s.EGYEBJUT.SzamitasiMod == Allando.EgyebjutSzamitasiMod.NemOsszevon2).Sum(s => (decimal?)s.SZAMFEJT.NemOsszevonandoSZJA_) ?? 0;
+            decimal tenylegesenLevontAdo = szamfejtesek.SelectMany(o => o.SZEJUT).Where(s => s.EGYEBJUT.SzamitasiMod == Allando.EgyebjutSzamitasiMod.NemOsszevon2).GroupBy(s => s.SZAMFEJT).Select(g => g.First()).Sum(s => (decimal?)s.SZAMFEJT.NemOsszevonandoSZJA_) ?? 0;
             er = new EgyebReszletek();
             er.Megnvezes = "-ebből ténylegesen levont adó";
             er.Ertek = tenylegesenLevontAdo;
             egyebReszletek.Add(er);
-            decimal NemOsszevSzjaOsztAdoja = szamfejtesek.SelectMany(o => o.SZEJUT).Where(s => s.EGYEBJUT.SzamitasiMod == Allando.EgyebjutSzamitasiMod.NemOsszevon2).Sum(s => (decimal?)s.SZAMFEJT.EgyebOsztalekElolegAdoja) ?? 0;
+            decimal NemOsszevSzjaOsztAdoja = szamfejtesek.SelectMany(o => o.SZEJUT).Where(s => s.EGYEBJUT.SzamitasiMod == Allando.EgyebjutSzamitasiMod.NemOsszevon2).GroupBy(s => s.SZAMFEJT).Select(g => g.First()).Sum(s => (decimal?)s.SZAMFEJT.EgyebOsztalekElolegAdoja) ?? 0;
             
             if (NemOsszevSzjaOsztAdoja != 0)
             {
