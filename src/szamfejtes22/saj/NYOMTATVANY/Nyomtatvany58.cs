@@ -23,7 +23,7 @@ namespace Ber
         {
             vallalat = Adatbazis.DB.vallalat;
 
-            if (vallalat.ALAKUL.In(tol, ig))
+            if (vallalat != null && vallalat.ALAKUL.In(tol, ig))
             {
                 KezdoDatum = (DateTime)vallalat.ALAKUL;
             }
@@ -32,7 +32,7 @@ namespace Ber
                 KezdoDatum = tol;
             }
 
-            if (vallalat.CEGVEGE.In(tol, ig))
+            if (vallalat != null && vallalat.CEGVEGE.In(tol, ig))
             {
                 VegDatum = (DateTime)vallalat.CEGVEGE;
             }
@@ -103,13 +103,25 @@ namespace Ber
                 return hibaLista.Count();
             }
 
+            if (SzamfejtesVallakozo.NegyedevesBevallo(jogviszony))
+            {
+                Segedeszkoz.NegyedEv negyedev = Segedeszkoz.NegyedEvKiszamol(0, new DateTime(Globalis.SzamfejtesiEvInt, Honap, 1), true);
+                KezdoDatum = Segedeszkoz.Kesobbi(negyedev.Kezdet, jogviszony.BELEPES ?? DateTime.MinValue);
+                VegDatum = Segedeszkoz.Korabbi(negyedev.Veg, jogviszony.KILEPES ?? DateTime.MaxValue);
+
+                if (negyedev.NegyedevUtolsoHonapja == false)
+                {
+                    hibaLista.Add("A vállalkozónak csak negyedévente kell bevallást készíteni!");
+                }
+            }
+
             Boolean EgyediVallakozoSzuneteltetesKezdete = false;
 
             foreach (var thavonalV in jogviszony.HuzamosTavollet.Where(ht => ht.TAVOKAZ == Tav.Tk.EgyediVallSzuneteltetes))
             {
                 if (Segedeszkoz.VanAtfedesazIdoszakokKozott(thavonalV.DATUMTOL, thavonalV.DATUMIG, KezdoDatum, VegDatum))
                 {
-                    if (thavonalV.DATUMTOL <= KezdoDatum && thavonalV.DATUMIG >= VegDatum)
+                    if (thavonalV.DATUMTOL <= KezdoDatum && (thavonalV.DATUMIG ?? Segedeszkoz.TavoliJovo) >= VegDatum)
                     {
                         hibaLista.Add("Az egyéni vállalkozás szüneteltetése alatt nem kell 58-as bevallást benyújtania!");
                         return hibaLista.Count();
@@ -139,18 +151,6 @@ namespace Ber
             NyomtatvanyElemDictionary ny = new NyomtatvanyElemDictionary(Segedeszkoz.SzamfDatumEv + "58", this);
             BER.nyomtatvany Ny58 = new BER.nyomtatvany();
             nyomtatvanyLista.Add(Ny58);
-
-            if (SzamfejtesVallakozo.NegyedevesBevallo(jogviszony))
-            {
-                Segedeszkoz.NegyedEv negyedev = Segedeszkoz.NegyedEvKiszamol(0, new DateTime(Globalis.SzamfejtesiEvInt, Honap, 1), true);
-                KezdoDatum = Segedeszkoz.Kesobbi(negyedev.Kezdet, jogviszony.BELEPES ?? DateTime.MinValue);
-                VegDatum = Segedeszkoz.Korabbi(negyedev.Veg, jogviszony.KILEPES ?? DateTime.MaxValue);
-
-                if (negyedev.NegyedevUtolsoHonapja == false)
-                {
-                    hibaLista.Add("A vállalkozónak csak negyedévente kell bevallást készíteni!");
-                }
-            }
 
             List<JOGVISZONY> osszesVallakozoiJogviszony = null;
             osszesVallakozoiJogviszony = Adatbazis.DB.Jogviszonyok(Szamfejtes.Tipus.Vallalkozo, true, (short)KezdoDatum.Month, (short)VegDatum.Month).ToList();
@@ -533,15 +533,15 @@ namespace Ber
                 {
                     vallalkozas["anya_kedv_01_02"].Value = "N";
                 }
+            }
 
-                if (szamfejtesek.Any(sz => sz.FiatalKedvezmenySZJAKedvOsszeg > 0))
-                {
-                    vallalkozas["fiatal_kedv_01_02"].Value = "I";
-                }
-                else
-                {
-                    vallalkozas["fiatal_kedv_01_02"].Value = "N";
-                }
+            if (szamfejtesek.Any(sz => sz.FiatalKedvezmenySZJAKedvOsszeg > 0))
+            {
+                vallalkozas["fiatal_kedv_01_02"].Value = "I";
+            }
+            else
+            {
+                vallalkozas["fiatal_kedv_01_02"].Value = "N";
             }
 
             vallalkozas["tbjarulek_alapja_02"].ValueD = szamfejtesek.Sum(sz => sz.TbJarulekAlap).Kerekit();
