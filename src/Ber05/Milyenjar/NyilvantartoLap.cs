@@ -463,7 +463,7 @@ namespace Ber
 
             var szoho = new NyilvLapErtek("Szoc. hj. adó", Tipus.Alkalmazott | Tipus.Vallakozo | Tipus.Egyeb | Tipus.Egysz);
             ertekek.Add(szoho);
-            var szocho_fiatalok = new NyilvLapErtek("szakmunkástanulók után " + RiportAlap.Sz(17.5m, 1), Tipus.Alkalmazott);
+            var szocho_fiatalok = new NyilvLapErtek("szakmunkástanulók után " + RiportAlap.Sz(Allando.SzochjMunkaltatoSzakmunkasTanuloSzazalek(1), 1), Tipus.Alkalmazott);
 
             ertekek.Add(szocho_fiatalok);
             var szocho_beren_kivul = new NyilvLapErtek("béren kívüli juttatás után " + RiportAlap.Sz(Allando.SzochjMunkaltatoBerenKivuliAdokulcsSzazalek(1), 1), Tipus.Alkalmazott | Tipus.Vallakozo | Tipus.Egyeb | Tipus.Egysz);
@@ -659,7 +659,7 @@ namespace Ber
                     szochoKulcs.ErtekD[i] = szamfejtesek.Sum(s => s.SzocHoAdoAlap) * Allando.SzocialHozzajarulasiAdoSzazalekH(i + 1) / 100;
                     if (szamfejtesek.Count > 0 && szamfejtesek.First().FOGJEL == (string)Allando.FoglalkoztatasJellege.SzakmunkasTanulo3 && szamfejtesek.First().SzakmTanJarulekFizMod != (string)Allando.SzakmunkasTanJarulekFiz.NemBiztositott3)
                     {
-                        szochoKulcs.ErtekD[i] = szamfejtesek.Sum(s => s.SzocHoAdoAlap) * 17.5m / 100;
+                        szochoKulcs.ErtekD[i] = szamfejtesek.Sum(s => s.SzocHoAdoAlap) * Allando.SzocialHozzajarulasiAdoSzazalekH(i + 1) / 100;
                     }
                     szochoFizendo.ErtekD[i] = szamfejtes.SzocHoOsszeg;
 
