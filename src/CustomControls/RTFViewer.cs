@@ -947,20 +947,20 @@ namespace Ber.CustomControls
 					}
 					previousIndex++;
 				}
-				foreach (TXTextControl.HeaderFooter foldppls in textControl.Sections.GetItem().HeadersAndFooters)
+				foreach (TXTextControl.HeaderFooter fejlecLablec in textControl.Sections.GetItem().HeadersAndFooters)
 				{
 					previousIndex = 0;
-					while ((previousIndex = foldppls.Find("[!", previousIndex, (TXTextControl.FindOptions.MatchCase | TXTextControl.FindOptions.NoMessageBox))) != -1)
+					while ((previousIndex = fejlecLablec.Find("[!", previousIndex, (TXTextControl.FindOptions.MatchCase | TXTextControl.FindOptions.NoMessageBox))) != -1)
 					{
-						for (int i = 0; i < foldppls.TextChars.Count; i++)
+						for (int i = 0; i < fejlecLablec.TextChars.Count; i++)
 						{
-							foldppls.Selection.Length++;
+							fejlecLablec.Selection.Length++;
 							//Komplex igazítójeles változásra
-							if (foldppls.Selection.Text[foldppls.Selection.Length - 1] == ']')
+							if (fejlecLablec.Selection.Text[fejlecLablec.Selection.Length - 1] == ']')
 							{
 								bool sikeres = false;
-								string s = AdatmezoKicserel(foldppls.Selection.Text, ref sikeres);
-								foldppls.Selection.Text = s;
+								string s = AdatmezoKicserel(fejlecLablec.Selection.Text, ref sikeres);
+								fejlecLablec.Selection.Text = s;
 								if (s == HIBA)
 								{
 									statusBar.SectionText += "!";
@@ -976,13 +976,13 @@ namespace Ber.CustomControls
 				if (MegtalaltMezok.Count != Mezok.Count)
 				{
 					statusBar.SectionText+="*";
-					var elkerulim = Mezok.Except(MegtalaltMezok);
-					string kolezoOszveg="";
-					foreach(var item in elkerulim)
+					var hianyzoMezok = Mezok.Except(MegtalaltMezok);
+					string hianyzoMezokSzovege="";
+					foreach(var item in hianyzoMezok)
 					{
-						kolezoOszveg += item.Key +" - "+ item.Value+"\r\n";
+						hianyzoMezokSzovege += item.Key +" - "+ item.Value+"\r\n";
 					}
-					log.Debug(kolezoOszveg);
+					log.Debug(hianyzoMezokSzovege);
 				}
 			}
 			finally

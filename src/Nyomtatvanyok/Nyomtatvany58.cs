@@ -117,29 +117,29 @@ namespace Ber
 
             Boolean EgyediVallakozoSzuneteltetesKezdete = false;
 
-            foreach (var thavonalV in jogviszony.HuzamosTavollet.Where(ht => ht.TAVOKAZ == Tav.Tk.EgyediVallSzuneteltetes))
+            foreach (var szuneteltetes in jogviszony.HuzamosTavollet.Where(ht => ht.TAVOKAZ == Tav.Tk.EgyediVallSzuneteltetes))
             {
-                if (Segedeszkoz.VanAtfedesazIdoszakokKozott(thavonalV.DATUMTOL, thavonalV.DATUMIG, KezdoDatum, VegDatum))
+                if (Segedeszkoz.VanAtfedesazIdoszakokKozott(szuneteltetes.DATUMTOL, szuneteltetes.DATUMIG, KezdoDatum, VegDatum))
                 {
-                    if (thavonalV.DATUMTOL <= KezdoDatum && (thavonalV.DATUMIG ?? Segedeszkoz.TavoliJovo) >= VegDatum)
+                    if (szuneteltetes.DATUMTOL <= KezdoDatum && (szuneteltetes.DATUMIG ?? Segedeszkoz.TavoliJovo) >= VegDatum)
                     {
                         hibaLista.Add("Az egyéni vállalkozás szüneteltetése alatt nem kell 58-as bevallást benyújtania!");
                         return hibaLista.Count();
                     }
 
-                    if (thavonalV.DATUMTOL > KezdoDatum && thavonalV.DATUMIG < VegDatum)
+                    if (szuneteltetes.DATUMTOL > KezdoDatum && szuneteltetes.DATUMIG < VegDatum)
                     {
                         hibaLista.Add("Az egyéni vállalkozás szüneteltetése nem lehet rövidebb mint a bevallási periódus!");
                         return hibaLista.Count();
                     }
 
-                    DateTime szuneteltetesUtolsoNapja = (thavonalV.DATUMIG ?? Segedeszkoz.TavoliJovo).AddDays(+1);
+                    DateTime szuneteltetesUtolsoNapja = (szuneteltetes.DATUMIG ?? Segedeszkoz.TavoliJovo).AddDays(+1);
                     if (szuneteltetesUtolsoNapja > KezdoDatum && szuneteltetesUtolsoNapja <= VegDatum)
                     {
                         KezdoDatum = szuneteltetesUtolsoNapja;
                     }
 
-                    DateTime szuneteltetesKorabbiNapja = thavonalV.DATUMTOL.AddDays(-1);
+                    DateTime szuneteltetesKorabbiNapja = szuneteltetes.DATUMTOL.AddDays(-1);
                     if (szuneteltetesKorabbiNapja >= KezdoDatum && szuneteltetesKorabbiNapja < VegDatum)
                     {
                         VegDatum = szuneteltetesKorabbiNapja;
