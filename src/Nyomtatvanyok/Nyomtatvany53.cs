@@ -355,18 +355,18 @@ namespace Ber
                     {
                         if (EltRelJogv != null)
                         {
-                        szem[sor + "_jan"].Value = gyerek.ELTKODHonap(1,EltRelJogv.JOGAZON);
-                        szem[sor + "_febr"].Value = gyerek.ELTKODHonap(2, EltRelJogv.JOGAZON);
-                        szem[sor + "_marc"].Value = gyerek.ELTKODHonap(3, EltRelJogv.JOGAZON);
-                        szem[sor + "_apr"].Value = gyerek.ELTKODHonap(4, EltRelJogv.JOGAZON);
-                        szem[sor + "_maj"].Value = gyerek.ELTKODHonap(5, EltRelJogv.JOGAZON);
-                        szem[sor + "_jun"].Value = gyerek.ELTKODHonap(6, EltRelJogv.JOGAZON);
-                        szem[sor + "_jul"].Value = gyerek.ELTKODHonap(7, EltRelJogv.JOGAZON);
-                        szem[sor + "_aug"].Value = gyerek.ELTKODHonap(8, EltRelJogv.JOGAZON);
-                        szem[sor + "_szept"].Value = gyerek.ELTKODHonap(9, EltRelJogv.JOGAZON);
-                        szem[sor + "_okt"].Value = gyerek.ELTKODHonap(10, EltRelJogv.JOGAZON);
-                        szem[sor + "_nov"].Value = gyerek.ELTKODHonap(11, EltRelJogv.JOGAZON);
-                        szem[sor + "_dec"].Value = gyerek.ELTKODHonap(12, EltRelJogv.JOGAZON);
+                            szem[sor + "_jan"].Value = gyerek.ELTKODHonap(1,EltRelJogv.JOGAZON);
+                            szem[sor + "_febr"].Value = gyerek.ELTKODHonap(2, EltRelJogv.JOGAZON);
+                            szem[sor + "_marc"].Value = gyerek.ELTKODHonap(3, EltRelJogv.JOGAZON);
+                            szem[sor + "_apr"].Value = gyerek.ELTKODHonap(4, EltRelJogv.JOGAZON);
+                            szem[sor + "_maj"].Value = gyerek.ELTKODHonap(5, EltRelJogv.JOGAZON);
+                            szem[sor + "_jun"].Value = gyerek.ELTKODHonap(6, EltRelJogv.JOGAZON);
+                            szem[sor + "_jul"].Value = gyerek.ELTKODHonap(7, EltRelJogv.JOGAZON);
+                            szem[sor + "_aug"].Value = gyerek.ELTKODHonap(8, EltRelJogv.JOGAZON);
+                            szem[sor + "_szept"].Value = gyerek.ELTKODHonap(9, EltRelJogv.JOGAZON);
+                            szem[sor + "_okt"].Value = gyerek.ELTKODHonap(10, EltRelJogv.JOGAZON);
+                            szem[sor + "_nov"].Value = gyerek.ELTKODHonap(11, EltRelJogv.JOGAZON);
+                            szem[sor + "_dec"].Value = gyerek.ELTKODHonap(12, EltRelJogv.JOGAZON);
                         }
 
                         if (gyerek.JogosultsagJogcim == Allando.EltartottJogJogcim.GyermekUtan4)
