@@ -1239,6 +1239,11 @@ namespace Ber
             #endregion Levonasok
             #region Ado-SZJA
 
+            szDB.AtalanyAdoTargyhaviAdoalap = AtalanyadozoTargyhaviAdoalap(out var AtalanyadozoTargyhaviAdomentesAlap).Kerekit();
+
+            szDB.AtalanyadozoTargyhaviAdomentesAlap =
+                AtalanyadozoTargyhaviAdomentesAlap;
+
             szDB.Anya4GyermekSZJAKedvOsszeg = Anyak4GyermekSZJAKedvezmeny(OsszevontAdoalapEredeti());
             szDB.FiatalKedvezmenySZJAKedvOsszeg = FiatalSZJAKedvezmeny(OsszevontAdoalapEredeti() - szDB.Anya4GyermekSZJAKedvOsszeg);
 
@@ -1249,10 +1254,6 @@ namespace Ber
                                        out KulfoldonDolgozikAdomentesOsszegVar);
             szDB.KulfoldonDolgozikAdomentesOsszeg = KulfoldonDolgozikAdomentesOsszegVar.KerekitNull();
             szDB.KulfoldonDolgozikAdokotelesOsszeg = KulfoldonDolgozikAdokotelesOsszegVar.KerekitNull();
-            szDB.AtalanyAdoTargyhaviAdoalap = AtalanyadozoTargyhaviAdoalap(out var AtalanyadozoTargyhaviAdomentesAlap).Kerekit();
-
-            szDB.AtalanyadozoTargyhaviAdomentesAlap =
-                AtalanyadozoTargyhaviAdomentesAlap;
 
             decimal OsszevontAdoVar = OsszevontAdoalapEredeti() - szDB.Anya4GyermekSZJAKedvOsszeg -
                                       szDB.FiatalKedvezmenySZJAKedvOsszeg - (szDB.KulfoldonDolgozikAdomentesOsszeg ?? 0);

@@ -245,5 +245,20 @@ namespace Ber.Tests
             Assert.Equal(29250, kis.SzocHoOsszeg);
             Assert.Equal(48000, kis.KifizetedoOsszeg);        // 100 000 - 15 000 SZJA - 37 000 tb-járulék
         }
+
+        // 25 év alatti átalányadózó: a fiatalok kedvezménye az első számításkor is a bevételből (3 000 000 Ft, 40 % költséghányad) adódó jövedelemből jár
+        [Fact]
+        public void AtalanyadozoFiatalKedvezmenye()
+        {
+            JOGVISZONY vallalkozo = UjAlkalmazott(0, new DateTime(2000, 5, 5));
+            Adatbazis.DB.vallalat.VTIPUS = Allando.VallalkozasTipusa.Egyeni2;
+            vallalkozo.FoglalkozasJellege = Allando.FoglalkoztatasJellege.Ostermelo_Vallakozo1;
+            vallalkozo.EVSZJAMOD = Allando.EgyeniSZJAFizetesModja.Atalanyado2;
+            SZAMFEJT sz = new SZAMFEJT { JOGAZON = vallalkozo.JOGAZON, GyorsVAzon = Globalis.AktualisVAzon, AltalanyAdoHalmozottArbevetel = 3000000, AltalanyAdoKoltseghanyad = 40 };
+            Adatbazis.DB.DbForintBer.AddToSZAMFEJT(sz);
+            Assert.True(new SzamfejtesVallakozo(sz, 3).Szamol());
+            Assert.True(sz.AtalanyAdoTargyhaviAdoalap > 0);
+            Assert.Equal(sz.FiatalKedvezmenyMaxOsszeg, sz.FiatalKedvezmenySZJAKedvOsszeg);
+        }
     }
 }
