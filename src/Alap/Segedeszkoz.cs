@@ -1575,7 +1575,7 @@ namespace Ber
 
             if (foglalkozasJellege == Allando.FoglalkoztatasJellege.Bedolgozo7) redukaltSzabadsag = 20;
 
-            if (foglalkozasJellege == Allando.FoglalkoztatasJellege.Kozfoglalkoztatott4)
+            else if (foglalkozasJellege == Allando.FoglalkoztatasJellege.Kozfoglalkoztatott4)
                 redukaltSzabadsag = 20;
             else if (foglalkozasJellege == Allando.FoglalkoztatasJellege.SzakmunkasTanulo3)
                 redukaltSzabadsag = 0;

@@ -17,5 +17,13 @@ namespace Ber.Tests
             Assert.True(Segedeszkoz.AdoszamEllenorzes(""));
             Assert.False(Segedeszkoz.AdoszamEllenorzes("", false));
         }
+
+        // az alapszabadság: alkalmazottnak az életkora szerint (42 évesen 28 nap), bedolgozónak életkortól függetlenül 20 nap
+        [Fact]
+        public void SzabadsagAlapja()
+        {
+            Assert.Equal(28, Segedeszkoz.SzabadsagSzamitas(new System.DateTime(1980, 5, 5), Allando.FoglalkoztatasJellege.Alkalmazott2, false));
+            Assert.Equal(20, Segedeszkoz.SzabadsagSzamitas(new System.DateTime(1980, 5, 5), Allando.FoglalkoztatasJellege.Bedolgozo7, false));
+        }
     }
 }
