@@ -879,9 +879,18 @@ namespace Ber
             if (jogviszony == null) return;
             if (MsgBox.Kerdes("Törli a kijelölt jogviszonyt a " + Globalis.szamfejtesiEv + ". évi számfejtéseivel együtt?", "Jogviszony törlése", MessageBoxDefaultButton.Button2) != MsgBoxDialogResult.Yes)
                 return;
-            foreach (SZAMFEJT szamfejtes in jogviszony.SZAMFEJT.ToList()) Adatbazis.DB.DbForintBer.DeleteObject(szamfejtes);
-            Adatbazis.DB.DbForintBer.DeleteObject(jogviszony);
-            Adatbazis.DB.SaveDB();
+            // külön contextben, hogy a személy mentetlen változásai ne kerüljenek vele mentésre (a Mégse még elvetheti őket)
+            DBForintBerEntities torlo = null;
+            Adatbazis.AdatbazisContextFelepiteseEF(ref torlo, Globalis.kozoasApplikaciosAdatok.SQLCEDBEleresiUt);
+            using (torlo)
+            {
+                JOGVISZONY torlendo = torlo.JOGVISZONY.First(j => j.JOGAZON == jogviszony.JOGAZON);
+                foreach (SZAMFEJT szamfejtes in torlendo.SZAMFEJT.ToList()) torlo.DeleteObject(szamfejtes);
+                torlo.DeleteObject(torlendo);
+                torlo.SaveChanges();
+            }
+            foreach (SZAMFEJT szamfejtes in jogviszony.SZAMFEJT.ToList()) Adatbazis.DB.DbForintBer.Detach(szamfejtes);
+            Adatbazis.DB.DbForintBer.Detach(jogviszony);
             jogViszDataGridView.GridBetoltese(JogviszonyGrid.SpecTipus.Nincs);
             EgyszerusitettNapokBetolt();
         }

@@ -112,6 +112,22 @@ namespace Ber.Tests
             Assert.Equal(Allando.EltartottTipus.Kedvezmenyezett1.Azon, szemely.ELTARTOTT.Single().ELTKOD);
             Assert.Equal("Orvosi vizsgálat", szemely.EMLEKEZ.Single().EMLEKSZ);
 
+            // a jogviszony törlése a személy többi, mentetlen változását nem menti: Mégse után a törölt emlékeztető megmarad
+            szemely.JOGVISZONY.Add(new JOGVISZONY { FoglalkozasJellege = Allando.FoglalkoztatasJellege.Alkalmazott2, FOGMOD = Allando.FoglalkoztatasModja.FoFoglalkozas1, BELEPES = new DateTime(2022, 1, 1), MODDATE = DateTime.Now });
+            Adatbazis.DB.SaveDB();
+            SzemelyTorzsForm meglevo = new SzemelyTorzsForm { AktualisSzemelyAzon = szemely.SZEMELYAZ };
+            meglevo.Show(false);
+            Application.DoEvents();
+            lapok = Mezo<TabControl>(meglevo, "tabControl");
+            lapok.SelectedTab = Mezo<TabPage>(meglevo, "emlekezPage");
+            Assert.Equal(new[] { "Törli a kijelölt emlékeztetőt?" }, Gomb(meglevo, "EmlekTorlesButton"));
+            lapok.SelectedTab = Mezo<TabPage>(meglevo, "jogviszonyPage");
+            Assert.Single(Gomb(meglevo, "JogviszonyTorlesButton"));
+            Assert.Equal(new[] { "Kilép mentés nélkül?" }, Gomb(meglevo, "MegseButton"));
+            Adatbazis.DB.AdatbazisContextReset(ref Adatbazis.DB.DbForintBer, true);
+            Assert.False(Adatbazis.DB.DbForintBer.JOGVISZONY.Any(j => j.SZEMELYAZ == szemely.SZEMELYAZ));
+            Assert.Single(Adatbazis.DB.DbForintBer.SZEMELY.Single(s => s.SZEMELYAZ == szemely.SZEMELYAZ).EMLEKEZ);
+
             // ugyanazzal az adóazonosítóval a cégnél nem lehet még egy személy
             SzemelyTorzsForm masik = UjSzemely("Másik", joAdoazon);
             Assert.Equal(new[] { "Menti az személy adatait?", "Ezzel az adóazonosító jellel már szerepel személy a cégnél: Teszt Elek!" }, Gomb(masik, "okButton"));
