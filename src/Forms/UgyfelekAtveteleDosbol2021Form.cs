@@ -137,6 +137,7 @@ namespace Ber
             try
             {
                 using (new HourGlass())
+                using (var Tran = Adatbazis.DB.DbForintBer.Connection.BeginTransaction())
                 {
                     VALLAL vallalat;
                     if (!CsakSzamfejtAdatokChBox.Checked)
@@ -158,6 +159,7 @@ namespace Ber
                         vallalat = Adatbazis.DB.DbForintBer.VALLAL.First(v => v.VAzon == ujVAzon);
                     }
                     AtveszSzemelyek(ref vallalat);
+                    Tran.Commit();
                 }
                 FeldolgozottSzemelyNev = FeldolgozottSzemelyAdoszam = "";
                 Hibauzenet("Az átvétel befejeződött (" + ujVAzon + ").");
